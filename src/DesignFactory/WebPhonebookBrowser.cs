@@ -72,6 +72,11 @@ namespace DesignFactory
             }
         }
 
+        // SKELETON: to be written
+        public void StartWPBBrowser()
+        {
+        }
+
         public void CloseAllWpbTab()
         {
             // The search runs on a separate thread so enumerating shell windows doesn't block the
@@ -137,24 +142,24 @@ namespace DesignFactory
         private void GetUrl()
         {
             // A failed read is only logged, and the buffer keeps its earlier contents.
-            pritaFen.DataCommon.DC_RESULT result = DataCommon.getInstance().ConfigGetValue(ConfigKeys.APP_WEBPB_WEBLINK, jsWeblinkValue, jsWeblinkValue.Capacity);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+            pritaFen.DataCommon.DC_RESULT result = DataCommon.getInstance().ConfigGetValue(LogArchive.SettingKeys.APP_WEBPB_WEBLINK, jsWeblinkValue, jsWeblinkValue.Capacity);
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Debug("WebBrowserForm -- ConfigGetValue -- Get weblink error");
             }
         }
         private void GetUsernameId()
         {
-            pritaFen.DataCommon.DC_RESULT result = DataCommon.getInstance().ConfigGetValue(ConfigKeys.APP_WEBPB_ID, jsValue, jsValue.Capacity);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+            pritaFen.DataCommon.DC_RESULT result = DataCommon.getInstance().ConfigGetValue(LogArchive.SettingKeys.APP_WEBPB_ID, jsValue, jsValue.Capacity);
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Debug("WebBrowserForm -- ConfigGetValue -- Get username error");
             }
         }
         private void GetPassword()
         {
-            pritaFen.DataCommon.DC_RESULT result = DataCommon.getInstance().ConfigGetValue(ConfigKeys.APP_WEBPB_PASS, jsPasswordValue, jsPasswordValue.Capacity);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+            pritaFen.DataCommon.DC_RESULT result = DataCommon.getInstance().ConfigGetValue(LogArchive.SettingKeys.APP_WEBPB_PASS, jsPasswordValue, jsPasswordValue.Capacity);
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Debug("WebBrowserForm -- ConfigGetValue -- Get password error");
             }

@@ -10,7 +10,7 @@ namespace LogArchive
         {
             try
             {
-                MainForm mainForm = AppHost.GetMainForm();
+                MainForm mainForm = fa.Program.GetMainForm();
                 if (mainForm != null && mainForm.InvokeRequired)
                 {
                     GetStringHandler handler = new GetStringHandler(getString);

@@ -1,13 +1,13 @@
 using System;
 using System.Text;
 using System.Runtime.InteropServices;
-namespace _pritaFen
+namespace pritaFen
 {
 	// Summary:
 	//     Defines CallControl API and members for the CallControl class.
 	//
 	// Remarks:
-	//     _pritaFen.CallControl class supports the method of following groups.
+	//     pritaFen.CallControl class supports the method of following groups.
 	//     
 	//     Registration control:
 	//     You can execute the operation of the registration by the method of Start,Stop.

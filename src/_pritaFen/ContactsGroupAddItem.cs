@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace _pritaFen
+namespace pritaFen
 {
     public class ContactsGroupAddItem : UserControl
     {
@@ -183,7 +183,7 @@ namespace _pritaFen
             // pictureBoxPicture
             // 
             this.pictureBoxPicture.Cursor = System.Windows.Forms.Cursors.Default;
-            this.pictureBoxPicture.Image = global::_pritaFen.Properties.Resources.contacts_pb_user;
+            this.pictureBoxPicture.Image = global::pritaFen.Properties.Resources.contacts_pb_user;
             this.pictureBoxPicture.Location = new System.Drawing.Point(3, 2);
             this.pictureBoxPicture.Name = "pbPicture";
             this.pictureBoxPicture.Size = new System.Drawing.Size(46, 46);
@@ -194,7 +194,7 @@ namespace _pritaFen
             // 
             // pictureBoxCheck
             // 
-            this.pictureBoxCheck.BackgroundImage = global::_pritaFen.Properties.Resources.list_pb_check;
+            this.pictureBoxCheck.BackgroundImage = global::pritaFen.Properties.Resources.list_pb_check;
             this.pictureBoxCheck.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.pictureBoxCheck.Location = new System.Drawing.Point(276, 16);
             this.pictureBoxCheck.Name = "pictureBoxCheck";

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-namespace _pritaFen
+namespace pritaFen
 {
     /**
      * 連絡先一覧クラス
@@ -85,7 +85,7 @@ namespace _pritaFen
             // group slot, filling the gap.
             btnIndex.Left += btnAdd.Width;
             btnCancel.Left = btnGroup.Left;
-            btnCancel.Text = Localisation.A.getString("STR_S11_2_5");
+            btnCancel.Text = LogArchive.Localizer.getString("STR_S11_2_5");
         }
 
         public void setMynumber(String number)

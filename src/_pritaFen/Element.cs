@@ -1,6 +1,6 @@
 using System.Media;
 
-namespace _pritaFen
+namespace pritaFen
 {
     /// <summary>
     /// Holds one sound player with its playback state and whether it repeats; a new holder starts

@@ -1,4 +1,4 @@
-namespace _pritaFen
+namespace pritaFen
 {
     partial class Favorites
     {
@@ -28,7 +28,7 @@ namespace _pritaFen
             // 
             // pnlFavoritesHeader
             // 
-            this.pnlFavoritesHeader.BackgroundImage = global::_pritaFen.Properties.Resources.header_background;
+            this.pnlFavoritesHeader.BackgroundImage = global::pritaFen.Properties.Resources.header_background;
             this.pnlFavoritesHeader.Controls.Add(this.label1);
             this.pnlFavoritesHeader.Controls.Add(this.btnDown);
             this.pnlFavoritesHeader.Controls.Add(this.btnUp);
@@ -47,7 +47,7 @@ namespace _pritaFen
             // btnDown
             // 
             this.btnDown.BackColor = System.Drawing.Color.Transparent;
-            this.btnDown.BackgroundImage = global::_pritaFen.Properties.Resources.header_btn_down;
+            this.btnDown.BackgroundImage = global::pritaFen.Properties.Resources.header_btn_down;
             this.btnDown.FlatAppearance.BorderSize = 0;
             this.btnDown.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
             this.btnDown.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
@@ -63,7 +63,7 @@ namespace _pritaFen
             // btnUp
             // 
             this.btnUp.BackColor = System.Drawing.Color.Transparent;
-            this.btnUp.BackgroundImage = global::_pritaFen.Properties.Resources.header_btn_up;
+            this.btnUp.BackgroundImage = global::pritaFen.Properties.Resources.header_btn_up;
             this.btnUp.FlatAppearance.BorderSize = 0;
             this.btnUp.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
             this.btnUp.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
@@ -79,7 +79,7 @@ namespace _pritaFen
             // btnAdd
             // 
             this.btnAdd.BackColor = System.Drawing.Color.Transparent;
-            this.btnAdd.BackgroundImage = global::_pritaFen.Properties.Resources.header_btn_add;
+            this.btnAdd.BackgroundImage = global::pritaFen.Properties.Resources.header_btn_add;
             resources.ApplyResources(this.btnAdd, "btnAdd");
             this.btnAdd.FlatAppearance.BorderSize = 0;
             this.btnAdd.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
@@ -95,7 +95,7 @@ namespace _pritaFen
             // btnEdit
             // 
             this.btnEdit.BackColor = System.Drawing.Color.Transparent;
-            this.btnEdit.BackgroundImage = global::_pritaFen.Properties.Resources.header_btn_common;
+            this.btnEdit.BackgroundImage = global::pritaFen.Properties.Resources.header_btn_common;
             resources.ApplyResources(this.btnEdit, "btnEdit");
             this.btnEdit.FlatAppearance.BorderSize = 0;
             this.btnEdit.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;

@@ -5,11 +5,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-using _pritaFen;
-using fa;
+using pritaFen;
+using LogArchive;
 using WebPhonebookModule;
 
-namespace _pritaFen
+namespace pritaFen
 {
     public partial class Favorites : UserControl
     {
@@ -127,28 +127,28 @@ namespace _pritaFen
 
             DataCommon dc = DataCommon.getInstance();
             ret = dc.OneTouchSetup();
-            if (DataCommon.DC_RESULT.DC_OK != ret)
+            if (DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL != ret)
             {
                 Log.Error("OneTouchSetup error " + ret);
             }
 
             // Create contact object
-            ret = dc.ContactCreate(out contact);
-            if (DataCommon.DC_RESULT.DC_OK != ret)
+            ret = dc.ContactCreate(ref contact);
+            if (DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL != ret)
             {
                 Log.Error("ContactCreate error " + ret);
             }
 
             // Create channel object
-            ret = dc.ContactAddressCreate(out channel);
-            if (DataCommon.DC_RESULT.DC_OK != ret)
+            ret = dc.ContactAddressCreate(ref channel);
+            if (DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL != ret)
             {
                 Log.Error("ContactAddressCreate error " + ret);
             }
 
             // Create one touch object
-            ret = dc.OneTouchEntryCreate(out one);
-            if (DataCommon.DC_RESULT.DC_OK != ret)
+            ret = dc.OneTouchEntryCreate(ref one);
+            if (DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL != ret)
             {
                 Log.Error("OneTouchEntryCreate error " + ret);
             }
@@ -166,7 +166,7 @@ namespace _pritaFen
                 // Failures are logged but the entry is still added, with whatever the shared
                 // objects hold.
                 ret = dc.OneTouchGetEntry(i, one);
-                if (DataCommon.DC_RESULT.DC_OK != ret)
+                if (DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL != ret)
                 {
                     Log.Error("OneTouchGetEntry error " + ret);
                 }
@@ -181,7 +181,7 @@ namespace _pritaFen
 
                 // onetouch of contact entry
                 ret = dc.OneTouchEntryGetContact(one, contact, channel);
-                if (DataCommon.DC_RESULT.DC_OK == ret)
+                if (DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL == ret)
                 {
                     // get family name and given name
                     string strGiven = dc.ContactGetGivenName(contact);
@@ -226,25 +226,25 @@ namespace _pritaFen
 
             // Delete one touch
             ret = dc.OneTouchEntryDelete(one);
-            if (DataCommon.DC_RESULT.DC_OK != ret)
+            if (DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL != ret)
             {
                 Log.Error("OneTouchEntryDelete error " + ret);
             }
             // Delete contact
             ret = dc.ContactPhoneDelete(channel);
-            if (DataCommon.DC_RESULT.DC_OK != ret)
+            if (DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL != ret)
             {
                 Log.Error("ContactPhoneDelete error " + ret);
             }
             ret = dc.ContactDelete(contact);
-            if (DataCommon.DC_RESULT.DC_OK != ret)
+            if (DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL != ret)
             {
                 Log.Error("ContactDelete error " + ret);
             }
 
             // Clear one touch
             ret = dc.OneTouchClear();
-            if (DataCommon.DC_RESULT.DC_OK != ret)
+            if (DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL != ret)
             {
                 Log.Error("OneTouchClear error " + ret);
             }
@@ -252,7 +252,7 @@ namespace _pritaFen
             // A reload always leaves edit mode, so the button text and the visible buttons are
             // reset to match.
             bSettingEdit = false;
-            btnEdit.Text = STRING.getString("STR_S5_1_1");
+            btnEdit.Text = LogArchive.Localizer.getString("STR_S5_1_1");
 
             btnUp.Hide();
             btnDown.Hide();
@@ -296,7 +296,7 @@ namespace _pritaFen
                 bSettingEdit = !bSettingEdit;    // Toggle edit mode
                 if (bSettingEdit) // Edit mode
                 {
-                    btnEdit.Text = STRING.getString("STR_S5_4_4");
+                    btnEdit.Text = LogArchive.Localizer.getString("STR_S5_4_4");
                     btnUp.Show();
                     btnDown.Show();
                     btnAdd.Hide();
@@ -311,7 +311,7 @@ namespace _pritaFen
                 }
                 else
                 {
-                    btnEdit.Text = STRING.getString("STR_S5_1_1");
+                    btnEdit.Text = LogArchive.Localizer.getString("STR_S5_1_1");
                     btnUp.Hide();
                     btnDown.Hide();
                     btnAdd.Show();
@@ -357,7 +357,7 @@ namespace _pritaFen
                         enableButton();
                         DataCommon dc = DataCommon.getInstance();
                         DataCommon.DC_RESULT ret = dc.OneTouchSetup();
-                        if (DataCommon.DC_RESULT.DC_OK != ret)
+                        if (DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL != ret)
                         {
                             Log.Error("OneTouchSetup error " + ret);
                         }
@@ -365,12 +365,12 @@ namespace _pritaFen
                         // same bracket that setOneTouch uses. Errors are only logged, so the
                         // on-screen order can drift from the store if a call fails.
                         ret = dc.OneTouchMoveEntry(index, index - 1);
-                        if (DataCommon.DC_RESULT.DC_OK != ret)
+                        if (DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL != ret)
                         {
                             Log.Error("OneTouchMoveEntry error " + ret);
                         }
                         ret = dc.OneTouchClear();
-                        if (DataCommon.DC_RESULT.DC_OK != ret)
+                        if (DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL != ret)
                         {
                             Log.Error("OneTouchClear error " + ret);
                         }
@@ -407,17 +407,17 @@ namespace _pritaFen
                         enableButton();
                         DataCommon dc = DataCommon.getInstance();
                         DataCommon.DC_RESULT ret = dc.OneTouchSetup();
-                        if (DataCommon.DC_RESULT.DC_OK != ret)
+                        if (DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL != ret)
                         {
                             Log.Error("OneTouchSetup error " + ret);
                         }
                         ret = dc.OneTouchMoveEntry(index, index + 1);
-                        if (DataCommon.DC_RESULT.DC_OK != ret)
+                        if (DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL != ret)
                         {
                             Log.Error("OneTouchMoveEntry error " + ret);
                         }
                         ret = dc.OneTouchClear();
-                        if (DataCommon.DC_RESULT.DC_OK != ret)
+                        if (DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL != ret)
                         {
                             Log.Error("OneTouchClear error " + ret);
                         }
@@ -487,7 +487,7 @@ namespace _pritaFen
             }
             if (!MainForm.CheckCallNumber(numberNormalized))
             {
-                MainForm.ErrorDialog(STRING.getString("STR_S5_1_4"), 0);
+                MainForm.ErrorDialog(LogArchive.Localizer.getString("STR_S5_1_4"), 0);
             }
             else
             {
@@ -541,7 +541,7 @@ namespace _pritaFen
             {
                 contactsDetail = new ContactsDetail(mainForm);
                 this.Controls.Add(contactsDetail);
-                contactsDetail.FavoriteItemClick += new ContactsDetail.ChangeEventHandler(OnClickItem);
+                contactsDetail.FavoriteItemClick += new ContactsDetail.ChangeEventHandler(OnViewDetailContact);
                 contactsDetail.BringToFront();
             }
             contactsDetail.setDetail(id, ContactsEdit.Screen.Favorites);
@@ -590,14 +590,14 @@ namespace _pritaFen
 
             DataCommon dc = DataCommon.getInstance();
             DataCommon.DC_RESULT ret = dc.OneTouchSetup();
-            if (DataCommon.DC_RESULT.DC_OK != ret)
+            if (DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL != ret)
             {
                 Log.Error("OneTouchSetup error " + ret);
             }
             // The deletion uses the stored index held by the item, which is its position from the
             // last renumbering. The renumbering below then closes the gap for the remaining items.
             ret = dc.OneTouchDeleteEntryByIndex(item.getIndex());
-            if (DataCommon.DC_RESULT.DC_OK != ret)
+            if (DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL != ret)
             {
                 Log.Error("OneTouchDeleteEntryByIndex error " + ret);
             }
@@ -609,7 +609,7 @@ namespace _pritaFen
             }
 
             ret = dc.OneTouchClear();
-            if (DataCommon.DC_RESULT.DC_OK != ret)
+            if (DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL != ret)
             {
                 Log.Error("OneTouchClear error " + ret);
             }
@@ -635,35 +635,35 @@ namespace _pritaFen
             DataCommon dc = DataCommon.getInstance();
 
             // Create contact object
-            ret = dc.ContactCreate(out contact);
-            if (DataCommon.DC_RESULT.DC_OK != ret)
+            ret = dc.ContactCreate(ref contact);
+            if (DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL != ret)
             {
                 Log.Error("ContactCreate error " + ret);
             }
             ret = dc.ContactBookRetrieveContact(id, contact);
-            if (DataCommon.DC_RESULT.DC_OK != ret)
+            if (DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL != ret)
             {
                 Log.Error("ContactBookRetrieveContact error value = " + id + " " + ret);
             }
             // Create channel object
-            ret = dc.ContactAddressCreate(out achannel);
-            if (DataCommon.DC_RESULT.DC_OK != ret)
+            ret = dc.ContactAddressCreate(ref achannel);
+            if (DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL != ret)
             {
                 Log.Error("ContactAddressCreate error " + ret);
             }
             ret = dc.ContactGetPhone(contact, channel, achannel);
-            if (DataCommon.DC_RESULT.DC_OK != ret)
+            if (DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL != ret)
             {
                 Log.Error("ContactGetPhone error " + ret);
             }
             string strNumber = dc.ContactPhoneGetNumber(achannel, DataCommon.DC_CONTACT_PHONE_NUMBER_TYPE.DC_CONTACT_PHONE_NUMBER_TYPE_ORIGINAL);
             ret = dc.ContactPhoneDelete(achannel);
-            if (DataCommon.DC_RESULT.DC_OK != ret)
+            if (DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL != ret)
             {
                 Log.Error("ContactPhoneDelete error " + ret);
             }
             ret = dc.ContactDelete(contact);
-            if (DataCommon.DC_RESULT.DC_OK != ret)
+            if (DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL != ret)
             {
                 Log.Error("ContactDelete error " + ret);
             }

@@ -1,4 +1,4 @@
-namespace _pritaFen
+namespace pritaFen
 {
     /// <summary>
     /// Gokan_IF3_19クラス

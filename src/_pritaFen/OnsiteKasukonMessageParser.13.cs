@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 
-namespace _pritaFen
+namespace pritaFen
 {
     /// <summary>
     /// Gokan_IF3_28クラス

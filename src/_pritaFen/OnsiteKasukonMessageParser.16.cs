@@ -1,7 +1,7 @@
 using System;
 using System.Reflection;
 
-namespace _pritaFen
+namespace pritaFen
 {
     /// <summary>
     /// Gokan_IF3_25クラス

@@ -1,4 +1,4 @@
-namespace _pritaFen
+namespace pritaFen
 {
     using System.Windows.Forms;
 
@@ -221,13 +221,13 @@ namespace _pritaFen
                     string strErrorMessage = OnsiteKasukonErrorMessage.Message(string.IsNullOrEmpty(strErrorCode) ? strResultCode : strErrorCode, this.onsiteIFNumber);
                     // The dialog is shown only when called off the UI thread; on the UI thread no
                     // dialog appears.
-                    if (MainForm.GetMainForm().InvokeRequired && strErrorMessage != "")
+                    if (fa.Program.GetMainForm().InvokeRequired && strErrorMessage != "")
                     {
-                        MainForm mainF = MainForm.GetMainForm();
+                        MainForm mainF = fa.Program.GetMainForm();
                         if (invoker == null) {
                             invoker = delegate {
-                                CommonDialog errDialog = new CommonDialog(LanguageResource.getString("STR_C_ERR"), strErrorMessage, "");
-                                errDialog.Owner = MainForm.GetMainForm();
+                                CommonDialog errDialog = new CommonDialog(LogArchive.Localizer.getString("STR_C_ERR"), strErrorMessage, "");
+                                errDialog.Owner = fa.Program.GetMainForm();
                                 errDialog.ShowDialog();
                             };
                         }

@@ -1,4 +1,4 @@
-namespace _pritaFen
+namespace pritaFen
 {
     using System;
     using System.Reflection;

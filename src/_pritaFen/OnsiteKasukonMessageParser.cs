@@ -1,4 +1,4 @@
-namespace _pritaFen
+namespace pritaFen
 {
     /// <summary>
     /// OnsiteKasukonMessageParserクラス（定数・区分値）

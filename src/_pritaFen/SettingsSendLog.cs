@@ -1,4 +1,4 @@
-namespace _pritaFen
+namespace pritaFen
 {
     using System;
     using System.ComponentModel;
@@ -8,8 +8,8 @@ namespace _pritaFen
     using System.Drawing.Text;
     using System.Resources;
     using System.Windows.Forms;
-    using _pritaFen.Properties;
-    using fa;
+    using pritaFen.Properties;
+    using LogArchive;
 
     /// <summary>
     /// Settings page for diagnostic logging: a toggle turns collection on or off, and two buttons
@@ -83,8 +83,8 @@ namespace _pritaFen
             if (_tempSet)
             {
                 // ログOn
-                CommonDialog dialog = new CommonDialog(A.getString("STR_S6_12_2"), A.getString("STR_S6_12_13"), A.getString("STR_C_YES"), A.getString("STR_C_NO"));
-                dialog.Owner = (Form)c.GetMainForm();
+                CommonDialog dialog = new CommonDialog(LogArchive.Localizer.getString("STR_S6_12_2"), LogArchive.Localizer.getString("STR_S6_12_13"), LogArchive.Localizer.getString("STR_C_YES"), LogArchive.Localizer.getString("STR_C_NO"));
+                dialog.Owner = (Form)fa.Program.GetMainForm();
                 dialog.ShowDialog();
 
                 if (dialog.DialogResult == DialogResult.Yes)
@@ -103,7 +103,7 @@ namespace _pritaFen
                     SettingsRegistry.setSendLogTime(MainForm.dtSendLog.ToString());
                     Log.setSendLog(MainForm.bSendLog);
                     this.settingButtonControl(true);
-                    c.GetMainForm().startLogTimer();
+                    fa.Program.GetMainForm().startLogTimer();
                 }
                 else
                 {
@@ -119,7 +119,7 @@ namespace _pritaFen
                 MainForm.bSendLog = toggle.getChecked();
                 SettingsRegistry.setSendLog(MainForm.bSendLog);
                 Log.setSendLog(MainForm.bSendLog);
-                c.GetMainForm().stopLogTimer();
+                fa.Program.GetMainForm().stopLogTimer();
             }
         }
 
@@ -161,8 +161,8 @@ namespace _pritaFen
 
                     // Kept in a field rather than a local so DisposeDialog can release it from
                     // outside.
-                    this._commonDialog = new CommonDialog(A.getString("STR_S6_12_2"), A.getString("STR_S6_12_14"), A.getString("STR_C_YES"), A.getString("STR_C_NO"));
-                    this._commonDialog.Owner = (Form)c.GetMainForm();
+                    this._commonDialog = new CommonDialog(LogArchive.Localizer.getString("STR_S6_12_2"), LogArchive.Localizer.getString("STR_S6_12_14"), LogArchive.Localizer.getString("STR_C_YES"), LogArchive.Localizer.getString("STR_C_NO"));
+                    this._commonDialog.Owner = (Form)fa.Program.GetMainForm();
                     this._commonDialog.ShowDialog();
 
                     if (this._commonDialog.DialogResult == DialogResult.Yes)
@@ -188,14 +188,14 @@ namespace _pritaFen
                         {
                             // An empty path from CreateLogZipFile is treated as the zip having
                             // failed.
-                            MainForm.ErrorDialog(A.getString("STR_S6_12_22"), 0);
+                            MainForm.ErrorDialog(LogArchive.Localizer.getString("STR_S6_12_22"), 0);
                         }
                     }
                 }
                 else if (btnName == "btnDelete")
                 {
-                    CommonDialog dialog = new CommonDialog(A.getString("STR_S6_12_2"), A.getString("STR_S6_12_12"), A.getString("STR_C_YES"), A.getString("STR_C_NO"));
-                    dialog.Owner = (Form)c.GetMainForm();
+                    CommonDialog dialog = new CommonDialog(LogArchive.Localizer.getString("STR_S6_12_2"), LogArchive.Localizer.getString("STR_S6_12_12"), LogArchive.Localizer.getString("STR_C_YES"), LogArchive.Localizer.getString("STR_C_NO"));
+                    dialog.Owner = (Form)fa.Program.GetMainForm();
                     dialog.ShowDialog();
 
                     if (dialog.DialogResult == DialogResult.Yes)
@@ -246,8 +246,8 @@ namespace _pritaFen
                 if (mailPath.Length == 0)
                 {
                     CommonDialog frm;
-                    frm = new CommonDialog(A.getString("STR_C_ERR"), A.getString("STR_S6_1_11"), "");
-                    frm.Owner = (Form)c.GetMainForm();
+                    frm = new CommonDialog(LogArchive.Localizer.getString("STR_C_ERR"), LogArchive.Localizer.getString("STR_S6_1_11"), "");
+                    frm.Owner = (Form)fa.Program.GetMainForm();
                     frm.ShowDialog();
                 }
                 else
@@ -264,21 +264,21 @@ namespace _pritaFen
                     string map = "mailto:"
                                     + MainForm.strLogMailAddress + "?"
                                     + "subject="
-                                    + A.getString("STR_S6_12_SUB") + "&"
+                                    + LogArchive.Localizer.getString("STR_S6_12_SUB") + "&"
                                     + "body="
-                                    + A.getString("STR_S6_12_MBODY1") + "%0D%0A"
+                                    + LogArchive.Localizer.getString("STR_S6_12_MBODY1") + "%0D%0A"
                                     + "%0D%0A"
-                                    + A.getString("STR_S6_12_MBODY6") + "%0D%0A"
-                                    + A.getString("STR_S6_12_MBODY7") + "%0D%0A"
-                                    + A.getString("STR_S6_12_MBODY2") + tempNumber + "%0D%0A"
-                                    + A.getString("STR_S6_12_MBODY3") + dateTime.ToString("yyyy/MM/dd HH:mm:ss") + "%0D%0A"
+                                    + LogArchive.Localizer.getString("STR_S6_12_MBODY6") + "%0D%0A"
+                                    + LogArchive.Localizer.getString("STR_S6_12_MBODY7") + "%0D%0A"
+                                    + LogArchive.Localizer.getString("STR_S6_12_MBODY2") + tempNumber + "%0D%0A"
+                                    + LogArchive.Localizer.getString("STR_S6_12_MBODY3") + dateTime.ToString("yyyy/MM/dd HH:mm:ss") + "%0D%0A"
                                     + "%0D%0A"
-                                    + A.getString("STR_S6_12_MBODY4") + "%0D%0A"
+                                    + LogArchive.Localizer.getString("STR_S6_12_MBODY4") + "%0D%0A"
                                     + filepath + "%0D%0A"
-                                    + A.getString("STR_S6_12_MBODY5") + "%0D%0A";
+                                    + LogArchive.Localizer.getString("STR_S6_12_MBODY5") + "%0D%0A";
 
                     // Line breaks are written as %0D%0A because the body travels inside a mailto
-                    // URI; the text from A.getString and the file name are appended without
+                    // URI; the text from LogArchive.Localizer.getString and the file name are appended without
                     // encoding.
                     Process.Start(map);
                 }

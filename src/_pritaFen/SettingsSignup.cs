@@ -1,4 +1,4 @@
-namespace _pritaFen
+namespace pritaFen
 {
     using System;
     using System.ComponentModel;
@@ -7,8 +7,8 @@ namespace _pritaFen
     using System.Drawing.Text;
     using System.Resources;
     using System.Windows.Forms;
-    using _pritaFen.Properties;
-    using fa;
+    using pritaFen.Properties;
+    using LogArchive;
 
     /// <summary>
     /// Passcode entry step that confirms the phone number. On success it shows SettingsSignupWait;
@@ -145,7 +145,7 @@ namespace _pritaFen
                     // The message key is built from errCd, for example
                     // "VALIDATION_ERROR_E0271_IF1_9".
                     string errCode = "VALIDATION_ERROR_" + response.errCd + "_IF1_9";
-                    string msg = A.getString(errCode);
+                    string msg = LogArchive.Localizer.getString(errCode);
                     //画面エラー
                     this.OutputValidationMessage(msg);
                 }));
@@ -283,7 +283,7 @@ namespace _pritaFen
             if (hasExtendMessage)
             {
                 // 「入力エラー」のテキストをエラーメッセージの上にセットする
-                this.lbValidationError.Text = A.getString("VALIDATION_ERROR_PREFIX") + System.Environment.NewLine + message;
+                this.lbValidationError.Text = LogArchive.Localizer.getString("VALIDATION_ERROR_PREFIX") + System.Environment.NewLine + message;
             }
             else
             {
@@ -367,15 +367,15 @@ namespace _pritaFen
 
             if (string.IsNullOrEmpty(this.tbPassCode.Text))
             {
-                validateErrorMessage = A.getString("VALIDATION_ERROR_PASSCODE_NONE");
+                validateErrorMessage = LogArchive.Localizer.getString("VALIDATION_ERROR_PASSCODE_NONE");
             }
             else if (ValidateInput.IsHalfWidthNumber(this.tbPassCode.Text) != true)
             {
-                validateErrorMessage = A.getString("VALIDATION_ERROR_PASSCODE_CHARACTER_CODE");
+                validateErrorMessage = LogArchive.Localizer.getString("VALIDATION_ERROR_PASSCODE_CHARACTER_CODE");
             }
             else if (this.tbPassCode.Text.Length != ValidateInput.PASSCODE_FIXED_LENGTH)
             {
-                validateErrorMessage = A.getString("VALIDATION_ERROR_PASSCODE_LENGTH");
+                validateErrorMessage = LogArchive.Localizer.getString("VALIDATION_ERROR_PASSCODE_LENGTH");
             }
             else
             {

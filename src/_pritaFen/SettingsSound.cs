@@ -6,9 +6,9 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using System.Reflection;
-using _pritaFen.Properties;
+using pritaFen.Properties;
 
-namespace _pritaFen
+namespace pritaFen
 {
     public class SettingsSound : UserControl
     {
@@ -80,9 +80,9 @@ namespace _pritaFen
             MainForm.bRingtone = SettingsRegistry.getRingtone();
             toggleRingtone.initialize("", "", MainForm.bRingtone);
             tb_RingingFile.Text = SettingsRegistry.getFileRinging();
-			ddlHoldTone.Items.Add(Globals.Lang.getString("STR_S6_10_15"));
-            ddlHoldTone.Items.Add(Globals.Lang.getString("STR_S6_10_14"));
-            ddlHoldTone.Items.Add(Globals.Lang.getString("STR_S6_10_13"));
+			ddlHoldTone.Items.Add(LogArchive.Localizer.getString("STR_S6_10_15"));
+            ddlHoldTone.Items.Add(LogArchive.Localizer.getString("STR_S6_10_14"));
+            ddlHoldTone.Items.Add(LogArchive.Localizer.getString("STR_S6_10_13"));
             // The index is saved as-is, so it follows the order of the three items added above;
             // changing that order changes what a stored index means.
             ddlHoldTone.SelectedIndex = SettingsRegistry.getFileHold();
@@ -112,7 +112,7 @@ namespace _pritaFen
                 btnRingingStop.Visible = false;
                 ddlHoldTone.Enabled = false;
                 tb_RingingFile.Enabled = false;
-                btnSettings.Text = Globals.Lang.getString("STR_S11_2_5");
+                btnSettings.Text = LogArchive.Localizer.getString("STR_S11_2_5");
             }
         }
         #region --- ボタンマウスイベント ---
@@ -140,8 +140,8 @@ namespace _pritaFen
             string DeviceName = SettingsRegistry.getOutDevice();
             // The registry holds the localized default label, so it is turned back into the
             // engine's name before setting the volume.
-            if (DeviceName == Globals.Lang.getString("STR_S6_10_11")) { DeviceName = "DefaultDevice"; }
-            int ret = CallControl.GetInstance().SetVolume((int)CallControl.t_CCVolumeType.CC_VOLUME_TYPE_SPEAKER, DeviceName, val);
+            if (DeviceName == LogArchive.Localizer.getString("STR_S6_10_11")) { DeviceName = "DefaultDevice"; }
+            int ret = CallControl.GetInstance().SetVolume(CallControl.CC_DEVTYPE_SPEAKER, DeviceName, val);
             Log.Trace("SetVolume(SPK) ret = " + ret + " / val = " + val + " / DeviceName = " + DeviceName);
             lbSpk.Text = val.ToString();
             // Each slider move is saved at once, so the Settings button is not needed to keep the
@@ -156,8 +156,8 @@ namespace _pritaFen
         {
             int val = trackBar_Mic.Value;
             string DeviceName = SettingsRegistry.getInDevice();
-            if (DeviceName == Globals.Lang.getString("STR_S6_10_11")) { DeviceName = "DefaultDevice"; }
-            int ret = CallControl.GetInstance().SetVolume((int)CallControl.t_CCVolumeType.CC_VOLUME_TYPE_MICROPHONE, DeviceName, val);
+            if (DeviceName == LogArchive.Localizer.getString("STR_S6_10_11")) { DeviceName = "DefaultDevice"; }
+            int ret = CallControl.GetInstance().SetVolume(CallControl.CC_DEVTYPE_MIC, DeviceName, val);
             Log.Trace("SetVolume(MIC) ret = " + ret + "/ val = " + val + " / DeviceName = " + DeviceName);
             lbMic.Text = val.ToString();
             SettingsRegistry.setVolumeMic(val);
@@ -191,7 +191,7 @@ namespace _pritaFen
                 if (ret != 0 && this.Parent.Name != "CallForm")
                 {
                     /// ファイルが無い場合は、設定せず、エラーダイアログを出す
-                    MainForm.ErrorDialog(Globals.Lang.getString("E_SND_NOTFOUND"), 0);
+                    MainForm.ErrorDialog(LogArchive.Localizer.getString("E_SND_NOTFOUND"), 0);
                     return;
                 }
                 SettingsRegistry.setFileHold(ddlHoldTone.SelectedIndex);
@@ -292,7 +292,7 @@ namespace _pritaFen
                 if (ret != 0)
                 {
                     /// ファイルが無い場合は、設定せず、エラーダイアログを出す
-                    MainForm.ErrorDialog(Globals.Lang.getString("E_SND_NOTFOUND"), 0);
+                    MainForm.ErrorDialog(LogArchive.Localizer.getString("E_SND_NOTFOUND"), 0);
                 }
             }
         }
@@ -311,7 +311,7 @@ namespace _pritaFen
             if (i > 0)
             {
                 string strstrPath = SoundElements.GetInstance().HoldPath.Substring(i);
-                int ret = CallControl.GetInstance().SetPropertyString((int)CallControl.t_CCProperty.CCPROP_HOLD_WAV_FILE, strstrPath);
+                int ret = CallControl.GetInstance().SetPropertyString(CallControl.CCPROP_HOLD_WAV_FILE, strstrPath);
                 if (ret != 0)
                 {
                     Log.Error("SettingSound : CCSetPropertyString(CCPROP_HOLD_WAV_FILE) failed with error " + ret + "Name:" + SoundElements.GetInstance().HoldPath);
@@ -329,7 +329,7 @@ namespace _pritaFen
             if (String.IsNullOrEmpty(tb_RingingFile.Text))
             {
                 Log.Error(MethodBase.GetCurrentMethod().Name + " - tb_RingFile.Text is empty");
-                MainForm.ErrorDialog(Globals.Lang.getString("E_SND_NOTFOUND"), 0);
+                MainForm.ErrorDialog(LogArchive.Localizer.getString("E_SND_NOTFOUND"), 0);
                 return;
             }
 
@@ -338,11 +338,11 @@ namespace _pritaFen
             int ret = SoundElements.GetInstance().Play(tb_RingingFile.Text, false);
             if (ret == (int)MainForm.ErrorCode.ERR_FILE_NOTFOUND)
             {
-                MainForm.ErrorDialog(Globals.Lang.getString("E_SND_NOTFOUND"), 0);
+                MainForm.ErrorDialog(LogArchive.Localizer.getString("E_SND_NOTFOUND"), 0);
             }
             else if (ret == (int)MainForm.ErrorCode.ERR_FILE_INVALID)
             {
-                MainForm.ErrorDialog(Globals.Lang.getString("E_SND_BADFORMAT"), 0);
+                MainForm.ErrorDialog(LogArchive.Localizer.getString("E_SND_BADFORMAT"), 0);
             }
         }
 
@@ -354,11 +354,11 @@ namespace _pritaFen
             int ret = SoundElements.GetInstance().Play(SoundElements.GetInstance().HoldPath, false);
             if (ret == (int)MainForm.ErrorCode.ERR_FILE_NOTFOUND)
             {
-                MainForm.ErrorDialog(Globals.Lang.getString("E_SND_NOTFOUND"), 0);
+                MainForm.ErrorDialog(LogArchive.Localizer.getString("E_SND_NOTFOUND"), 0);
             }
             else if (ret == (int)MainForm.ErrorCode.ERR_FILE_INVALID)
             {
-                MainForm.ErrorDialog(Globals.Lang.getString("E_SND_BADFORMAT"), 0);
+                MainForm.ErrorDialog(LogArchive.Localizer.getString("E_SND_BADFORMAT"), 0);
             }
         }
 
@@ -366,7 +366,7 @@ namespace _pritaFen
         {
             get
             {
-                int count = CallControl.GetInstance().GetSoundDeviceCount((int)CallControl.t_CCSoundDeviceType.CC_SOUND_DEVICE_TYPE_CAPTURE);
+                int count = CallControl.GetInstance().GetSoundDeviceCount(CallControl.CC_DEVTYPE_MIC);
                 return count;
             }
         }
@@ -385,7 +385,7 @@ namespace _pritaFen
                 sb.Clear();
                 // One less than the capacity is passed so a terminating character still fits; e.g.
                 // capacity 128 allows at most 127 name characters.
-                int ret = CallControl.GetInstance().GetSoundDeviceName((int)CallControl.t_CCSoundDeviceType.CC_SOUND_DEVICE_TYPE_CAPTURE, i, sb, sb.Capacity - 1);
+                int ret = CallControl.GetInstance().GetSoundDeviceName(CallControl.CC_DEVTYPE_MIC, i, sb, sb.Capacity - 1);
 
                 item = new DeviceItem();
                 // A failed lookup still adds an entry, keeping list index and device index equal.
@@ -399,7 +399,7 @@ namespace _pritaFen
         {
             get
             {
-                int count = CallControl.GetInstance().GetSoundDeviceCount((int)CallControl.t_CCSoundDeviceType.CC_SOUND_DEVICE_TYPE_PLAYBACK);
+                int count = CallControl.GetInstance().GetSoundDeviceCount(CallControl.CC_DEVTYPE_SPEAKER);
                 return count;
             }
         }
@@ -416,7 +416,7 @@ namespace _pritaFen
             {
                 StringBuilder sb = new StringBuilder(128);
                 sb.Clear();
-                int ret = CallControl.GetInstance().GetSoundDeviceName((int)CallControl.t_CCSoundDeviceType.CC_SOUND_DEVICE_TYPE_PLAYBACK, i, sb, sb.Capacity - 1);
+                int ret = CallControl.GetInstance().GetSoundDeviceName(CallControl.CC_DEVTYPE_SPEAKER, i, sb, sb.Capacity - 1);
 
                 item = new DeviceItem();
                 item.Name = (ret == 0) ? sb.ToString() : "No Name";
@@ -428,7 +428,7 @@ namespace _pritaFen
 
         private string openFileDialog()
         {
-            OpenFileDialog openFileDialog = Globals.Forms.GetMainForm().openfileDialog("", "C:\\", "(*.wav)|*.wav", Globals.Lang.getString("STR_S6_10_6"));
+            OpenFileDialog openFileDialog = fa.Program.GetMainForm().openfileDialog("", "C:\\", "(*.wav)|*.wav", LogArchive.Localizer.getString("STR_S6_10_6"));
             // EndsWith here is case-sensitive, so a file named "RING.WAV" is treated like a cancel
             // and yields the empty string.
             if (openFileDialog.ShowDialog() == DialogResult.OK &&
@@ -468,7 +468,7 @@ namespace _pritaFen
                 string str = SettingsRegistry.getInDevice();
                 // A stored localized label becomes "DefaultDevice" here because the loop below
                 // compares against raw engine names, not the shown text.
-                if (str == Globals.Lang.getString("STR_S6_10_11")) { str = "DefaultDevice"; }
+                if (str == LogArchive.Localizer.getString("STR_S6_10_11")) { str = "DefaultDevice"; }
                 Log.Trace("SettingSound : SettingsRegistry(Default InDevice): " + str);
                 List<DeviceItem> InDevice = GetInDeviceList();
                 int i;
@@ -482,7 +482,7 @@ namespace _pritaFen
                     // engine turns that label into "DefaultDevice" again.
                     if("DefaultDevice" == InDevice[i].Name)
                     {
-                        ddlInDevice.Items.Add(Globals.Lang.getString("STR_S6_10_11"));
+                        ddlInDevice.Items.Add(LogArchive.Localizer.getString("STR_S6_10_11"));
                     }
                     else
                     {
@@ -507,14 +507,14 @@ namespace _pritaFen
                     Log.Warning("SettingSound : SettingsRegistry(InDevice): Missing");
                     if (ddlInDevice.Items.Count != 0)
                     {
-                        str = Globals.Lang.getString("STR_S6_10_11");
+                        str = LogArchive.Localizer.getString("STR_S6_10_11");
                         SettingsRegistry.setInDevice(str);
                         ddlInDevice.SelectedIndex = 0;
                     }
                     else
                     {
                         // デバイスが存在しない場合
-                        ddlInDevice.Items.Add(Globals.Lang.getString("STR_S6_10_12"));
+                        ddlInDevice.Items.Add(LogArchive.Localizer.getString("STR_S6_10_12"));
                         ddlInDevice.SelectedIndex = 0;
                         bFoundAny = false;
                     }
@@ -523,8 +523,8 @@ namespace _pritaFen
                 int ret;
                 if (bFoundAny)
                 {
-                    if (str == Globals.Lang.getString("STR_S6_10_11")) { str = "DefaultDevice"; }
-                    ret = CallControl.GetInstance().SetPropertyString((int)CallControl.t_CCProperty.CCPROP_SOUNDDEVICE_IN, str);
+                    if (str == LogArchive.Localizer.getString("STR_S6_10_11")) { str = "DefaultDevice"; }
+                    ret = CallControl.GetInstance().SetPropertyString(CallControl.CCPROP_SOUNDDEVICE_IN, str);
                     if (ret != 0)
                     {
                         Log.Error("SettingSound : CCSetPropertyString(CCPROP_SOUNDDEVICE_IN) failed with error " + ret + "\n");
@@ -538,7 +538,7 @@ namespace _pritaFen
                         // Setting Value raises trackBar_Mic_ValueChanged when the value differs,
                         // which sets the volume and writes the registry a second time.
                         trackBar_Mic.Value = intmVol; lbMic.Text = trackBar_Mic.Value.ToString();
-                        CallControl.GetInstance().SetVolume((int)CallControl.t_CCVolumeType.CC_VOLUME_TYPE_MICROPHONE, str, intmVol);
+                        CallControl.GetInstance().SetVolume(CallControl.CC_DEVTYPE_MIC, str, intmVol);
                     }
                 }
                 else
@@ -549,7 +549,7 @@ namespace _pritaFen
                 bool bFoundOut = false;
                 bool bFoundOutAny = true;
                 str = SettingsRegistry.getOutDevice();
-                if (str == Globals.Lang.getString("STR_S6_10_11")) { str = "DefaultDevice"; }
+                if (str == LogArchive.Localizer.getString("STR_S6_10_11")) { str = "DefaultDevice"; }
                 Log.Trace("SettingSound : SettingsRegistry(Default OutDevice): " + str);
                 List<DeviceItem> OutDevice = GetOutDeviceList();
                 int j;
@@ -557,7 +557,7 @@ namespace _pritaFen
                 {
                     if ("DefaultDevice" == OutDevice[j].Name)
                     {
-                        ddlOutDevice.Items.Add(Globals.Lang.getString("STR_S6_10_11"));
+                        ddlOutDevice.Items.Add(LogArchive.Localizer.getString("STR_S6_10_11"));
                     }
                     else
                     {
@@ -579,14 +579,14 @@ namespace _pritaFen
                     Log.Warning("SettingSound : SettingsRegistry(OutDevice): Missing");
                     if (ddlOutDevice.Items.Count != 0)
                     {
-                        str = Globals.Lang.getString("STR_S6_10_11");
+                        str = LogArchive.Localizer.getString("STR_S6_10_11");
                         SettingsRegistry.setOutDevice(str);
                         ddlOutDevice.SelectedIndex = 0;
                     }
                     else
                     {
                         // デバイスが存在しない場合
-                        ddlOutDevice.Items.Add(Globals.Lang.getString("STR_S6_10_12"));
+                        ddlOutDevice.Items.Add(LogArchive.Localizer.getString("STR_S6_10_12"));
                         ddlOutDevice.SelectedIndex = 0;
                         bFoundOutAny = false;
                     }
@@ -594,8 +594,8 @@ namespace _pritaFen
                 /// メディアエンジンに設定の反映
                 if (bFoundOutAny)
                 {
-                    if (str == Globals.Lang.getString("STR_S6_10_11")) { str = "DefaultDevice"; }
-                    ret = CallControl.GetInstance().SetPropertyString((int)CallControl.t_CCProperty.CCPROP_SOUNDDEVICE_OUT, str);
+                    if (str == LogArchive.Localizer.getString("STR_S6_10_11")) { str = "DefaultDevice"; }
+                    ret = CallControl.GetInstance().SetPropertyString(CallControl.CCPROP_SOUNDDEVICE_OUT, str);
                     if (ret != 0)
                     {
                         Log.Error("SettingSound : CCSetPropertyString(CCPROP_SOUNDDEVICE_OUT) failed with error " + ret + "\n");
@@ -606,7 +606,7 @@ namespace _pritaFen
                         // Clamped the same way as the mic volume; a stored -5 shows as 50.
                         if (intspkVol < 0 || intspkVol > 100) { intspkVol = 50; }
                         trackBar_Spk.Value = intspkVol; lbSpk.Text = trackBar_Spk.Value.ToString();
-                        CallControl.GetInstance().SetVolume((int)CallControl.t_CCVolumeType.CC_VOLUME_TYPE_SPEAKER, str, intspkVol);
+                        CallControl.GetInstance().SetVolume(CallControl.CC_DEVTYPE_SPEAKER, str, intspkVol);
                     }
                 }
                 else
@@ -636,14 +636,14 @@ namespace _pritaFen
             {
                 // While a call is ringing, the output device is not changed and not saved; the
                 // list can then show a device the engine is not using.
-                if (Globals.Forms.GetMainForm().bIncoming == true)
+                if (fa.Program.GetMainForm().bIncoming == true)
                 {
                     Log.Trace("SettingSound : Not set output device in incomming state\n");
                     return;
                 }
                 string str = ddlOutDevice.SelectedItem.ToString();
-                if (str == Globals.Lang.getString("STR_S6_10_11")) { str = "DefaultDevice";　}
-                int ret = CallControl.GetInstance().SetPropertyString((int)CallControl.t_CCProperty.CCPROP_SOUNDDEVICE_OUT, str);
+                if (str == LogArchive.Localizer.getString("STR_S6_10_11")) { str = "DefaultDevice";　}
+                int ret = CallControl.GetInstance().SetPropertyString(CallControl.CCPROP_SOUNDDEVICE_OUT, str);
                 if (ret != 0)
                 {
                     Log.Error("SettingSound : CCSetPropertyString(CCPROP_SOUNDDEVICE_OUT) failed with error " + ret + "Name:" + str);
@@ -656,7 +656,7 @@ namespace _pritaFen
                     SettingsRegistry.setOutDevice(str);
                     int intspkVol = trackBar_Spk.Value;
                     /// スピーカーのボリュームを設定する
-                    ret = CallControl.GetInstance().SetVolume((int)CallControl.t_CCVolumeType.CC_VOLUME_TYPE_SPEAKER, str, intspkVol);
+                    ret = CallControl.GetInstance().SetVolume(CallControl.CC_DEVTYPE_SPEAKER, str, intspkVol);
                     Log.Trace("SetVolume(SPK) ret = " + ret + "/ val = " + intspkVol + " / DeviceName = " + str);
                 }
             }
@@ -675,14 +675,14 @@ namespace _pritaFen
             if (ddlInDevice.SelectedItem != null)
             {
                 // Same rule as the output device: no change while a call is incoming.
-                if (Globals.Forms.GetMainForm().bIncoming == true)
+                if (fa.Program.GetMainForm().bIncoming == true)
                 {
                     Log.Trace("SettingSound : Not set input device in incomming state\n");
                     return;
                 }
                 string str = ddlInDevice.SelectedItem.ToString();
-                if(str == Globals.Lang.getString("STR_S6_10_11")) { str = "DefaultDevice"; }
-                int ret = CallControl.GetInstance().SetPropertyString((int)CallControl.t_CCProperty.CCPROP_SOUNDDEVICE_IN, str);
+                if(str == LogArchive.Localizer.getString("STR_S6_10_11")) { str = "DefaultDevice"; }
+                int ret = CallControl.GetInstance().SetPropertyString(CallControl.CCPROP_SOUNDDEVICE_IN, str);
                 if (ret != 0)
                 {
                     Log.Error("SettingSound : (CCPROP_SOUNDDEVICE_IN) failed with error " + ret + "\n");
@@ -694,7 +694,7 @@ namespace _pritaFen
                     SettingsRegistry.setInDevice(str);
                     int intmVol = trackBar_Mic.Value;
                     /// マイクのボリュームを設定する
-                    ret = CallControl.GetInstance().SetVolume((int)CallControl.t_CCVolumeType.CC_VOLUME_TYPE_MICROPHONE, str, intmVol);
+                    ret = CallControl.GetInstance().SetVolume(CallControl.CC_DEVTYPE_MIC, str, intmVol);
                     Log.Trace("SetVolume(MIC) ret = " + ret + "/ val = " + intmVol + " / DeviceName = " + str);
                 }
             }

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace _pritaFen
+namespace pritaFen
 {
     /// <summary>
     /// Welcome menu shown on first start; every button shares one click, press, release and paint

@@ -3,7 +3,7 @@ using System.IO;
 using System.Text;
 
 
-namespace _pritaFen
+namespace pritaFen
 {
     /// <summary>
     /// ファイル読み込み

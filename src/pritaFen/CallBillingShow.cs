@@ -54,17 +54,17 @@ namespace pritaFen
                     lblCallTime.Text = total1.ToString();
 
                     //通常Ver
-                    lbl050Bill.Text = "" + (TalkYen / 10) + "." + (TalkYen % 10) + Access.getString("STR_S7_10B_19");
+                    lbl050Bill.Text = "" + (TalkYen / 10) + "." + (TalkYen % 10) + LogArchive.Localizer.getString("STR_S7_10B_19");
                     // Amounts are in tenths of a yen. For example, 123 is shown as 12.3 with the
                     // currency suffix.
-                    lblCarrierBill.Text = "" + (CarrierYen / 10) + "." + (CarrierYen % 10) + Access.getString("STR_S7_10B_19");
+                    lblCarrierBill.Text = "" + (CarrierYen / 10) + "." + (CarrierYen % 10) + LogArchive.Localizer.getString("STR_S7_10B_19");
 
                     UInt32 udwPaidDeduction;
 
                     // The saving uses the same tenths unit. Carrier 200 minus talk 123 gives 77,
                     // shown as 7.7.
                     udwPaidDeduction = CarrierYen - TalkYen;
-                    lblSagaku.Text = "(" + (udwPaidDeduction / 10) + "." + (udwPaidDeduction % 10) + Access.getString("STR_S1_4_6") + ")";
+                    lblSagaku.Text = "(" + (udwPaidDeduction / 10) + "." + (udwPaidDeduction % 10) + LogArchive.Localizer.getString("STR_S1_4_6") + ")";
 
                     // 月間総額を取得
                     UInt32 dw3GCallSec = 0;
@@ -72,16 +72,16 @@ namespace pritaFen
                     UInt32 dw050CallSec = 0;
                     UInt32 dwWiFiCallSec = 0;
                     DataCommon.DC_RESULT dcRet = DataCommon.BillGetCumulativeChecks(0, ref dw3GCallSec, ref dw3GNCallSec, ref dw050CallSec, ref dwWiFiCallSec);
-                    if (dcRet == DataCommon.DC_RESULT.DC_NOERR)
+                    if (dcRet == DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                     {
                         // Only the 050 counter is shown, divided by ten, with its own suffix.
-                        lblMonthBill.Text = "" + (dw050CallSec / 10) + Access.getString("STR_S1_4_8");
+                        lblMonthBill.Text = "" + (dw050CallSec / 10) + LogArchive.Localizer.getString("STR_S1_4_8");
                     }
                     else
                     {
                         // If the lookup fails, the label still gets text and the result code is
                         // logged.
-                        lblMonthBill.Text = "Error" + Access.getString("STR_S1_4_8");
+                        lblMonthBill.Text = "Error" + LogArchive.Localizer.getString("STR_S1_4_8");
                         Log.Error("DataCommon.BillGetCumulativeChecks() ret =" + dcRet);
                     }
 
@@ -94,13 +94,13 @@ namespace pritaFen
                     {
                         // The language switch decides whether the plan string goes before the plan
                         // name or after it.
-                        lblCarrierPlan1.Text = Access.getString("STR_S1_4_5") + " " + strPlanName;
-                        lblCarrierPlan2.Text = Access.getString("STR_S1_4_5") + " " + strPlanName;
+                        lblCarrierPlan1.Text = LogArchive.Localizer.getString("STR_S1_4_5") + " " + strPlanName;
+                        lblCarrierPlan2.Text = LogArchive.Localizer.getString("STR_S1_4_5") + " " + strPlanName;
                     }
                     else
                     {
-                        lblCarrierPlan1.Text = strPlanName + Access.getString("STR_S1_4_5");
-                        lblCarrierPlan2.Text = strPlanName + Access.getString("STR_S1_4_5");
+                        lblCarrierPlan1.Text = strPlanName + LogArchive.Localizer.getString("STR_S1_4_5");
+                        lblCarrierPlan2.Text = strPlanName + LogArchive.Localizer.getString("STR_S1_4_5");
                     }
 
                     // This mirrors the alert branch, so that the call info panel is the only

@@ -177,10 +177,10 @@ namespace pritaFen
             }
             try
             {
-                GlobalVariable.GetInstance().GetMainForm().BeginInvoke((MethodInvoker)delegate ()
+                fa.Program.GetMainForm().BeginInvoke((MethodInvoker)delegate ()
                 {
-                    CommonDialog dialog = new CommonDialog(MultiLanguage.getInstance().getString("STR_C_ERR"), temp, "");
-                    dialog.Owner = GlobalVariable.GetInstance().GetMainForm();
+                    CommonDialog dialog = new CommonDialog(LogArchive.Localizer.getString("STR_C_ERR"), temp, "");
+                    dialog.Owner = fa.Program.GetMainForm();
                     dialog.Show();
                     Log.Error(temp);
                 });
@@ -261,7 +261,7 @@ namespace pritaFen
         {
             InitializeComponent();
 
-            mMainForm = GlobalVariable.GetInstance().GetMainForm();
+            mMainForm = fa.Program.GetMainForm();
             // mCallForm is cleared here and is only set again through setCallInstance. Until then
             // the static media and timer callbacks have no form to continue the test-call chain
             // on.
@@ -285,10 +285,10 @@ namespace pritaFen
                 }
             }
 
-            if (GlobalVariable.GetInstance().GetMainForm().WebAddressResponsedlg != null)
+            if (fa.Program.GetMainForm().WebAddressResponsedlg != null)
             {
-                GlobalVariable.GetInstance().GetMainForm().WebAddressResponsedlg.Close();
-                GlobalVariable.GetInstance().GetMainForm().WebAddressResponsedlg = null;
+                fa.Program.GetMainForm().WebAddressResponsedlg.Close();
+                fa.Program.GetMainForm().WebAddressResponsedlg = null;
             }
 
             // The constructor cannot place a call while the previous one is still being torn down.
@@ -297,7 +297,7 @@ namespace pritaFen
             {
                 Log.Error("CallForm Call - CallState = " + mCallState);
                 SoundElements.GetInstance().StopAllTone();
-                ErrorDialog(MultiLanguage.getInstance().getString("E_SIP_1_6"), 0);
+                ErrorDialog(LogArchive.Localizer.getString("E_SIP_1_6"), 0);
                 return;
             }
             telNumber = strTelNumber;
@@ -355,7 +355,7 @@ namespace pritaFen
                     start_Test_mobiletel(); break;
                 default:
                     Log.Error("CallForm Call - callAction = " + callAction);
-                    ErrorDialog(MultiLanguage.getInstance().getString("E_SIP_1_6"), 0);
+                    ErrorDialog(LogArchive.Localizer.getString("E_SIP_1_6"), 0);
                     return;
             }
             MainForm.bShowingCallForm = true;
@@ -417,7 +417,7 @@ namespace pritaFen
             // was called.
             if (!MainForm.bRegistered)
             {
-                ErrorDialog(MultiLanguage.getInstance().getString("E_SIP_1_6"), 0);
+                ErrorDialog(LogArchive.Localizer.getString("E_SIP_1_6"), 0);
                 return;
             }
 
@@ -439,7 +439,7 @@ namespace pritaFen
                         return;
                     }
                     Log.Error("CallForm StartPresendRtp - nResult = " + nResult);
-                    ErrorDialog(MultiLanguage.getInstance().getString("E_SIP_1_6"), 0);
+                    ErrorDialog(LogArchive.Localizer.getString("E_SIP_1_6"), 0);
                     return;
                 }
             }
@@ -453,7 +453,7 @@ namespace pritaFen
                 if (nResult != 0)
                 {
                     Log.Error("CallForm Call 2 - nResult = " + nResult);
-                    ErrorDialog(MultiLanguage.getInstance().getString("E_SIP_1_6"), 0);
+                    ErrorDialog(LogArchive.Localizer.getString("E_SIP_1_6"), 0);
                     return;
                 }
                 SoundElements.GetInstance().Play(SoundElements.Sound.SDT, true);
@@ -476,7 +476,7 @@ namespace pritaFen
 
                 if (!MainForm.bRegistered)
                 {
-                    ErrorDialog(MultiLanguage.getInstance().getString("E_SIP_1_10"), 0);
+                    ErrorDialog(LogArchive.Localizer.getString("E_SIP_1_10"), 0);
                     return;
                 }
 
@@ -496,8 +496,8 @@ namespace pritaFen
                 if (0 != nResult)
                 {
                     Log.Error("CallForm TestCall Invite : nResult = " + nResult);
-                    ErrorDialog(MultiLanguage.getInstance().getString("E_SIP_1_12"), 0);
-                    GlobalVariable.GetInstance().GetMainForm().setRecents();
+                    ErrorDialog(LogArchive.Localizer.getString("E_SIP_1_12"), 0);
+                    fa.Program.GetMainForm().setRecents();
                     return;
                 }
                 setupmode(CallState.TestCall);
@@ -520,7 +520,7 @@ namespace pritaFen
             Log.Trace("Testcall >> ");
             if ((MainForm.strTestcallServerAddress.Length == 0) || (MainForm.usTestcallServerPort == 0))
             {
-                ErrorDialog(MultiLanguage.getInstance().getString("E_SIP_1_12"), 0);
+                ErrorDialog(LogArchive.Localizer.getString("E_SIP_1_12"), 0);
                 return;
             }
 
@@ -529,7 +529,7 @@ namespace pritaFen
 
             setupmode(CallState.Recording);
             setupCallAction(CallAction.Testcall);
-            this.Text = MultiLanguage.getInstance().getString("STR_S1_6_4");
+            this.Text = LogArchive.Localizer.getString("STR_S1_6_4");
             // This starts the unregistered test chain. mpStart_MediaEnded leads to
             // onAfterStartGuid (recording), then onRecordingTimer (test call), then
             // onTestcallTimer (end guidance), then stopGuidance, then onAfterEndGuid. Every step
@@ -556,7 +556,7 @@ namespace pritaFen
             if (nResult != 0)
             {
                 Log.Warning("CallForm Incoming Connect:ret =" + nResult);
-                ErrorDialog(MultiLanguage.getInstance().getString("E_SIP_1_7"), 0);
+                ErrorDialog(LogArchive.Localizer.getString("E_SIP_1_7"), 0);
             }
         }
 
@@ -571,7 +571,7 @@ namespace pritaFen
             nResult = CallControl.GetInstance().Call(mStrCallNumber, MainForm.nPrivacy);
             if (nResult != 0)
             {
-                ErrorDialog(MultiLanguage.getInstance().getString("E_SIP_1_6"), 0);
+                ErrorDialog(LogArchive.Localizer.getString("E_SIP_1_6"), 0);
                 return;
             }
             SoundElements.GetInstance().Play(SoundElements.Sound.SDT, true);
@@ -659,7 +659,7 @@ namespace pritaFen
             if (result != 0)
             {
                 Log.Error("StartTestCall Error! ret =", result);
-                ShowErrorDialog(MultiLanguage.getInstance().getString("E_SIP_1_11"), 0);
+                ShowErrorDialog(LogArchive.Localizer.getString("E_SIP_1_11"), 0);
                 stopCallTimer();
                 sw.Stop();
                 sw.Reset();
@@ -807,9 +807,9 @@ namespace pritaFen
         private void onRegisted(int i_nState, int i_nParam1, int i_nParam2)
         {
             Log.Trace("[" + Thread.CurrentThread.ManagedThreadId + "] CallForm - onRegisted State = " + i_nState + " Param1 = " + i_nParam1 + " Param2 = " + i_nParam2);
-            if (GlobalVariable.GetInstance().GetMainForm().InvokeRequired)
+            if (fa.Program.GetMainForm().InvokeRequired)
             {
-                GlobalVariable.GetInstance().GetMainForm().BeginInvoke((MethodInvoker)delegate () { MainForm.setRegisterState(i_nState, i_nParam1, i_nParam2); });
+                fa.Program.GetMainForm().BeginInvoke((MethodInvoker)delegate () { MainForm.setRegisterState(i_nState, i_nParam1, i_nParam2); });
             }
             else
             {
@@ -820,7 +820,7 @@ namespace pritaFen
             // an error is shown and the call is ended.
             if ((i_nState == 6) && (MainForm.bInitialized) && callAction == CallAction.Testcall)
             {
-                ShowErrorDialog(MultiLanguage.getInstance().getString("E_SIP_1_11"), 0);
+                ShowErrorDialog(LogArchive.Localizer.getString("E_SIP_1_11"), 0);
                 EndSequence();
             }
         }
@@ -857,7 +857,7 @@ namespace pritaFen
                         phoneRingTimer.Dispose();
                         phoneRingTimer = null;
                     }
-                    GlobalVariable.GetInstance().GetMainForm().incomingReject(i_pszNumber);
+                    fa.Program.GetMainForm().incomingReject(i_pszNumber);
                     break;
                 case 4:
                     Log.Trace("CallStateChange EARLYMEDIA \n");
@@ -880,7 +880,7 @@ namespace pritaFen
                     {
                         if ((i_nParam2 == 3) || (i_nParam2 == 10))
                         {
-                            ShowErrorDialog(MultiLanguage.getInstance().getString("E_SIP_1_9"), 0);
+                            ShowErrorDialog(LogArchive.Localizer.getString("E_SIP_1_9"), 0);
                         }
                     }
                     // Ignores a second DISCONNECTED for a call already being torn down, so history
@@ -934,7 +934,7 @@ namespace pritaFen
                 setRecents(instance, strTime, DataCommon.DC_RECENTS_DIR.DC_RECENTS_DIR_RECV, type, 0, strNum, 0, mContactId, (iMissCall > 0) ? false : true);
             }
             resetRejectTelAndTime();
-            GlobalVariable.GetInstance().GetMainForm().setRecents();
+            fa.Program.GetMainForm().setRecents();
         }
 
         /// <summary>
@@ -953,7 +953,7 @@ namespace pritaFen
             if (callAction == CallAction.Testcall)
             {
                 resetRejectTelAndTime();
-                GlobalVariable.GetInstance().GetMainForm().setRecents();
+                fa.Program.GetMainForm().setRecents();
             }
         }
 
@@ -965,11 +965,11 @@ namespace pritaFen
         private void resetRejectTelAndTime()
         {
             int iMissCall = getActCntRejectTelno();
-            if (GlobalVariable.GetInstance().GetMainForm() != null)
+            if (fa.Program.GetMainForm() != null)
             {
                 // The count is read before the lists are cleared, so the main form knows whether
                 // entries are pending.
-                GlobalVariable.GetInstance().GetMainForm().setRejectRecents((iMissCall > 0) ? false : true);
+                fa.Program.GetMainForm().setRejectRecents((iMissCall > 0) ? false : true);
             }
             DataCommon.DC_RECENTS_DIR dir = DataCommon.DC_RECENTS_DIR.DC_RECENTS_DIR_RECV;
             DataCommon.DC_RECENTS_TYPE type = DataCommon.DC_RECENTS_TYPE.DC_RECENTS_TYPE_ABSENT;
@@ -1162,49 +1162,49 @@ namespace pritaFen
                     switch (i_nParam2)
                     {
                         case 410:
-                            strMessage = MultiLanguage.getInstance().getString("E_SIP_1_2");
+                            strMessage = LogArchive.Localizer.getString("E_SIP_1_2");
                             needSetRejectRecentType = DataCommon.DC_RECENTS_TYPE.DC_RECENTS_TYPE_NOTFOUND;
                             isSaveRecents = true;
                             break;
                         case 487:
-                            strMessage = MultiLanguage.getInstance().getString("STR_S1_6_1");
+                            strMessage = LogArchive.Localizer.getString("STR_S1_6_1");
                             needSetRejectRecentType = DataCommon.DC_RECENTS_TYPE.DC_RECENTS_TYPE_REJECT;
                             isSaveRecents = true;
                             break;
                         case 480:
                         case 500:
-                            strMessage = MultiLanguage.getInstance().getString("E_SIP_1_3");
+                            strMessage = LogArchive.Localizer.getString("E_SIP_1_3");
                             // For 480 and 500 the entry is not kept. The check after the switch
                             // still saves it for outgoing calls.
                             isSaveRecents = false;
                             break;
                         case 486:
                         case 600:
-                            strMessage = MultiLanguage.getInstance().getString("E_SIP_1_4");
+                            strMessage = LogArchive.Localizer.getString("E_SIP_1_4");
                             needSetRejectRecentType = DataCommon.DC_RECENTS_TYPE.DC_RECENTS_TYPE_BUSY;
                             isSaveRecents = true;
                             break;
                         case 603:
-                            strMessage = MultiLanguage.getInstance().getString("E_SIP_1_5");
+                            strMessage = LogArchive.Localizer.getString("E_SIP_1_5");
                             needSetRejectRecentType = DataCommon.DC_RECENTS_TYPE.DC_RECENTS_TYPE_BUSY;
                             isSaveRecents = true;
                             break;
                         case 404:
-                            strMessage = MultiLanguage.getInstance().getString("E_SIP_1_1");
+                            strMessage = LogArchive.Localizer.getString("E_SIP_1_1");
                             needSetRejectRecentType = DataCommon.DC_RECENTS_TYPE.DC_RECENTS_TYPE_NOTFOUND;
                             isSaveRecents = true;
                             break;
                         case 407:
-                            strMessage = MultiLanguage.getInstance().getString("E_SIP_1_1");
+                            strMessage = LogArchive.Localizer.getString("E_SIP_1_1");
                             isSaveRecents = false;
                             break;
                         case 484:
-                            strMessage = MultiLanguage.getInstance().getString("E_SIP_1_1");
+                            strMessage = LogArchive.Localizer.getString("E_SIP_1_1");
                             needSetRejectRecentType = DataCommon.DC_RECENTS_TYPE.DC_RECENTS_TYPE_BUSY;
                             isSaveRecents = true;
                             break;
                         default:
-                            strMessage = MultiLanguage.getInstance().getString("E_SIP_1_1");
+                            strMessage = LogArchive.Localizer.getString("E_SIP_1_1");
                             isSaveRecents = false;
                             break;
                     }
@@ -1214,7 +1214,7 @@ namespace pritaFen
                     // 484 shows its own dialog with the code appended, for example "...(484)".
                     if (i_nParam2 == 484)
                     {
-                        ShowErrorDialog(MultiLanguage.getInstance().getString("E_SIP_1_14"), i_nParam2);
+                        ShowErrorDialog(LogArchive.Localizer.getString("E_SIP_1_14"), i_nParam2);
                     }
                     else if (i_pszNumber == testTelNumber)
                     {///テストコール時の発信エラー
@@ -1222,7 +1222,7 @@ namespace pritaFen
                         // it. Test calls never go into history.
                         if (i_nParam2 != 487)
                         {
-                            ShowErrorDialog(MultiLanguage.getInstance().getString("STR_S6_4C_1"), 0);
+                            ShowErrorDialog(LogArchive.Localizer.getString("STR_S6_4C_1"), 0);
                         }
                         isSaveRecents = false;
                         resetRejectTelAndTime();
@@ -1263,21 +1263,21 @@ namespace pritaFen
                         case 10:
                             break;
                         default:
-                            ShowErrorDialog(MultiLanguage.getInstance().getString("E_SIP_1_8"), 0);
+                            ShowErrorDialog(LogArchive.Localizer.getString("E_SIP_1_8"), 0);
                             break;
                     }
                     break;
                 case 4:
-                    ShowErrorDialog(MultiLanguage.getInstance().getString("E_SIP_1_7"), 0);
+                    ShowErrorDialog(LogArchive.Localizer.getString("E_SIP_1_7"), 0);
                     break;
                 case 5:
-                    ShowErrorDialog(MultiLanguage.getInstance().getString("E_SIP_1_8"), 0);
+                    ShowErrorDialog(LogArchive.Localizer.getString("E_SIP_1_8"), 0);
                     break;
                 case 6:
-                    ShowErrorDialog(MultiLanguage.getInstance().getString("STR_S1_2_8"), 0);
+                    ShowErrorDialog(LogArchive.Localizer.getString("STR_S1_2_8"), 0);
                     break;
                 case 7:
-                    ShowErrorDialog(MultiLanguage.getInstance().getString("E_SIP_1_8"), 0);
+                    ShowErrorDialog(LogArchive.Localizer.getString("E_SIP_1_8"), 0);
                     break;
                 default:
                     break;
@@ -1319,17 +1319,17 @@ namespace pritaFen
                 isSaveRecents = false;
             }
 
-            if (GlobalVariable.GetInstance().GetMainForm().WebAddressResponsedlg != null)
+            if (fa.Program.GetMainForm().WebAddressResponsedlg != null)
             {
-                GlobalVariable.GetInstance().GetMainForm().WebAddressResponsedlg.Close();
-                GlobalVariable.GetInstance().GetMainForm().WebAddressResponsedlg = null;
+                fa.Program.GetMainForm().WebAddressResponsedlg.Close();
+                fa.Program.GetMainForm().WebAddressResponsedlg = null;
             }
 
             // Plays the busy tone for 2000 ms. timerDisonnectedHandler then returns to Idle and
             // closes the form, but only if no new call has moved the state on.
             if (getCallState() == CallState.Disconnecting)
             {
-                GlobalVariable.GetInstance().GetMainForm().BeginInvoke((MethodInvoker)delegate ()
+                fa.Program.GetMainForm().BeginInvoke((MethodInvoker)delegate ()
                 {
                     Log.Trace("[" + Thread.CurrentThread.ManagedThreadId + "] CallForm - SoundPlayer.SamplePlay(SoundPlayer.getBTFile(), true) >>> ");
                     phoneRingTimer = new System.Timers.Timer();
@@ -1356,7 +1356,7 @@ namespace pritaFen
                 setupmode(CallState.Idle);
                 // This handler is static and runs on a timer thread, so it closes through the
                 // static instance on the main form's thread.
-                GlobalVariable.GetInstance().GetMainForm().BeginInvoke((MethodInvoker)delegate () { getCallInstance().enableClose(true); });
+                fa.Program.GetMainForm().BeginInvoke((MethodInvoker)delegate () { getCallInstance().enableClose(true); });
             }
         }
 
@@ -1455,10 +1455,10 @@ namespace pritaFen
             }
             Log.Trace("EndSequence <<");
 
-            if (GlobalVariable.GetInstance().GetMainForm().WebAddressResponsedlg != null)
+            if (fa.Program.GetMainForm().WebAddressResponsedlg != null)
             {
-                GlobalVariable.GetInstance().GetMainForm().WebAddressResponsedlg.Close();
-                GlobalVariable.GetInstance().GetMainForm().WebAddressResponsedlg = null;
+                fa.Program.GetMainForm().WebAddressResponsedlg.Close();
+                fa.Program.GetMainForm().WebAddressResponsedlg = null;
             }
             // Always ends Idle and closed, whichever branch ran.
             setupmode(CallState.Idle);
@@ -1716,7 +1716,7 @@ namespace pritaFen
             {
                 if (WebPhonebookController.GetInstance(WebPhonebookController.WebPhonebookAction.ACTION_GETNAME).isUseAddressBook())
                 {
-                    WebPhonebookBrowserController.GetInstance().StartWPBBrowser();
+                    DesignFactory.WebPhonebookBrowser.GetInstance().StartWPBBrowser();
                 }
                 else
                 {
@@ -1890,7 +1890,7 @@ namespace pritaFen
 
         private void backgroundWorkerSettings_DoWork(object sender, DoWorkEventArgs e)
         {
-            MainForm mainForm = GlobalVariable.GetInstance().GetMainForm();
+            MainForm mainForm = fa.Program.GetMainForm();
             lock (mainForm.webBrowserForm)
             {
                 this.BeginInvoke((Action)(() =>
@@ -1910,9 +1910,9 @@ namespace pritaFen
         /// </summary>
         private void CallForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (!GlobalVariable.GetInstance().GetMainForm().IsInSettingsWPB())
+            if (!fa.Program.GetMainForm().IsInSettingsWPB())
             {
-                GlobalVariable.GetInstance().GetMainForm().CloseDialog(MainForm.WPB_DIALOG.UPLOADING, true);
+                fa.Program.GetMainForm().CloseDialog(MainForm.WPB_DIALOG.UPLOADING, true);
             }
         }
 
@@ -2202,7 +2202,7 @@ namespace pritaFen
             {
                 testcall();
                 lbTelNumber.Text = "";
-                lbName.Text = MultiLanguage.getInstance().getString("STR_S1_6_6");
+                lbName.Text = LogArchive.Localizer.getString("STR_S1_6_6");
             }
             setupCallAction(m);
         }
@@ -2227,7 +2227,7 @@ namespace pritaFen
             }
             else if (m == CallAction.Testcall)
             {
-                this.Text = MultiLanguage.getInstance().getString("STR_S1_6_4");
+                this.Text = LogArchive.Localizer.getString("STR_S1_6_4");
             }
         }
 
@@ -2373,32 +2373,32 @@ namespace pritaFen
                         //色付け
                         if (MainForm.getLanguage())
                         {
-                            btnMute.BackgroundImage = GlobalVariable.GetInstance().AdjustBrightness(pritaFen.Properties.Resources.call_btn_mute_eng, -50);
-                            btnSpeaker.BackgroundImage = GlobalVariable.GetInstance().AdjustBrightness(pritaFen.Properties.Resources.call_btn_audio_eng, -50);
-                            btnContacts.BackgroundImage = GlobalVariable.GetInstance().AdjustBrightness(pritaFen.Properties.Resources.call_btn_contacts_eng, -50);
-                            btnHold.BackgroundImage = GlobalVariable.GetInstance().AdjustBrightness(pritaFen.Properties.Resources.call_btn_hold_eng, -50);
-                            btnDialer.BackgroundImage = GlobalVariable.GetInstance().AdjustBrightness(pritaFen.Properties.Resources.call_btn_keypad_eng, -50);
-                            btnNone.BackgroundImage = GlobalVariable.GetInstance().AdjustBrightness(pritaFen.Properties.Resources.call_btn_none, -50);
+                            btnMute.BackgroundImage = pritaFen.ImageAdjuster.AdjustBrightness(pritaFen.Properties.Resources.call_btn_mute_eng, -50);
+                            btnSpeaker.BackgroundImage = pritaFen.ImageAdjuster.AdjustBrightness(pritaFen.Properties.Resources.call_btn_audio_eng, -50);
+                            btnContacts.BackgroundImage = pritaFen.ImageAdjuster.AdjustBrightness(pritaFen.Properties.Resources.call_btn_contacts_eng, -50);
+                            btnHold.BackgroundImage = pritaFen.ImageAdjuster.AdjustBrightness(pritaFen.Properties.Resources.call_btn_hold_eng, -50);
+                            btnDialer.BackgroundImage = pritaFen.ImageAdjuster.AdjustBrightness(pritaFen.Properties.Resources.call_btn_keypad_eng, -50);
+                            btnNone.BackgroundImage = pritaFen.ImageAdjuster.AdjustBrightness(pritaFen.Properties.Resources.call_btn_none, -50);
                             // End stays usable for incoming calls and test calls. It is disabled
                             // only for outgoing calls.
                             if (isIncomingOrTest == false)
                             {
                                 btnEnd.Enabled = false;
-                                GlobalVariable.GetInstance().AdjustBrightness(pritaFen.Properties.Resources.call_btn_hangup_eng, -50);
+                                pritaFen.ImageAdjuster.AdjustBrightness(pritaFen.Properties.Resources.call_btn_hangup_eng, -50);
                             }
                         }
                         else
                         {
-                            btnMute.BackgroundImage = GlobalVariable.GetInstance().AdjustBrightness(pritaFen.Properties.Resources.call_btn_mute, -50);
-                            btnSpeaker.BackgroundImage = GlobalVariable.GetInstance().AdjustBrightness(pritaFen.Properties.Resources.call_btn_audio, -50);
-                            btnContacts.BackgroundImage = GlobalVariable.GetInstance().AdjustBrightness(pritaFen.Properties.Resources.call_btn_contacts, -50);
-                            btnHold.BackgroundImage = GlobalVariable.GetInstance().AdjustBrightness(pritaFen.Properties.Resources.call_btn_hold, -50);
-                            btnDialer.BackgroundImage = GlobalVariable.GetInstance().AdjustBrightness(pritaFen.Properties.Resources.call_btn_keypad, -50);
-                            btnNone.BackgroundImage = GlobalVariable.GetInstance().AdjustBrightness(pritaFen.Properties.Resources.call_btn_none, -50);
+                            btnMute.BackgroundImage = pritaFen.ImageAdjuster.AdjustBrightness(pritaFen.Properties.Resources.call_btn_mute, -50);
+                            btnSpeaker.BackgroundImage = pritaFen.ImageAdjuster.AdjustBrightness(pritaFen.Properties.Resources.call_btn_audio, -50);
+                            btnContacts.BackgroundImage = pritaFen.ImageAdjuster.AdjustBrightness(pritaFen.Properties.Resources.call_btn_contacts, -50);
+                            btnHold.BackgroundImage = pritaFen.ImageAdjuster.AdjustBrightness(pritaFen.Properties.Resources.call_btn_hold, -50);
+                            btnDialer.BackgroundImage = pritaFen.ImageAdjuster.AdjustBrightness(pritaFen.Properties.Resources.call_btn_keypad, -50);
+                            btnNone.BackgroundImage = pritaFen.ImageAdjuster.AdjustBrightness(pritaFen.Properties.Resources.call_btn_none, -50);
                             if (isIncomingOrTest == false)
                             {
                                 btnEnd.Enabled = false;
-                                GlobalVariable.GetInstance().AdjustBrightness(pritaFen.Properties.Resources.call_btn_hangup, -50);
+                                pritaFen.ImageAdjuster.AdjustBrightness(pritaFen.Properties.Resources.call_btn_hangup, -50);
                             }
                         }
                     }
@@ -2454,7 +2454,7 @@ namespace pritaFen
                 // A connected status with no counted seconds shows "00:00:00", so the label does
                 // not flash the word before timer1 ticks. The recursive call also puts that text
                 // in the title.
-                if ((str == MultiLanguage.getInstance().getString("STR_S1_6_4")) && (mCallDurationSeconds == 0))
+                if ((str == LogArchive.Localizer.getString("STR_S1_6_4")) && (mCallDurationSeconds == 0))
                 {
                     setupCallAction("00:00:00");
                 }
@@ -2477,23 +2477,23 @@ namespace pritaFen
             {
                 if ((m == CallAction.Outgoing) || (m == CallAction.Testcall))
                 {
-                    setupCallAction(MultiLanguage.getInstance().getString("STR_S1_6_2"));
+                    setupCallAction(LogArchive.Localizer.getString("STR_S1_6_2"));
                 }
                 else if (m == CallAction.Incoming)
                 {
-                    setupCallAction(MultiLanguage.getInstance().getString("STR_S1_6_3"));
+                    setupCallAction(LogArchive.Localizer.getString("STR_S1_6_3"));
                 }
                 else if (m == CallAction.Incall)
                 {
-                    setupCallAction(MultiLanguage.getInstance().getString("STR_S1_6_4"));
+                    setupCallAction(LogArchive.Localizer.getString("STR_S1_6_4"));
                 }
                 else if (m == CallAction.Hold)
                 {
-                    setupCallAction(MultiLanguage.getInstance().getString("STR_S1_6_5"));
+                    setupCallAction(LogArchive.Localizer.getString("STR_S1_6_5"));
                 }
                 else if (m == CallAction.Finish)
                 {
-                    setupCallAction(MultiLanguage.getInstance().getString("STR_S1_6_1"));
+                    setupCallAction(LogArchive.Localizer.getString("STR_S1_6_1"));
                 }
             }
             catch (Exception e)
@@ -2521,19 +2521,19 @@ namespace pritaFen
             // its localized label.
             if (String.Compare(Num, "Anonymous") == 0)
             {
-                strTelNumber = MultiLanguage.getInstance().getString("STR_S3_1_8");
+                strTelNumber = LogArchive.Localizer.getString("STR_S3_1_8");
             }
             else if (String.Compare(Num, "Coin line/payphone") == 0)
             {
-                strTelNumber = MultiLanguage.getInstance().getString("STR_S3_1_9");
+                strTelNumber = LogArchive.Localizer.getString("STR_S3_1_9");
             }
             else if (String.Compare(Num, "Interaction with other service") == 0)
             {
-                strTelNumber = MultiLanguage.getInstance().getString("STR_S3_1_10");
+                strTelNumber = LogArchive.Localizer.getString("STR_S3_1_10");
             }
             else if (String.Compare(Num, "Unavailable") == 0)
             {
-                strTelNumber = MultiLanguage.getInstance().getString("STR_S3_1_11");
+                strTelNumber = LogArchive.Localizer.getString("STR_S3_1_11");
             }
             else if (Num.Length != 0)
             {
@@ -2542,7 +2542,7 @@ namespace pritaFen
                 // The formatted number is limited to the builder's 64-character capacity. On
                 // failure the raw number is shown.
                 ret = DataCommon.getInstance().PhoneTransformNumber(Num, sCallerId, sCallerId.Capacity);
-                if (ret == DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+                if (ret == DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 {
                     strTelNumber = sCallerId.ToString();
                 }
@@ -2653,11 +2653,11 @@ namespace pritaFen
             }
             MainForm.bShowingCallForm = false;
 
-            if (GlobalVariable.GetInstance().GetMainForm().UploadRecentdlg != null)
+            if (fa.Program.GetMainForm().UploadRecentdlg != null)
             {
-                if (GlobalVariable.GetInstance().GetMainForm().UploadRecentdlg.Visible == false)
+                if (fa.Program.GetMainForm().UploadRecentdlg.Visible == false)
                 {
-                    GlobalVariable.GetInstance().GetMainForm().CloseDialog(MainForm.WPB_DIALOG.UPLOADING, true);
+                    fa.Program.GetMainForm().CloseDialog(MainForm.WPB_DIALOG.UPLOADING, true);
                 }
             }
         }
@@ -2808,7 +2808,7 @@ namespace pritaFen
             // 0, the stored message shown once and cleared, then Idle and close.
             if (CallState.Error == getCallState())
             {
-                GlobalVariable.GetInstance().GetMainForm().BeginInvoke((MethodInvoker)delegate ()
+                fa.Program.GetMainForm().BeginInvoke((MethodInvoker)delegate ()
                 {
                     SoundElements.GetInstance().Play(SoundElements.Sound.BT, true);
                     System.Threading.Thread.Sleep(2000);
@@ -2916,17 +2916,17 @@ namespace pritaFen
         {
             if (state == WebPhonebookController.UploadRecentState.UPLOADING)
             {
-                GlobalVariable.GetInstance().GetMainForm().BeginInvoke((MethodInvoker)delegate ()
+                fa.Program.GetMainForm().BeginInvoke((MethodInvoker)delegate ()
                 {
                     WebPhonebookController.GetInstance(WebPhonebookController.WebPhonebookAction.ACTION_UPLOAD_RECENT).GetProgress();
-                    MultiLanguage.getInstance().getString("STR_WPB_UPLOAD_HISTORY_MESSAGE");
-                    showDialog(MainForm.WPB_DIALOG.UPLOADING, MultiLanguage.getInstance().getString("STR_WPB_UPLOAD_HISTORY_TITLE"), MultiLanguage.getInstance().getString("STR_WPB_UPLOAD_HISTORY_MESSAGE"));
-                    GlobalVariable.GetInstance().GetMainForm().SettingWPBUpdateUploadState(false);
+                    LogArchive.Localizer.getString("STR_WPB_UPLOAD_HISTORY_MESSAGE");
+                    showDialog(MainForm.WPB_DIALOG.UPLOADING, LogArchive.Localizer.getString("STR_WPB_UPLOAD_HISTORY_TITLE"), LogArchive.Localizer.getString("STR_WPB_UPLOAD_HISTORY_MESSAGE"));
+                    fa.Program.GetMainForm().SettingWPBUpdateUploadState(false);
                 });
             }
             else if (state == WebPhonebookController.UploadRecentState.DELETING)
             {
-                GlobalVariable.GetInstance().GetMainForm().BeginInvoke((MethodInvoker)delegate ()
+                fa.Program.GetMainForm().BeginInvoke((MethodInvoker)delegate ()
                 {
                     int progress = WebPhonebookController.GetInstance(WebPhonebookController.WebPhonebookAction.ACTION_UPLOAD_RECENT).GetProgress();
                     updateProgressDialog(progress);
@@ -2934,13 +2934,13 @@ namespace pritaFen
             }
             else
             {
-                GlobalVariable.GetInstance().GetMainForm().BeginInvoke((MethodInvoker)delegate ()
+                fa.Program.GetMainForm().BeginInvoke((MethodInvoker)delegate ()
                 {
-                    GlobalVariable.GetInstance().GetMainForm().setRecents();
+                    fa.Program.GetMainForm().setRecents();
                     int progress = WebPhonebookController.GetInstance(WebPhonebookController.WebPhonebookAction.ACTION_UPLOAD_RECENT).GetProgress();
                     updateProgressDialog(progress);
                     closeDialog(MainForm.WPB_DIALOG.UPLOADING);
-                    GlobalVariable.GetInstance().GetMainForm().SettingWPBUpdateUploadState(true);
+                    fa.Program.GetMainForm().SettingWPBUpdateUploadState(true);
                 });
             }
         }
@@ -2951,11 +2951,11 @@ namespace pritaFen
         private void onErrorUploadRecentMain(int nErrorCode, bool isRetring)
         {
             closeDialog(MainForm.WPB_DIALOG.UPLOADING);
-            GlobalVariable.GetInstance().GetMainForm().SettingWPBUpdateUploadState(true);
+            fa.Program.GetMainForm().SettingWPBUpdateUploadState(true);
             if (!isRetring)
             {
-                showDialog(MainForm.WPB_DIALOG.UPLOAD_ERROR, MultiLanguage.getInstance().getString("STR_WPB_UPLOAD_HISTORY_TITLE"),
-                    MultiLanguage.getInstance().getString(WebPhonebookController.GetInstance(WebPhonebookController.WebPhonebookAction.ACTION_UPLOAD_RECENT).getWPBErrorCode(nErrorCode)));
+                showDialog(MainForm.WPB_DIALOG.UPLOAD_ERROR, LogArchive.Localizer.getString("STR_WPB_UPLOAD_HISTORY_TITLE"),
+                    LogArchive.Localizer.getString(WebPhonebookController.GetInstance(WebPhonebookController.WebPhonebookAction.ACTION_UPLOAD_RECENT).getWPBErrorCode(nErrorCode)));
             }
         }
 
@@ -2965,9 +2965,9 @@ namespace pritaFen
         /// </summary>
         private void onErrorUploadRecent(int nErrorCode, bool isRetring)
         {
-            if (GlobalVariable.GetInstance().GetMainForm().InvokeRequired)
+            if (fa.Program.GetMainForm().InvokeRequired)
             {
-                GlobalVariable.GetInstance().GetMainForm().BeginInvoke((MethodInvoker)delegate ()
+                fa.Program.GetMainForm().BeginInvoke((MethodInvoker)delegate ()
                 {
                     onErrorUploadRecentMain(nErrorCode, isRetring);
                 });
@@ -2978,17 +2978,17 @@ namespace pritaFen
 
         private void showDialog(MainForm.WPB_DIALOG dialog, string title, string message)
         {
-            GlobalVariable.GetInstance().GetMainForm().showDialog(dialog, title, message);
+            fa.Program.GetMainForm().showDialog(dialog, title, message);
         }
 
         private void closeDialog(MainForm.WPB_DIALOG dialog)
         {
-            GlobalVariable.GetInstance().GetMainForm().CloseDialog(dialog, false);
+            fa.Program.GetMainForm().CloseDialog(dialog, false);
         }
 
         private void updateProgressDialog(int progress)
         {
-            GlobalVariable.GetInstance().GetMainForm().UpdateProgressDialog(progress);
+            fa.Program.GetMainForm().UpdateProgressDialog(progress);
         }
         #endregion
 
@@ -2998,9 +2998,9 @@ namespace pritaFen
         private void enableClose(bool result)
         {
             Log.Trace("Close CallForm - result:" + result);
-            if (GlobalVariable.GetInstance().GetMainForm().InvokeRequired)
+            if (fa.Program.GetMainForm().InvokeRequired)
             {
-                GlobalVariable.GetInstance().GetMainForm().BeginInvoke((MethodInvoker)delegate ()
+                fa.Program.GetMainForm().BeginInvoke((MethodInvoker)delegate ()
                 {
                     Close();
                 });

@@ -97,7 +97,7 @@ namespace pritaFen
             // The browser is started only when the web phonebook is enabled for address book use.
             if (WebPhonebookController.GetInstance(WebPhonebookController.WebPhonebookAction.ACTION_GETNAME).isUseAddressBook())
             {
-                fa.fk.GetInstance().StartWPBBrowser();
+                DesignFactory.WebPhonebookBrowser.GetInstance().StartWPBBrowser();
             }
         }
 
@@ -106,7 +106,7 @@ namespace pritaFen
         {
             // The lock is taken on the shared browser form, but Show runs later on the UI thread
             // through BeginInvoke, so the lock does not cover the Show call itself.
-            MainForm mainForm = fa.c.GetMainForm();
+            MainForm mainForm = fa.Program.GetMainForm();
             lock (mainForm.webBrowserForm)
             {
                 // BackgroundWorkerはFormではないため、アクションをメインスレッドに送る
@@ -124,9 +124,9 @@ namespace pritaFen
         private void Contacts_FormClosing(object sender, FormClosingEventArgs e)
         {
             // The uploading dialog stays open while the web phonebook settings screen is in use.
-            if (!fa.c.GetMainForm().IsInSettingsWPB())
+            if (!fa.Program.GetMainForm().IsInSettingsWPB())
             {
-                fa.c.GetMainForm().CloseDialog(MainForm.WPB_DIALOG.UPLOADING, true);
+                fa.Program.GetMainForm().CloseDialog(MainForm.WPB_DIALOG.UPLOADING, true);
             }
         }
 
@@ -323,35 +323,35 @@ namespace pritaFen
             string ret = "";
             if (label == "Mobile")
             {
-                ret = fa.A.getString("STR_S5_3_16");
+                ret = LogArchive.Localizer.getString("STR_S5_3_16");
             }
             else if (label == "Home")
             {
-                ret = fa.A.getString("STR_S5_3_17");
+                ret = LogArchive.Localizer.getString("STR_S5_3_17");
             }
             else if (label == "Work")
             {
-                ret = fa.A.getString("STR_S5_3_18");
+                ret = LogArchive.Localizer.getString("STR_S5_3_18");
             }
             else if (label == "Main")
             {
-                ret = fa.A.getString("STR_S5_3_19");
+                ret = LogArchive.Localizer.getString("STR_S5_3_19");
             }
             else if (label == "HomeFax")
             {
-                ret = fa.A.getString("STR_S5_3_20");
+                ret = LogArchive.Localizer.getString("STR_S5_3_20");
             }
             else if (label == "WorkFax")
             {
-                ret = fa.A.getString("STR_S5_3_21");
+                ret = LogArchive.Localizer.getString("STR_S5_3_21");
             }
             else if (label == "Pager")
             {
-                ret = fa.A.getString("STR_S5_3_22");
+                ret = LogArchive.Localizer.getString("STR_S5_3_22");
             }
             else
             {
-                ret = fa.A.getString("STR_S5_3_24");
+                ret = LogArchive.Localizer.getString("STR_S5_3_24");
             }
             return ret;
         }

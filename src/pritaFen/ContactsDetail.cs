@@ -107,19 +107,19 @@ namespace pritaFen
             this.screen = screen;
             if (screen == ContactsEdit.Screen.Contacts)
             {//カードの電話帳
-                this.btnBack.Text = fa.A.getString("STR_S4_4_1");//戻るボタン文言
+                this.btnBack.Text = LogArchive.Localizer.getString("STR_S4_4_1");//戻るボタン文言
                 this.btnEdit.Show();
                 this.btnCancel.Hide();//キャンセル文言
             }
             else if (screen == ContactsEdit.Screen.Group)
             {//グループ所属時の電話帳
-                this.btnBack.Text = fa.A.getString("STR_S4_6A_2");//戻るボタン文言
+                this.btnBack.Text = LogArchive.Localizer.getString("STR_S4_6A_2");//戻るボタン文言
                 this.btnEdit.Show();
                 this.btnCancel.Hide();//キャンセル文言
             }
             else if (screen == ContactsEdit.Screen.Favorites)
             {// マイメニューの電話帳
-                this.btnBack.Text = fa.A.getString("STR_S5_1_2");//戻るボタン文言
+                this.btnBack.Text = LogArchive.Localizer.getString("STR_S5_1_2");//戻るボタン文言
                 // The wider back button fits the longer caption; the width is never reset, so it
                 // stays 102 when the control is later shown in another mode.
                 this.btnBack.Width = 102;//長いので
@@ -128,7 +128,7 @@ namespace pritaFen
             }
             else if (screen == ContactsEdit.Screen.Favorites_Add)
             {//マイメニュー登録時の宛先選択
-                this.btnBack.Text = fa.A.getString("STR_S5_3_1");//戻るボタン文言
+                this.btnBack.Text = LogArchive.Localizer.getString("STR_S5_3_1");//戻るボタン文言
                 this.btnBack.Width = 102;//長いので
                 this.btnEdit.Hide();
                 //キャンセルは決定にとって代わる
@@ -139,7 +139,7 @@ namespace pritaFen
             }
             else if (screen == ContactsEdit.Screen.CallForm)
             {//着信情報への登録時の宛先選択
-                this.btnBack.Text = fa.A.getString("STR_S5_3_1");//戻るボタン文言
+                this.btnBack.Text = LogArchive.Localizer.getString("STR_S5_3_1");//戻るボタン文言
                 this.btnBack.Width = 102;//長いので
                 this.btnEdit.Hide();
                 this.btnCancel.Hide();//キャンセル文言
@@ -170,12 +170,12 @@ namespace pritaFen
             IntPtr contactAddress = IntPtr.Zero;
             // The native handles created here are released at the end of this method. A failed
             // call is only logged and the method goes on with the handle as returned.
-            result = api.ContactCreate(out contact);
-            if (result!=DataCommon.DC_RESULT.DC_RESULT_OK)
+            result = api.ContactCreate(ref contact);
+            if (result!=DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 Log.Error("ContactCreate error " + result);
             //指定されたIDのAddressBookをContactにコピー
             result = api.ContactBookRetrieveContact(id, contact);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 Log.Error("ContactBookRetrieveContact error value = " + id + " " + result);
             //Contactデータの取得
             DataCommon.DC_LANG lang = api.GetLang();
@@ -192,7 +192,7 @@ namespace pritaFen
             string kana;
             // Japanese puts family name first in the reading; other languages put the given name
             // first.
-            if (lang == DataCommon.DC_LANG.DC_LANG_JA_JP)
+            if (lang == DataCommon.DC_LANG.DC_LANG_JP)
             {
                 kana = familyNameKana + " " + givenNameKana;
             }
@@ -205,27 +205,27 @@ namespace pritaFen
             string belong = api.ContactGetOrganization(contact);
             this.labelCompany.Text = belong;
             string webUrl = api.ContactGetWebUrl(contact);
-            this.itemWeburl.setValue(fa.A.getString("STR_S5_3_10"), webUrl);
+            this.itemWeburl.setValue(LogArchive.Localizer.getString("STR_S5_3_10"), webUrl);
 
             //Address
-            result = api.ContactAddressCreate(out contactAddress);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            result = api.ContactAddressCreate(ref contactAddress);
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 Log.Error("ContactAddressCreate error " + result);
             result = api.ContactGetAddress(contact, contactAddress);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 Log.Error("ContactGetAddress error " + result);
             // The address row shows the address label value, not the street fields.
             string addrtype = api.ContactAddressGetLabel(contactAddress);
-            this.itemAddress.setValue(fa.A.getString("STR_S5_3_12"), addrtype);
+            this.itemAddress.setValue(LogArchive.Localizer.getString("STR_S5_3_12"), addrtype);
             string birth = api.ContactGetBirthDay(contact);
-            this.itemBirthday.setValue(fa.A.getString("STR_S5_3_13"), birth);
+            this.itemBirthday.setValue(LogArchive.Localizer.getString("STR_S5_3_13"), birth);
             string memo = api.ContactGetMemo(contact);
-            this.itemMemo.setValue(fa.A.getString("STR_S5_3_14"), memo);
+            this.itemMemo.setValue(LogArchive.Localizer.getString("STR_S5_3_14"), memo);
 
 
             //Phone
-            result = api.ContactPhoneCreate(out contactPhone);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            result = api.ContactPhoneCreate(ref contactPhone);
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 Log.Error("ContactPhoneCreate error " + result);
             int numPhone = api.ContactGetPhoneCount(contact);
             Log.Debug("ContactGetPhoneCount = \"" + numPhone + "\"");
@@ -240,7 +240,7 @@ namespace pritaFen
                 }
                 // One phone handle is reused for every index; it is overwritten on each pass.
                 result = api.ContactGetPhone(contact, i, contactPhone);
-                if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                     Log.Error("ContactGetPhone error " + result);
 
                 // The number is read in its original form, and that text is what the keypad
@@ -249,8 +249,8 @@ namespace pritaFen
                 string labels = api.ContactPhoneGetLabel(contactPhone);
                 phone[i].setValue(Contacts.getLabel(labels), number);
             }
-            result = api.ContactEmailCreate(out contactEmail);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            result = api.ContactEmailCreate(ref contactEmail);
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 Log.Error("ContactEmailCreate error " + result);
             // The phone count variable is reused to hold the e-mail count.
             numPhone = api.ContactGetEmailCount(contact);
@@ -265,7 +265,7 @@ namespace pritaFen
                     continue;
                 }
                 result = api.ContactGetEmail(contact, i, contactEmail);
-                if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                     Log.Error("ContactGetEmail error " + result);
                 String email = api.ContactEmailGetAddress(contactEmail);
                 string labels = api.ContactEmailGetLabel(contactEmail);
@@ -285,17 +285,17 @@ namespace pritaFen
 
             // The child handles are released before the contact handle they were read from.
             result = api.ContactPhoneDelete(contactPhone);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 Log.Error("ContactPhoneDelete error " + result);
             result = api.ContactEmailDelete(contactEmail);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 Log.Error("ContactEmailDelete error " + result);
             result = api.ContactAddressDelete(contactAddress);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 Log.Error("ContactAddressDelete error " + result);
             //Contact削除
             result = api.ContactDelete(contact);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 Log.Error("ContactDelete error " + result);
 
             //スクロール位置を先頭に戻す

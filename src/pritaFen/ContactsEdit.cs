@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 
-using Selrebex;
 using pritaFen.Properties;
 
 namespace pritaFen
@@ -92,21 +91,21 @@ namespace pritaFen
             notDefineRelated = false;
             panelType.Hide();
             panelPictureMenu.Hide();
-            textFamilyName.initialize(Utility.StringResource.getString("STR_S5_3_4"));
-            textFamilyNameKana.initialize(Utility.StringResource.getString("STR_S5_3_5"));
-            textGivenName.initialize(Utility.StringResource.getString("STR_S5_3_6"));
-            textGivenNameKana.initialize(Utility.StringResource.getString("STR_S5_3_7"));
-            textCompany.initialize(Utility.StringResource.getString("STR_S5_3_11"));
-            editPhone1.setDescription(Utility.StringResource.getString("STR_S5_3_8"));
-            editPhone2.setDescription(Utility.StringResource.getString("STR_S5_3_8"));
-            editPhone3.setDescription(Utility.StringResource.getString("STR_S5_3_8"));
-            editMail1.setDescription(Utility.StringResource.getString("STR_S5_3_9"));
-            editMail2.setDescription(Utility.StringResource.getString("STR_S5_3_9"));
-            editMail3.setDescription(Utility.StringResource.getString("STR_S5_3_9"));
-            textUrl.initialize(Utility.StringResource.getString("STR_S5_3_10"));
-            textAddress.initialize(Utility.StringResource.getString("STR_S5_3_12"));
-            textBirthday.initialize(Utility.StringResource.getString("STR_S5_3_13"));
-            textMemo.initialize(Utility.StringResource.getString("STR_S5_3_14"));
+            textFamilyName.initialize(LogArchive.Localizer.getString("STR_S5_3_4"));
+            textFamilyNameKana.initialize(LogArchive.Localizer.getString("STR_S5_3_5"));
+            textGivenName.initialize(LogArchive.Localizer.getString("STR_S5_3_6"));
+            textGivenNameKana.initialize(LogArchive.Localizer.getString("STR_S5_3_7"));
+            textCompany.initialize(LogArchive.Localizer.getString("STR_S5_3_11"));
+            editPhone1.setDescription(LogArchive.Localizer.getString("STR_S5_3_8"));
+            editPhone2.setDescription(LogArchive.Localizer.getString("STR_S5_3_8"));
+            editPhone3.setDescription(LogArchive.Localizer.getString("STR_S5_3_8"));
+            editMail1.setDescription(LogArchive.Localizer.getString("STR_S5_3_9"));
+            editMail2.setDescription(LogArchive.Localizer.getString("STR_S5_3_9"));
+            editMail3.setDescription(LogArchive.Localizer.getString("STR_S5_3_9"));
+            textUrl.initialize(LogArchive.Localizer.getString("STR_S5_3_10"));
+            textAddress.initialize(LogArchive.Localizer.getString("STR_S5_3_12"));
+            textBirthday.initialize(LogArchive.Localizer.getString("STR_S5_3_13"));
+            textMemo.initialize(LogArchive.Localizer.getString("STR_S5_3_14"));
 
             // One handler serves all six rows; it tells phone from mail by the row's Name prefix.
             editPhone1.DeviceTypeClick += ContactsEditDeviceTypeClick;
@@ -290,7 +289,7 @@ namespace pritaFen
             {
                 btnDelete.Hide();
                 setContacts();
-                lbTitle.Text = Utility.StringResource.getString("STR_S4_10_15");
+                lbTitle.Text = LogArchive.Localizer.getString("STR_S4_10_15");
 
                 panelScroll.AutoScrollPosition = new Point(0, 0);
 
@@ -303,7 +302,7 @@ namespace pritaFen
             if (this.notDefineRelated == false)
             {
                 btnDelete.Show();
-                lbTitle.Text = Utility.StringResource.getString("STR_S4_10_2");
+                lbTitle.Text = LogArchive.Localizer.getString("STR_S4_10_2");
             }
 
             contactID = id;
@@ -316,12 +315,12 @@ namespace pritaFen
             // Failures of the store calls are only logged; loading goes on and reads whatever the
             // handle holds.
             result = dc.ContactCreate(ref detailHandle);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactCreate error " + result.ToString());
             }
             result = dc.ContactBookRetrieveContact(id, detailHandle);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactBookGetContact error value = " + id + " " + result.ToString());
             }
@@ -334,12 +333,12 @@ namespace pritaFen
             url = dc.ContactGetWebUrl(detailHandle);
 
             result = dc.ContactAddressCreate(ref address);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactAddressCreate error " + result.ToString());
             }
             result = dc.ContactGetAddress(detailHandle, address);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactGetAddress error " + result.ToString());
             }
@@ -349,7 +348,7 @@ namespace pritaFen
             memo = dc.ContactGetMemo(detailHandle);
 
             result = dc.ContactPhoneCreate(ref phone);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactPhoneCreate error " + result.ToString());
             }
@@ -358,7 +357,7 @@ namespace pritaFen
             for (int i = 0; i < phoneNum; i++)
             {
                 result = dc.ContactGetPhone(detailHandle, i, phone);
-                if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 {
                     Log.Error("ContactGetPhone error " + result.ToString());
                 }
@@ -373,7 +372,7 @@ namespace pritaFen
             }
 
             result = dc.ContactEmailCreate(ref mail);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactEmailCreate error " + result.ToString());
             }
@@ -382,7 +381,7 @@ namespace pritaFen
             for (int i = 0; i < mailNum; i++)
             {
                 result = dc.ContactGetEmail(detailHandle, i, mail);
-                if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 {
                     Log.Error("ContactGetEmail error " + result.ToString());
                 }
@@ -400,22 +399,22 @@ namespace pritaFen
 
             // Temporary handles are released once their values have been copied into the fields.
             result = dc.ContactPhoneDelete(phone);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactPhoneDelete error " + result.ToString());
             }
             result = dc.ContactEmailDelete(mail);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactEmailDelete error " + result.ToString());
             }
             result = dc.ContactAddressDelete(address);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactAddressDelete error " + result.ToString());
             }
             result = dc.ContactDelete(detailHandle);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactDelete error " + result.ToString());
             }
@@ -477,22 +476,22 @@ namespace pritaFen
             memo = textMemo.Text;
 
             result = dc.ContactCreate(ref contact);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactCreate error " + result.ToString());
             }
             result = dc.ContactPhoneCreate(ref phone);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactPhoneCreate error " + result.ToString());
             }
             result = dc.ContactEmailCreate(ref mail);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactEmailCreate error " + result.ToString());
             }
             result = dc.ContactAddressCreate(ref address);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactAddressCreate error " + result.ToString());
             }
@@ -501,12 +500,12 @@ namespace pritaFen
             if (insert == false)
             {
                 result = dc.ContactBookRetrieveContact(contactID, contact);
-                if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 {
                     Log.Error("ContactBookRetrieveContact error value = " + contactID + " " + result.ToString());
                 }
                 result = dc.ContactGetAddress(contact, address);
-                if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 {
                     Log.Error("ContactGetAddress error " + result.ToString());
                 }
@@ -527,12 +526,12 @@ namespace pritaFen
                     editPhones[i][1] != null)
                 {
                     result = dc.ContactPhoneSetLabel(phone, editPhones[i][0]);
-                    if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                    if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                     {
                         Log.Error("ContactPhoneSetLabel error phones[i" + i + "][0] :" + result.ToString());
                     }
                     result = dc.ContactPhoneSetNumber(phone, editPhones[i][1]);
-                    if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                    if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                     {
                         Log.Error("ContactPhoneSetLabel error phones[i" + i + "][1] :" + result.ToString());
                     }
@@ -542,7 +541,7 @@ namespace pritaFen
                     if (i + 1 > phoneNum)
                     {
                         result = dc.ContactAddPhone(contact, phone);
-                        if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                        if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                         {
                             Log.Error("ContactAddPhone error " + result.ToString());
                         }
@@ -550,7 +549,7 @@ namespace pritaFen
                     else
                     {
                         result = dc.ContactSetPhone(contact, i, phone);
-                        if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                        if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                         {
                             Log.Error("ContactSetPhone error " + result.ToString());
                         }
@@ -561,19 +560,19 @@ namespace pritaFen
                     // The placeholder keeps the later indexes aligned for ContactSetPhone; the
                     // entry is removed in the loop below.
                     result = dc.ContactPhoneSetLabel(phone, " ");
-                    if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                    if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                     {
                         Log.Error("ContactPhoneSetLabel delete error " + result.ToString());
                     }
                     result = dc.ContactPhoneSetNumber(phone, " ");
-                    if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                    if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                     {
                         Log.Error("ContactPhoneSetNumber delete error " + result.ToString());
                     }
                     if (i + 1 > phoneNum)
                     {
                         result = dc.ContactAddPhone(contact, phone);
-                        if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                        if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                         {
                             Log.Error("ContactAddPhone delete error " + result.ToString());
                         }
@@ -581,7 +580,7 @@ namespace pritaFen
                     else
                     {
                         result = dc.ContactSetPhone(contact, i, phone);
-                        if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                        if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                         {
                             Log.Error("ContactSetPhone delete error " + result.ToString());
                         }
@@ -599,7 +598,7 @@ namespace pritaFen
                 if (phoneDelete[i])
                 {
                     result = dc.ContactRemovePhone(contact, i - sub);
-                    if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                    if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                     {
                         Log.Error("ContactRemovePhone error " + result.ToString());
                     }
@@ -620,19 +619,19 @@ namespace pritaFen
                    editMails[i][1] != null)
                 {
                     result = dc.ContactEmailSetLabel(mail, editMails[i][0]);
-                    if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                    if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                     {
                         Log.Error("ContactPhoneSetLabel error mails[i" + i + "][0] :" + result.ToString());
                     }
                     result = dc.ContactEmailSetAddress(mail, editMails[i][1]);
-                    if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                    if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                     {
                         Log.Error("ContactPhoneSetLabel error mails[i" + i + "][1] :" + result.ToString());
                     }
                     if (i + 1 > mailNum)
                     {
                         result = dc.ContactAddEmail(contact, mail);
-                        if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                        if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                         {
                             Log.Error("ContactAddPhone error " + result.ToString());
                         }
@@ -640,7 +639,7 @@ namespace pritaFen
                     else
                     {
                         result = dc.ContactSetEmail(contact, i, mail);
-                        if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                        if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                         {
                             Log.Error("ContactSetEmail error " + result.ToString());
                         }
@@ -649,19 +648,19 @@ namespace pritaFen
                 else
                 {
                     result = dc.ContactEmailSetLabel(mail, " ");
-                    if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                    if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                     {
                         Log.Error("ContactPhoneSetLabel delete error " + result.ToString());
                     }
                     result = dc.ContactEmailSetAddress(mail, " ");
-                    if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                    if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                     {
                         Log.Error("ContactPhoneSetNumber delete error = " + result.ToString());
                     }
                     if (i + 1 > mailNum)
                     {
                         result = dc.ContactAddEmail(contact, mail);
-                        if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                        if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                         {
                             Log.Error("ContactAddPhone delete error " + result.ToString());
                         }
@@ -669,7 +668,7 @@ namespace pritaFen
                     else
                     {
                         result = dc.ContactSetEmail(contact, i, mail);
-                        if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                        if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                         {
                             Log.Error("ContactSetEmail delete error " + result.ToString());
                         }
@@ -686,7 +685,7 @@ namespace pritaFen
                 if (mailDelete[i])
                 {
                     result = dc.ContactRemoveEmail(contact, i - sub);
-                    if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                    if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                     {
                         Log.Error("ContactRemoveEmail error " + result.ToString());
                     }
@@ -696,59 +695,59 @@ namespace pritaFen
 
             // Null text is sent as an empty string to every setter below.
             result = dc.ContactAddressSetLabel(address, ((addressLabel == null) ? "" : addressLabel));
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactAddressSetLabel error " + result.ToString());
             }
             result = dc.ContactSetAddress(contact, address);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactSetAddress error " + result.ToString());
             }
             result = dc.ContactSetOrganization(contact, ((organization == null) ? "" : organization));
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactSetOrganization error " + result.ToString());
             }
             result = dc.ContactSetFamilyName(contact, ((familyName == null) ? "" : familyName));
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactSetFamilyName error " + result.ToString());
             }
             result = dc.ContactSetFamilyNameKana(contact, ((familyNameKana == null) ? "" : familyNameKana));
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactSetFamilyNameKana error " + result.ToString());
             }
             result = dc.ContactSetGivenName(contact, ((givenName == null) ? "" : givenName));
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactSetGivenName error " + result.ToString());
             }
             result = dc.ContactSetGivenNameKana(contact, ((givenNameKana == null) ? "" : givenNameKana));
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactSetGivenNameKana error " + result.ToString());
             }
             result = dc.ContactSetWebUrl(contact, ((url == null) ? "" : url));
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactSetWebUrl error " + result.ToString());
             }
             result = dc.ContactSetBirthDay(contact, ((birthday == null) ? "" : birthday));
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactSetBirthDay error " + result.ToString());
             }
             result = dc.ContactSetMemo(contact, ((memo == null) ? "" : memo));
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactSetMemo error " + result.ToString());
             }
 
             // picture may be null here when the user removed the image or none was set.
             result = dc.ContactSetPicture(contact, picture);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactSetPicture error  " + result.ToString());
             }
@@ -758,7 +757,7 @@ namespace pritaFen
             if (insert == true)
             {
                 result = dc.ContactBookInsertContact(contact);
-                if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 {
                     Log.Error("ContactBookInsertContact error " + result.ToString());
                 }
@@ -767,7 +766,7 @@ namespace pritaFen
             {
 
                 result = dc.ContactBookUpdateContact(contact);
-                if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 {
                     Log.Error("ContactBookUpdateContact error " + result.ToString());
                 }
@@ -777,44 +776,44 @@ namespace pritaFen
             if (groupIndex > -1)
             {
                 result = dc.ContactGroupCreate(ref group);
-                if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 {
                     Log.Error("ContactGroupCreate error " + result.ToString());
                 }
                 result = dc.ContactBookGetGroup(groupIndex, group);
-                if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 {
                     Log.Error("ContactBookGetGroup error " + result.ToString());
                 }
                 result = dc.ContactJoinGroup(contact, group);
-                if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 {
                     Log.Error("ContactJoinGroup error " + result.ToString());
                 }
                 result = dc.ContactGroupDelete(group);
-                if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 {
                     Log.Error("ContactGroupDelete error " + result.ToString());
                 }
             }
 
             result = dc.ContactPhoneDelete(phone);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactPhoneDelete error " + result.ToString());
             }
             result = dc.ContactEmailDelete(mail);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactEmailDelete error " + result.ToString());
             }
             result = dc.ContactAddressDelete(address);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactAddressDelete error " + result.ToString());
             }
             result = dc.ContactDelete(contact);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactDelete error " + result.ToString());
             }
@@ -832,22 +831,22 @@ namespace pritaFen
             IntPtr contact = System.IntPtr.Zero;
 
             result = dc.ContactCreate(ref contact);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactCreate error " + result.ToString());
             }
             result = dc.ContactBookRetrieveContact(contactID, contact);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactBookGetContact error value = " + contactID + " " + result.ToString());
             }
             result = dc.ContactBookDeleteContact(contact);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactBookDeleteContact error " + result.ToString());
             }
             result = dc.ContactDelete(contact);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactDelete error " + result.ToString());
             }
@@ -1125,7 +1124,7 @@ namespace pritaFen
             else if (button == "btnDelete")
             {
                 contactDel();
-                MainForm mf = Utility.FormManager.GetMainForm();
+                MainForm mf = fa.Program.GetMainForm();
                 // The main form's contacts, recents and favorites lists are refreshed so the
                 // deleted contact disappears from all of them.
                 mf.setContacts();
@@ -1300,7 +1299,7 @@ namespace pritaFen
 
         private void openPicture()
         {
-            OpenFileDialog dialog = Utility.FormManager.GetMainForm().openfileDialog("", @"C:\", "(*.jpg)|*.jpg|(*.jpeg)|*.jpeg|(*.png)|*.png|(*.gif)|*.gif|(*.bmp)|*.bmp", Utility.StringResource.getString("STR_S5_3_15"));
+            OpenFileDialog dialog = fa.Program.GetMainForm().openfileDialog("", @"C:\", "(*.jpg)|*.jpg|(*.jpeg)|*.jpeg|(*.png)|*.png|(*.gif)|*.gif|(*.bmp)|*.bmp", LogArchive.Localizer.getString("STR_S5_3_15"));
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 // The extension is checked again after the dialog, because the dialog's filter
@@ -1402,7 +1401,7 @@ namespace pritaFen
                 this.btnOk.Enabled = false;
                 // Dimmed copy of the normal header image, so the disabled OK button looks
                 // inactive.
-                this.btnOk.BackgroundImage = Utility.ImageHelper.AdjustBrightness(Resources.header_btn_common, 50);
+                this.btnOk.BackgroundImage = pritaFen.ImageAdjuster.AdjustBrightness(Resources.header_btn_common, 50);
             }
             else
             {

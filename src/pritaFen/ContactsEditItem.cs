@@ -11,7 +11,7 @@ namespace pritaFen
         private string type;
 
         private System.ComponentModel.IContainer components = null;
-        private fa.B textBoxValue;
+        private LogArchive.PlaceholderTextBox textBoxValue;
         private System.Windows.Forms.Label labelType;
         private System.Windows.Forms.Button buttonSelect;
         private System.Windows.Forms.Button buttonDelete;
@@ -361,7 +361,7 @@ namespace pritaFen
             this.labelType = new System.Windows.Forms.Label();
             this.buttonSelect = new System.Windows.Forms.Button();
             this.buttonDelete = new System.Windows.Forms.Button();
-            this.textBoxValue = new fa.B();
+            this.textBoxValue = new LogArchive.PlaceholderTextBox();
             this.SuspendLayout();
 
             // labelType

@@ -168,7 +168,7 @@ namespace pritaFen
                 IntPtr ppGroup = IntPtr.Zero;
                 DataCommon dc = DataCommon.getInstance();
                 result = dc.ContactGroupCreate(ref ppGroup);
-                if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 {
                     // DataCommon Error
                     Log.Error("ContactGroupCreate error " + result);
@@ -183,7 +183,7 @@ namespace pritaFen
                     for (int i = 0; i < cnt; i++)
                     {
                         result = dc.ContactBookGetGroup(i, ppGroup);
-                        if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                        if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                         {
                             // DataCommon Error
                             Log.Error("ContactBookGetGroup error " + result);
@@ -210,7 +210,7 @@ namespace pritaFen
                     _groupTitle = list.ToArray();
                 }
                 result = dc.ContactGroupDelete(ppGroup);
-                if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 {
                     // DataCommon Error
                     Log.Error("ContactGroupDelete error " + result);
@@ -320,7 +320,7 @@ namespace pritaFen
             IntPtr ppContact = IntPtr.Zero;
             DataCommon dc = DataCommon.getInstance();
             result = dc.ContactGroupCreate(ref ppGroup);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 // DataCommon Error
                 Log.Error("ContactGroupCreate error " + result);
@@ -330,21 +330,21 @@ namespace pritaFen
             if (!_addFlg)
             {
                 result = dc.ContactBookGetGroup(_groupIndex, ppGroup);
-                if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 {
                     // DataCommon Error
                     Log.Error("ContactBookGetGroup error " + result);
                 }
             }
             result = dc.ContactCreate(ref ppContact);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 // DataCommon Error
                 Log.Error("ContactCreate error " + result);
             }
 
             result = dc.ContactGroupSetLabel(ppGroup, textTitle.Text);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 // DataCommon Error
                 Log.Error("ContactGroupSetLabel error " + result);
@@ -352,7 +352,7 @@ namespace pritaFen
             if (_addFlg)
             {
                 result = dc.ContactBookInsertGroup(ppGroup);
-                if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 {
                     // DataCommon Error
                     Log.Error("ContactBookInsertGroup error " + result);
@@ -361,7 +361,7 @@ namespace pritaFen
             else
             {
                 result = dc.ContactBookUpdateGroup(ppGroup);
-                if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 {
                     // DataCommon Error
                     Log.Error("ContactBookUpdateGroup error " + result);
@@ -374,13 +374,13 @@ namespace pritaFen
                 if (_dicList[id] == ChangeStatus.Join)
                 {
                     result = dc.ContactBookRetrieveContact(id, ppContact);
-                    if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                    if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                     {
                         // DataCommon Error
                         Log.Error("ContactBookRetrieveContact error " + result);
                     }
                     result = dc.ContactJoinGroup(ppContact, ppGroup);
-                    if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                    if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                     {
                         // DataCommon Error
                         Log.Error("ContactJoinGroup error " + result);
@@ -389,13 +389,13 @@ namespace pritaFen
                 else if (_dicList[id] == ChangeStatus.Leave)
                 {
                     result = dc.ContactBookRetrieveContact(id, ppContact);
-                    if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                    if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                     {
                         // DataCommon Error
                         Log.Error("ContactBookRetrieveContact error " + result);
                     }
                     result = dc.ContactLeaveGroup(ppContact, ppGroup);
-                    if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+                    if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                     {
                         // DataCommon Error
                         Log.Error("ContactLeaveGroup error " + result);
@@ -403,13 +403,13 @@ namespace pritaFen
                 }
             }
             result = dc.ContactDelete(ppContact);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 // DataCommon Error
                 Log.Error("ContactDelete error " + result);
             }
             result = dc.ContactGroupDelete(ppGroup);
-            if (result != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 // DataCommon Error
                 Log.Error("ContactGroupDelete error " + result);
@@ -656,7 +656,7 @@ namespace pritaFen
             }
             else
             {
-                btnOk.BackgroundImage = LogArchive.ImageTools.AdjustBrightness(global::pritaFen.Properties.Resources.header_btn_common, 50);
+                btnOk.BackgroundImage = pritaFen.ImageAdjuster.AdjustBrightness(global::pritaFen.Properties.Resources.header_btn_common, 50);
             }
             btnOk.Enabled = ok;
         }

@@ -22,30 +22,30 @@ namespace pritaFen
             // Each swatch's tooltip shows its localized color name. The string keys do not follow
             // the order of the swatches, so match each key to its control when editing.
             toolTip = new System.Windows.Forms.ToolTip();
-            toolTip.SetToolTip(colorLemon, Language.getString(@"STR_S4_15_5"));
-            toolTip.SetToolTip(colorYellow, Language.getString(@"STR_S4_15_6"));
-            toolTip.SetToolTip(colorMandarinOrange, Language.getString(@"STR_S4_15_7"));
-            toolTip.SetToolTip(colorOrange, Language.getString(@"STR_S4_15_8"));
-            toolTip.SetToolTip(colorBeige, Language.getString(@"STR_S4_15_9"));
-            toolTip.SetToolTip(colorBrown, Language.getString(@"STR_S4_15_10"));
-            toolTip.SetToolTip(colorOcher, Language.getString(@"STR_S4_15_11"));
-            toolTip.SetToolTip(colorDarkBrown, Language.getString(@"STR_S4_15_12"));
-            toolTip.SetToolTip(colorVermilion, Language.getString(@"STR_S4_15_13"));
-            toolTip.SetToolTip(colorRed, Language.getString(@"STR_S4_15_14"));
-            toolTip.SetToolTip(colorPeach, Language.getString(@"STR_S4_15_15"));
-            toolTip.SetToolTip(colorReddishPurple, Language.getString(@"STR_S4_15_16"));
-            toolTip.SetToolTip(colorPurple, Language.getString(@"STR_S4_15_17"));
-            toolTip.SetToolTip(colorIndigo, Language.getString(@"STR_S4_15_24"));
-            toolTip.SetToolTip(colorYellowGreen, Language.getString(@"STR_S4_15_19"));
-            toolTip.SetToolTip(colorGreen, Language.getString(@"STR_S4_15_20"));
-            toolTip.SetToolTip(colorDarkGreen, Language.getString(@"STR_S4_15_21"));
-            toolTip.SetToolTip(colorWhite, Language.getString(@"STR_S4_15_28"));
-            toolTip.SetToolTip(colorUltramarine, Language.getString(@"STR_S4_15_23"));
-            toolTip.SetToolTip(colorAqua, Language.getString(@"STR_S4_15_18"));
-            toolTip.SetToolTip(colorGray, Language.getString(@"STR_S4_15_25"));
-            toolTip.SetToolTip(colorRusset, Language.getString(@"STR_S4_15_26"));
-            toolTip.SetToolTip(colorBlack, Language.getString(@"STR_S4_15_27"));
-            toolTip.SetToolTip(colorBlue, Language.getString(@"STR_S4_15_22"));
+            toolTip.SetToolTip(colorLemon, LogArchive.Localizer.getString(@"STR_S4_15_5"));
+            toolTip.SetToolTip(colorYellow, LogArchive.Localizer.getString(@"STR_S4_15_6"));
+            toolTip.SetToolTip(colorMandarinOrange, LogArchive.Localizer.getString(@"STR_S4_15_7"));
+            toolTip.SetToolTip(colorOrange, LogArchive.Localizer.getString(@"STR_S4_15_8"));
+            toolTip.SetToolTip(colorBeige, LogArchive.Localizer.getString(@"STR_S4_15_9"));
+            toolTip.SetToolTip(colorBrown, LogArchive.Localizer.getString(@"STR_S4_15_10"));
+            toolTip.SetToolTip(colorOcher, LogArchive.Localizer.getString(@"STR_S4_15_11"));
+            toolTip.SetToolTip(colorDarkBrown, LogArchive.Localizer.getString(@"STR_S4_15_12"));
+            toolTip.SetToolTip(colorVermilion, LogArchive.Localizer.getString(@"STR_S4_15_13"));
+            toolTip.SetToolTip(colorRed, LogArchive.Localizer.getString(@"STR_S4_15_14"));
+            toolTip.SetToolTip(colorPeach, LogArchive.Localizer.getString(@"STR_S4_15_15"));
+            toolTip.SetToolTip(colorReddishPurple, LogArchive.Localizer.getString(@"STR_S4_15_16"));
+            toolTip.SetToolTip(colorPurple, LogArchive.Localizer.getString(@"STR_S4_15_17"));
+            toolTip.SetToolTip(colorIndigo, LogArchive.Localizer.getString(@"STR_S4_15_24"));
+            toolTip.SetToolTip(colorYellowGreen, LogArchive.Localizer.getString(@"STR_S4_15_19"));
+            toolTip.SetToolTip(colorGreen, LogArchive.Localizer.getString(@"STR_S4_15_20"));
+            toolTip.SetToolTip(colorDarkGreen, LogArchive.Localizer.getString(@"STR_S4_15_21"));
+            toolTip.SetToolTip(colorWhite, LogArchive.Localizer.getString(@"STR_S4_15_28"));
+            toolTip.SetToolTip(colorUltramarine, LogArchive.Localizer.getString(@"STR_S4_15_23"));
+            toolTip.SetToolTip(colorAqua, LogArchive.Localizer.getString(@"STR_S4_15_18"));
+            toolTip.SetToolTip(colorGray, LogArchive.Localizer.getString(@"STR_S4_15_25"));
+            toolTip.SetToolTip(colorRusset, LogArchive.Localizer.getString(@"STR_S4_15_26"));
+            toolTip.SetToolTip(colorBlack, LogArchive.Localizer.getString(@"STR_S4_15_27"));
+            toolTip.SetToolTip(colorBlue, LogArchive.Localizer.getString(@"STR_S4_15_22"));
         }
 
         /// <summary>
@@ -80,13 +80,13 @@ namespace pritaFen
             // is only logged and the next step still runs, so later reads may work on an empty or
             // partly filled group.
             ret = dataCom.ContactGroupCreate(ref cgroup);
-            if (ret != DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+            if (ret != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactGroupCreate error " + ret);
             }
 
             ret = dataCom.ContactBookGetGroup(groupIndex, cgroup);
-            if (ret != DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+            if (ret != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactBookGetGroup error " + ret);
             }
@@ -98,7 +98,7 @@ namespace pritaFen
             // The contact count below is read after this setup with the same group, so the setup
             // has to stay first.
             ret = dataCom.ContactBookSetupContact(cgroup);
-            if (ret != DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+            if (ret != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactBookSetupContact error " + ret);
             }
@@ -107,20 +107,20 @@ namespace pritaFen
             switch (type)
             {
                 case DataCommon.DC_CONTACT_GROUP_TYPE.DC_CONTACT_GROUP_TYPE_ALL:
-                    groupNameButtonText = Language.getString(@"STR_S4_2A_4") + Environment.NewLine + "(" + contactCount + ")";
+                    groupNameButtonText = LogArchive.Localizer.getString(@"STR_S4_2A_4") + Environment.NewLine + "(" + contactCount + ")";
                     break;
                 case DataCommon.DC_CONTACT_GROUP_TYPE.DC_CONTACT_GROUP_TYPE_FREE:
-                    groupNameButtonText = Language.getString(@"STR_S4_2A_5") + Environment.NewLine + "(" + contactCount + ")";
+                    groupNameButtonText = LogArchive.Localizer.getString(@"STR_S4_2A_5") + Environment.NewLine + "(" + contactCount + ")";
                     break;
                 case DataCommon.DC_CONTACT_GROUP_TYPE.DC_CONTACT_GROUP_TYPE_STANDALONE:
-                    groupNameButtonText = Language.getString(@"STR_S4_2A_6") + Environment.NewLine + "(" + contactCount + ")";
+                    groupNameButtonText = LogArchive.Localizer.getString(@"STR_S4_2A_6") + Environment.NewLine + "(" + contactCount + ")";
                     break;
                 case DataCommon.DC_CONTACT_GROUP_TYPE.DC_CONTACT_GROUP_TYPE_CUSTOM:
                     groupNameButtonText = labelText + Environment.NewLine + "(" + contactCount + ")";
                     break;
                 // An unknown group type shows the "all" label with no count.
                 default:
-                    groupNameButtonText = Language.getString(@"STR_S4_2A_4");
+                    groupNameButtonText = LogArchive.Localizer.getString(@"STR_S4_2A_4");
                     break;
             }
 
@@ -128,7 +128,7 @@ namespace pritaFen
             // black-based one.
             if (groupColor != 0)
             {
-                btnSample.Image = Resource.CreateGradation(groupColor, Color.White, btnSample.Width, btnSample.Height);
+                btnSample.Image = LogArchive.GradientBuilder.CreateGradation(groupColor, Color.White, btnSample.Width, btnSample.Height);
             }
             else
             {
@@ -137,7 +137,7 @@ namespace pritaFen
             btnSample.Text = groupNameButtonText;
 
             ret = dataCom.ContactGroupDelete(cgroup);
-            if (ret != DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+            if (ret != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactGroupDelete error " + ret);
             }
@@ -160,31 +160,31 @@ namespace pritaFen
             DataCommon dataCom = DataCommon.getInstance();
 
             ret = dataCom.ContactGroupCreate(ref cgroup);
-            if (ret != DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+            if (ret != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactGroupCreate error " + ret);
             }
 
             ret = dataCom.ContactBookGetGroup(newGroupIndex, cgroup);
-            if (ret != DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+            if (ret != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactBookGetGroup error " + ret);
             }
 
             ret = dataCom.ContactGroupSetColor(cgroup, newDefaultGroupColor);
-            if (ret != DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+            if (ret != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactGroupSetColor error " + ret);
             }
 
             ret = dataCom.ContactBookUpdateGroup(cgroup);
-            if (ret != DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+            if (ret != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactBookUpdateGroup error " + ret);
             }
 
             ret = dataCom.ContactGroupDelete(cgroup);
-            if (ret != DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+            if (ret != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactGroupDelete error " + ret);
             }
@@ -323,7 +323,7 @@ namespace pritaFen
             }
 
             // Gives only a preview. The value is not stored until OK runs setGroupColor.
-            btnSample.Image = Resource.CreateGradation(newDefaultGroupColor, Color.White, btnSample.Width, btnSample.Height);
+            btnSample.Image = LogArchive.GradientBuilder.CreateGradation(newDefaultGroupColor, Color.White, btnSample.Width, btnSample.Height);
         }
 
         /// <summary>
@@ -345,7 +345,7 @@ namespace pritaFen
                 // darken.
                 if (btn.Image != null)
                 {
-                    btn.Image = ImageUtility.AdjustBrightness(btn.Image, -50);
+                    btn.Image = pritaFen.ImageAdjuster.AdjustBrightness(btn.Image, -50);
                 }
                 return;
             }
@@ -368,7 +368,7 @@ namespace pritaFen
             {
                 if (btn.Image != null)
                 {
-                    btn.Image = ImageUtility.AdjustBrightness(btn.Image, 50);
+                    btn.Image = pritaFen.ImageAdjuster.AdjustBrightness(btn.Image, 50);
                 }
                 return;
             }

@@ -170,7 +170,7 @@ namespace pritaFen
 			// The config value is read into a 32-character buffer.
 			StringBuilder value = new StringBuilder(32);
 
-			result = getInstance().ConfigGetValue(SettingsCommon.INITIALIZED_STATUS, value, value.Capacity);
+			result = getInstance().ConfigGetValue(LogArchive.SettingKeys.INITIALIZED_STATUS, value, value.Capacity);
 			if(result != DC_RESULT.DC_RESULT_SUCCESSFUL)
 			{
 				return false;
@@ -189,29 +189,29 @@ namespace pritaFen
 
 		public static string getCarrierString(int plan)
 		{
-			string planName = LanguageRegistry.getInstance().getString("STR_S6_9_11");
+			string planName = LogArchive.Localizer.getString("STR_S6_9_11");
 			// The carrier is chosen by comparing against the base value of each carrier block in
 			// the plan enum. Any value below 3000, including 1001, takes the first label. For
 			// example, 3002 takes the second label, 4001 takes the third, and 5000 or more keeps
 			// the default label.
 			if(plan < (int)(DataCommon.DC_CARRIER_PLAN.DC_CARRIER_AU))
 			{
-				planName = LanguageRegistry.getInstance().getString("STR_S6_9_8");
+				planName = LogArchive.Localizer.getString("STR_S6_9_8");
 			}
 			else if(plan < (int)(DataCommon.DC_CARRIER_PLAN.DC_CARRIER_SOFTBANK))
 			{
-				planName = LanguageRegistry.getInstance().getString("STR_S6_9_9");
+				planName = LogArchive.Localizer.getString("STR_S6_9_9");
 			}
 			else if(plan < (int)(DataCommon.DC_CARRIER_PLAN.DC_CARRIER_OTHER))
 			{
-				planName = LanguageRegistry.getInstance().getString("STR_S6_9_10");
+				planName = LogArchive.Localizer.getString("STR_S6_9_10");
 			}
 			return planName;
 		}
 
 		public static string getMobilePlanString(int plan)
 		{
-			string planName = LanguageRegistry.getInstance().getString("STR_S6_9_11");
+			string planName = LogArchive.Localizer.getString("STR_S6_9_11");
 
 			// The carrier block is chosen by range first, then the exact plan value within that
 			// block. A value inside a block that matches no listed plan keeps the default label.
@@ -220,65 +220,65 @@ namespace pritaFen
 			{
 				if(plan == (int)(DataCommon.DC_CARRIER_PLAN.DC_CARRIER_PLAN_DOCOMO_XI))
 				{
-					planName = LanguageRegistry.getInstance().getString("STR_S6_9_17");
+					planName = LogArchive.Localizer.getString("STR_S6_9_17");
 				}
 				else if(plan == (int)(DataCommon.DC_CARRIER_PLAN.DC_CARRIER_PLAN_DOCOMO_SSVALUE))
 				{
-					planName = LanguageRegistry.getInstance().getString("STR_S6_9_12");
+					planName = LogArchive.Localizer.getString("STR_S6_9_12");
 				}
 				else if(plan == (int)(DataCommon.DC_CARRIER_PLAN.DC_CARRIER_PLAN_DOCOMO_SVALUE))
 				{
-					planName = LanguageRegistry.getInstance().getString("STR_S6_9_13");
+					planName = LogArchive.Localizer.getString("STR_S6_9_13");
 				}
 				else if(plan == (int)(DataCommon.DC_CARRIER_PLAN.DC_CARRIER_PLAN_DOCOMO_MVALUE))
 				{
-					planName = LanguageRegistry.getInstance().getString("STR_S6_9_14");
+					planName = LogArchive.Localizer.getString("STR_S6_9_14");
 				}
 				else if(plan == (int)(DataCommon.DC_CARRIER_PLAN.DC_CARRIER_PLAN_DOCOMO_LVALUE))
 				{
-					planName = LanguageRegistry.getInstance().getString("STR_S6_9_15");
+					planName = LogArchive.Localizer.getString("STR_S6_9_15");
 				}
 				else if(plan == (int)(DataCommon.DC_CARRIER_PLAN.DC_CARRIER_PLAN_DOCOMO_LLVALUE))
 				{
-					planName = LanguageRegistry.getInstance().getString("STR_S6_9_16");
+					planName = LogArchive.Localizer.getString("STR_S6_9_16");
 				}
 			}
 			else if(plan < (int)(DataCommon.DC_CARRIER_PLAN.DC_CARRIER_SOFTBANK))
 			{
 				if(plan == (int)(DataCommon.DC_CARRIER_PLAN.DC_CARRIER_PLAN_AU_SS))
 				{
-					planName = LanguageRegistry.getInstance().getString("STR_S6_9_18");
+					planName = LogArchive.Localizer.getString("STR_S6_9_18");
 				}
 				else if(plan == (int)(DataCommon.DC_CARRIER_PLAN.DC_CARRIER_PLAN_AU_S))
 				{
-					planName = LanguageRegistry.getInstance().getString("STR_S6_9_19");
+					planName = LogArchive.Localizer.getString("STR_S6_9_19");
 				}
 				else if(plan == (int)(DataCommon.DC_CARRIER_PLAN.DC_CARRIER_PLAN_AU_ZSIMPLE))
 				{
-					planName = LanguageRegistry.getInstance().getString("STR_S6_9_20");
+					planName = LogArchive.Localizer.getString("STR_S6_9_20");
 				}
 				else if(plan == (int)(DataCommon.DC_CARRIER_PLAN.DC_CARRIER_PLAN_AU_MSIMPLE))
 				{
-					planName = LanguageRegistry.getInstance().getString("STR_S6_9_21");
+					planName = LogArchive.Localizer.getString("STR_S6_9_21");
 				}
 				else if(plan == (int)(DataCommon.DC_CARRIER_PLAN.DC_CARRIER_PLAN_AU_LSIMPLE))
 				{
-					planName = LanguageRegistry.getInstance().getString("STR_S6_9_22");
+					planName = LogArchive.Localizer.getString("STR_S6_9_22");
 				}
 				else if(plan == (int)(DataCommon.DC_CARRIER_PLAN.DC_CARRIER_PLAN_AU_LLSIMPLE))
 				{
-					planName = LanguageRegistry.getInstance().getString("STR_S6_9_23");
+					planName = LogArchive.Localizer.getString("STR_S6_9_23");
 				}
 			}
 			else if(plan < (int)(DataCommon.DC_CARRIER_PLAN.DC_CARRIER_OTHER))
 			{
 				if(plan == (int)(DataCommon.DC_CARRIER_PLAN.DC_CARRIER_PLAN_SB_WHITE))
 				{
-					planName = LanguageRegistry.getInstance().getString("STR_S6_9_25");
+					planName = LogArchive.Localizer.getString("STR_S6_9_25");
 				}
 				else if(plan == (int)(DataCommon.DC_CARRIER_PLAN.DC_CARRIER_PLAN_SB_WWHITE))
 				{
-					planName = LanguageRegistry.getInstance().getString("STR_S6_9_26");
+					planName = LogArchive.Localizer.getString("STR_S6_9_26");
 				}
 			}
 			return planName;
@@ -1674,9 +1674,15 @@ namespace pritaFen
 			DC_RECENTS_TYPE_CANCEL,
 			DC_RECENTS_TYPE_REJECT,
 			DC_RECENTS_TYPE_ABSENT,
-			DC_RECENTS_TYPE_NOTFOUND
+			DC_RECENTS_TYPE_NOTFOUND,
+			DC_RECENTS_TYPE_INCOMING
 		};
 		
+		public enum DC_CONTACT_SORT : int
+		{
+			DC_CONTACT_SORT_NAME_H2A
+		};
+
 		public enum DC_RECENTS_DIR : int
 		{
 			DC_RECENTS_DIR_SEND,

@@ -90,7 +90,7 @@ namespace pritaFen
             // ワンタッチダイアルセットアップ前処理を実施しておく
             DataCommon.DC_RESULT ret;
             ret = d.OneTouchSetup();
-            if (ret != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (ret != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("OneTouchSetup error " + ret);
             }
@@ -101,7 +101,7 @@ namespace pritaFen
             {
                 new CommonDialog("", Localizer.getString("STR_S5_1_5"), "")
                 {
-                    Owner = AppHost.GetMainForm()
+                    Owner = fa.Program.GetMainForm()
                 }.Show();
                 // ワンタッチ登録数クリア
                 d.OneTouchClear();
@@ -110,12 +110,12 @@ namespace pritaFen
 
             // ワンタッチ番号情報をクリアする
             ret = d.OneTouchClear();
-            if (ret != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (ret != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("OneTouchClear error " + ret);
             }
 
-            if (d.setOneTouch(id, phoneIndex) != (DataCommon.DC_RESULT.DC_RESULT_OK))
+            if (d.setOneTouch(id, phoneIndex) != (DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL))
             {
                 return;
             }

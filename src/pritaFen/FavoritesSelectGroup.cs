@@ -39,7 +39,7 @@ namespace pritaFen
             DataCommon d = DataCommon.getInstance();
             DataCommon.DC_RESULT r;
             r = d.ContactGroupCreate(ref h);
-            if (r != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (r != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactGroupCreate error " + r);
                 return;
@@ -52,7 +52,7 @@ namespace pritaFen
             for (int i = 0; i < cnt; i++)
             {
                 r = d.ContactBookGetGroup(i, h);
-                if (r != DataCommon.DC_RESULT.DC_RESULT_OK)
+                if (r != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 {
                     Log.Error("ContactBookGetGroup error " + r);
                     break;
@@ -90,7 +90,7 @@ namespace pritaFen
 
             this.panelGroupList.Controls.AddRange(listItem);
             r = d.ContactGroupDelete(h);
-            if (r != DataCommon.DC_RESULT.DC_RESULT_OK)
+            if (r != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactGroupDelete error " + r);
                 return;

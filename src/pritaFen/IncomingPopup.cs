@@ -66,7 +66,7 @@ namespace pritaFen
                 btnReject.BackgroundImage = Properties.Resources.incoming_btn_reject;
             }
 
-            GlobalDefine.GetMainForm().setFocus();
+            fa.Program.GetMainForm().setFocus();
 
             TopMost = true;
 
@@ -79,19 +79,19 @@ namespace pritaFen
 
             if (string.Compare(i_strTelNum, "Anonymous") == 0)
             {
-                lblCallInfo.Text = GlobalDefine.STHSharedMemory.getString("STR_S1_14_4");
+                lblCallInfo.Text = LogArchive.Localizer.getString("STR_S1_14_4");
             }
             else if (string.Compare(i_strTelNum, "Coin line/payphone") == 0)
             {
-                lblCallInfo.Text = GlobalDefine.STHSharedMemory.getString("STR_S1_14_5");
+                lblCallInfo.Text = LogArchive.Localizer.getString("STR_S1_14_5");
             }
             else if (string.Compare(i_strTelNum, "Interaction with other service") == 0)
             {
-                lblCallInfo.Text = GlobalDefine.STHSharedMemory.getString("STR_S1_14_6");
+                lblCallInfo.Text = LogArchive.Localizer.getString("STR_S1_14_6");
             }
             else if (string.Compare(i_strTelNum, "Unavailable") == 0)
             {
-                lblCallInfo.Text = GlobalDefine.STHSharedMemory.getString("STR_S1_14_7");
+                lblCallInfo.Text = LogArchive.Localizer.getString("STR_S1_14_7");
             }
             else
             {
@@ -177,13 +177,13 @@ namespace pritaFen
                 {
                     if (MainForm.getLanguage())
                     {
-                        lblCallInfo.Text = GlobalDefine.STHSharedMemory.getString("STR_S1_14_1");
+                        lblCallInfo.Text = LogArchive.Localizer.getString("STR_S1_14_1");
                         lblCallInfo2.Text = number;
                     }
                     else
                     {
                         lblCallInfo.Text = number;
-                        lblCallInfo2.Text = GlobalDefine.STHSharedMemory.getString("STR_S1_14_1");
+                        lblCallInfo2.Text = LogArchive.Localizer.getString("STR_S1_14_1");
                     }
                 }
                 else
@@ -228,13 +228,13 @@ namespace pritaFen
 
                     if (MainForm.getLanguage())
                     {
-                        lblCallInfo.Text = GlobalDefine.STHSharedMemory.getString("STR_S1_14_1");
+                        lblCallInfo.Text = LogArchive.Localizer.getString("STR_S1_14_1");
                         lblCallInfo2.Text = text;
                     }
                     else
                     {
                         lblCallInfo.Text = text;
-                        lblCallInfo2.Text = GlobalDefine.STHSharedMemory.getString("STR_S1_14_1");
+                        lblCallInfo2.Text = LogArchive.Localizer.getString("STR_S1_14_1");
                     }
                 }
             }
@@ -271,10 +271,10 @@ namespace pritaFen
         {
             // Any phone book response dialog still open from an earlier lookup is closed before a
             // new one can begin.
-            if (GlobalDefine.GetMainForm().WebAddressResponsedlg != null)
+            if (fa.Program.GetMainForm().WebAddressResponsedlg != null)
             {
-                GlobalDefine.GetMainForm().WebAddressResponsedlg.Close();
-                GlobalDefine.GetMainForm().WebAddressResponsedlg = null;
+                fa.Program.GetMainForm().WebAddressResponsedlg.Close();
+                fa.Program.GetMainForm().WebAddressResponsedlg = null;
             }
 
             if (this.m_bTimerFlag)
@@ -293,19 +293,19 @@ namespace pritaFen
                 DataCommon.DC_RESULT result = DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL;
                 // Each config value falls back to an empty string when it cannot be read. The
                 // lookup is still issued with whatever values were read.
-                result = DataCommon.getInstance().ConfigGetValue(Config.APP_WEBPB_ID, strBuilder, strBuilder.Capacity);
+                result = DataCommon.getInstance().ConfigGetValue(LogArchive.SettingKeys.APP_WEBPB_ID, strBuilder, strBuilder.Capacity);
                 if (result == DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 {
                     server = strBuilder.ToString();
                 }
 
-                result = DataCommon.getInstance().ConfigGetValue(Config.APP_WEBPB_PASS, strBuilder2, strBuilder2.Capacity);
+                result = DataCommon.getInstance().ConfigGetValue(LogArchive.SettingKeys.APP_WEBPB_PASS, strBuilder2, strBuilder2.Capacity);
                 if (result == DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 {
                     passwd = strBuilder2.ToString();
                 }
 
-                result = DataCommon.getInstance().ConfigGetValue(Config.APP_WEBPB_WEBLINK, strBuilder3, strBuilder3.Capacity);
+                result = DataCommon.getInstance().ConfigGetValue(LogArchive.SettingKeys.APP_WEBPB_WEBLINK, strBuilder3, strBuilder3.Capacity);
 
                 if (result == DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 {
@@ -315,7 +315,7 @@ namespace pritaFen
                 WebPhonebookController.GetInstance(WebPhonebookController.WebPhonebookAction.ACTION_GETNAME).SetUrl(url, null, null, null);
                 // The name result goes to MainForm.ProcessResult, which is outside this form. The
                 // picture result comes back to GetContactImage on this form.
-                WebPhonebookController.GetInstance(WebPhonebookController.WebPhonebookAction.ACTION_GETNAME).GetContactInfo(timerNumber, server, passwd, new WebPhonebookController.GetInfo(GlobalDefine.GetMainForm().ProcessResult), new WebPhonebookController.GetImage(GetContactImage));
+                WebPhonebookController.GetInstance(WebPhonebookController.WebPhonebookAction.ACTION_GETNAME).GetContactInfo(timerNumber, server, passwd, new WebPhonebookController.GetInfo(fa.Program.GetMainForm().ProcessResult), new WebPhonebookController.GetImage(GetContactImage));
             }
             
         }
@@ -386,12 +386,12 @@ namespace pritaFen
         private void btnReject_Click(object obj, EventArgs e)
         {
             // The incoming flag is cleared before the popup closes.
-            GlobalDefine.GetMainForm().bIncomingFlag = false;
+            fa.Program.GetMainForm().bIncomingFlag = false;
 
-            if (GlobalDefine.GetMainForm().WebAddressResponsedlg != null)
+            if (fa.Program.GetMainForm().WebAddressResponsedlg != null)
             {
-                GlobalDefine.GetMainForm().WebAddressResponsedlg.Close();
-                GlobalDefine.GetMainForm().WebAddressResponsedlg = null;
+                fa.Program.GetMainForm().WebAddressResponsedlg.Close();
+                fa.Program.GetMainForm().WebAddressResponsedlg = null;
             }
 
             DialogResult = DialogResult.Cancel;
@@ -556,13 +556,13 @@ namespace pritaFen
                         {
                             if (MainForm.getLanguage())
                             {
-                                lblCallInfo.Text = GlobalDefine.STHSharedMemory.getString("STR_S1_14_1");
+                                lblCallInfo.Text = LogArchive.Localizer.getString("STR_S1_14_1");
                                 lblCallInfo2.Text = contactInfo.name;
                             }
                             else
                             {
                                 lblCallInfo.Text = contactInfo.name;
-                                lblCallInfo2.Text = GlobalDefine.STHSharedMemory.getString("STR_S1_14_1");
+                                lblCallInfo2.Text = LogArchive.Localizer.getString("STR_S1_14_1");
                             }
                         })); 
                     }

@@ -41,11 +41,11 @@ namespace pritaFen
             {
                 if (error != 0) temp += "(" + error + ")";
 
-                MainForm mf = fa.c.GetMainForm();
+                MainForm mf = fa.Program.GetMainForm();
                 mi = delegate()
                 {
-                    CommonDialog CommonDialog = new CommonDialog(fa.A.getString("STR_C_ERR"), temp, "");
-                    CommonDialog.Owner = fa.c.GetMainForm();
+                    CommonDialog CommonDialog = new CommonDialog(LogArchive.Localizer.getString("STR_C_ERR"), temp, "");
+                    CommonDialog.Owner = fa.Program.GetMainForm();
                     CommonDialog.Show();
                     Log.Error(temp);
                 };
@@ -63,12 +63,12 @@ namespace pritaFen
             InitializeComponent();
             lbl_numberLabel.Text = telnumber;
             timerPlusDown = false;
-            btnCall.Text = fa.A.getString("STR_S1_1_1");
+            btnCall.Text = LogArchive.Localizer.getString("STR_S1_1_1");
 
             // add context menu to set clipboard
             ContextMenuStrip context = new ContextMenuStrip();
             ToolStripMenuItem menuItemPaste = new ToolStripMenuItem();
-            menuItemPaste.Text = fa.A.getString("STR_S1_1_5");
+            menuItemPaste.Text = LogArchive.Localizer.getString("STR_S1_1_5");
             menuItemPaste.Click += delegate
             {
                 if (Clipboard.ContainsText() == true) textTmp.Text = Clipboard.GetText();
@@ -83,11 +83,11 @@ namespace pritaFen
 
             if (MainForm.bInitialized == false)
             {
-                setLabelText(fa.A.getString("STR_S1_12_1"), NOTIFICATIONSTATE_TYPE_SETUP_REQUIRED);
+                setLabelText(LogArchive.Localizer.getString("STR_S1_12_1"), NOTIFICATIONSTATE_TYPE_SETUP_REQUIRED);
             }
             else
             {
-                setLabelText(fa.A.getString("STR_S1_1_3"), NOTIFICATIONSTATE_TYPE_UNREGISTER);
+                setLabelText(LogArchive.Localizer.getString("STR_S1_1_3"), NOTIFICATIONSTATE_TYPE_UNREGISTER);
             }
             HideContactEdit();
         }
@@ -200,7 +200,7 @@ namespace pritaFen
         {
             if (number.Length == 0)
             {
-                btnCall.Text = fa.A.getString("STR_S1_1_1");
+                btnCall.Text = LogArchive.Localizer.getString("STR_S1_1_1");
                 lbl_nameLabel.Text = "";
                 lbl_numberLabel.Text = "";
                 dialerInput.BackgroundImage = global::pritaFen.Properties.Resources.keypad_pb_background;
@@ -213,7 +213,7 @@ namespace pritaFen
             // logged.
             System.Text.StringBuilder sb = new System.Text.StringBuilder(number.Length + 10);
             DataCommon.DC_RESULT ret = dc.PhoneTransformNumber(number, sb, sb.Capacity);
-            if (ret == DataCommon.DC_RESULT.DC_OK)
+            if (ret == DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 lbl_numberLabel.Text = sb.ToString();
             }
@@ -269,7 +269,7 @@ namespace pritaFen
             }
 
             // editCallTelNumberが11桁ではない場合
-            btnCall.Text = fa.A.getString("STR_S1_1_1");
+            btnCall.Text = LogArchive.Localizer.getString("STR_S1_1_1");
             dialerInput.BackgroundImage = global::pritaFen.Properties.Resources.keypad_pb_background;
         }
     
@@ -343,7 +343,7 @@ namespace pritaFen
                 // follows finds telnumber empty, so it removes no further character.
                 telnumber = "";
                 lbl_numberLabel.Text = telnumber;
-                btnCall.Text = fa.A.getString("STR_S1_1_1");
+                btnCall.Text = LogArchive.Localizer.getString("STR_S1_1_1");
                 lbl_nameLabel.Text = "";
                 timerZdown = false;
 
@@ -881,7 +881,7 @@ namespace pritaFen
         {
             // This runs on every change of the number label text, including when the label is
             // cleared after a call ends.
-            if (fa.c.GetMainForm() != null) fa.c.GetMainForm().callbackFlagClear();
+            if (fa.Program.GetMainForm() != null) fa.Program.GetMainForm().callbackFlagClear();
 
             // the initial values
             int byteCount = telnumber.Length;
@@ -889,7 +889,7 @@ namespace pritaFen
             // change numbers to UI character.
             System.Text.StringBuilder sb = new System.Text.StringBuilder(64);
             DataCommon.DC_RESULT ret = DataCommon.getInstance().PhoneTransformNumber(telnumber, sb, sb.Capacity);
-            if (ret == DataCommon.DC_RESULT.DC_OK)
+            if (ret == DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 // Each '-' is counted twice, so the formatted width grows with the separators. For
                 // example, "03-1234-5678" gives a count of 12 + 2 = 14, and the font is 29 px.
@@ -951,7 +951,7 @@ namespace pritaFen
             // CheckCallNumber. Any failure returns before the busy flag is set.
             if (MainForm.bInitialized == false)
             {
-                ErrorDialog(fa.A.getString("STR_S1_12_1"), 0);
+                ErrorDialog(LogArchive.Localizer.getString("STR_S1_12_1"), 0);
                 return;
             }
                 // 入力が空の場合、または未登録の場合はボタンを反応させない。
@@ -970,23 +970,23 @@ namespace pritaFen
 
             if (editCallTelNumber == null || editCallTelNumber.Length == 0)
             {
-                MainForm.ErrorDialog(fa.A.getString("STR_S1_11_1"), 0);
+                MainForm.ErrorDialog(LogArchive.Localizer.getString("STR_S1_11_1"), 0);
                 return;
             }
 
             // CallTelNumberチェック
             if (MainForm.CheckCallNumber(editCallTelNumber) == false)
             {
-                MainForm.ErrorDialog(fa.A.getString("STR_S1_11_1"), 0);
+                MainForm.ErrorDialog(LogArchive.Localizer.getString("STR_S1_11_1"), 0);
                 return;
             }
 
-            fa.c.GetMainForm().updateCallback();
+            fa.Program.GetMainForm().updateCallback();
 
             // キーパッド画面を非表示にする
             try
             {
-                fa.c.GetMainForm().Hide();
+                fa.Program.GetMainForm().Hide();
             }
             catch (System.Exception e) { Log.AplExLog("Keypad.CallOperation();", e); }
 
@@ -1004,7 +1004,7 @@ namespace pritaFen
             cForm.setCallInstance(cForm);
             
             cForm.StartPosition = FormStartPosition.Manual;
-            cForm.Location = fa.c.GetMainForm().Location;
+            cForm.Location = fa.Program.GetMainForm().Location;
 
             cForm.Show();
         }
@@ -1017,22 +1017,22 @@ namespace pritaFen
             {
                 CallControl.GetInstance().SetBusy(0);
 
-                fa.c.GetMainForm().StartPosition = FormStartPosition.Manual;
-                fa.c.GetMainForm().Location = cForm.Location;
-                fa.c.GetMainForm().SetCallControlDelegate();
-                fa.c.GetMainForm().TopLevel = true;
-                fa.c.GetMainForm().Show();
+                fa.Program.GetMainForm().StartPosition = FormStartPosition.Manual;
+                fa.Program.GetMainForm().Location = cForm.Location;
+                fa.Program.GetMainForm().SetCallControlDelegate();
+                fa.Program.GetMainForm().TopLevel = true;
+                fa.Program.GetMainForm().Show();
                 // Minimising and then restoring brings the main form back to the front after the
                 // call window closes.
-                fa.c.GetMainForm().WindowState = FormWindowState.Minimized;
-                fa.c.GetMainForm().WindowState = FormWindowState.Normal;
+                fa.Program.GetMainForm().WindowState = FormWindowState.Minimized;
+                fa.Program.GetMainForm().WindowState = FormWindowState.Normal;
                 // The pad is reset to empty once a call ends, so the next call starts from a blank
                 // number.
                 telnumber = "";
                 lbl_numberLabel.Text = "";
                 lbl_nameLabel.Text = "";
 
-                btnCall.Text = fa.A.getString("STR_S1_1_1");
+                btnCall.Text = LogArchive.Localizer.getString("STR_S1_1_1");
                 btnCall.BackgroundImage = global::pritaFen.Properties.Resources.keypad_btn_outgoing_disabled;
                 dialerInput.BackgroundImage = global::pritaFen.Properties.Resources.keypad_pb_background;
                 this.Refresh();
@@ -1132,9 +1132,9 @@ namespace pritaFen
 
         private void OkClicked(object sender, EventArgs e)
         {
-            fa.c.GetMainForm().setContacts();
-            fa.c.GetMainForm().setRecents();
-            fa.c.GetMainForm().setFavorites();
+            fa.Program.GetMainForm().setContacts();
+            fa.Program.GetMainForm().setRecents();
+            fa.Program.GetMainForm().setFavorites();
             // After a save, the contact, recent and favourite lists are reloaded before the name
             // label is looked up again.
             setName();

@@ -132,7 +132,7 @@ namespace pritaFen
             Directory.CreateDirectory(logFolder);
             // Passes the folder on before the early return, so zip creation uses it whether or not
             // file output is enabled.
-            fa.d.setLogFolder(logFolder);
+            LogArchive.LogArchiver.setLogFolder(logFolder);
 
             if (!bOutputFile)
             {
@@ -200,7 +200,7 @@ namespace pritaFen
 
             string password = getLogZipPassword();
 
-            int ret = fa.d.CreateZipFile(logPath, password);
+            int ret = LogArchive.LogArchiver.CreateZipFile(logPath, password);
             if (ret != 0)
             {
                 Log.Error("WriteLog:CreateZipFile Error" + ret);
@@ -271,7 +271,7 @@ namespace pritaFen
                         
                         // Logging the failure goes back through WriteLog. This is safe only
                         // because LogMemory was emptied just above.
-                        int ret = fa.d.CreateZipFile(logPath, password);
+                        int ret = LogArchive.LogArchiver.CreateZipFile(logPath, password);
                         if ( ret != 0 )
                         {
                             Log.Error("WriteLog:CreateZipFile Error" + ret);
@@ -375,13 +375,13 @@ namespace pritaFen
 
         public static string CreateLogZipFile()
         {
-            return  fa.d.CreateZipPackage();
+            return  LogArchive.LogArchiver.CreateZipPackage();
 
         }
 
         public static string getZipPath()
         {
-            return fa.d.getZipPath();
+            return LogArchive.LogArchiver.getZipPath();
         }
 
         /// <summary>
@@ -452,7 +452,7 @@ namespace pritaFen
 
             string password = getLogZipPassword();
 
-            int ret = fa.d.CreateZipFile(logPath, password);
+            int ret = LogArchive.LogArchiver.CreateZipFile(logPath, password);
             if (ret != 0)
             {
                 Log.Error("ForceOutputMemory:CreateZipFile Error" + ret);

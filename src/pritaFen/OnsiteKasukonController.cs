@@ -328,7 +328,7 @@ namespace pritaFen
             // This local shadows the UniqueID field. The stored AUTHENTICATION_ID, read into at
             // most 16 chars, replaces distingId only when it is not empty.
             StringBuilder UniqueID = new StringBuilder(16);
-            DataCommon.getInstance().ConfigGetValue(DataCommon.CommonConfig.AUTHENTICATION_ID, UniqueID, UniqueID.Capacity);
+            DataCommon.getInstance().ConfigGetValue(LogArchive.SettingKeys.AUTHENTICATION_ID, UniqueID, UniqueID.Capacity);
             if (UniqueID.ToString() != "")
             {
                 request.distingId = UniqueID.ToString();
@@ -351,7 +351,7 @@ namespace pritaFen
             curAction_ = OnsiteKasukonAction.IssueTemporaryPassword;
 
             StringBuilder UniqueID = new StringBuilder(16);
-            DataCommon.getInstance().ConfigGetValue(DataCommon.CommonConfig.AUTHENTICATION_ID, UniqueID, UniqueID.Capacity);
+            DataCommon.getInstance().ConfigGetValue(LogArchive.SettingKeys.AUTHENTICATION_ID, UniqueID, UniqueID.Capacity);
             if (UniqueID.ToString() != "")
             {
                 request.distingId = UniqueID.ToString();
@@ -373,7 +373,7 @@ namespace pritaFen
             curAction_ = OnsiteKasukonAction.LoginManagementMenu;
 
             StringBuilder UniqueID = new StringBuilder(16);
-            DataCommon.getInstance().ConfigGetValue(DataCommon.CommonConfig.AUTHENTICATION_ID, UniqueID, UniqueID.Capacity);
+            DataCommon.getInstance().ConfigGetValue(LogArchive.SettingKeys.AUTHENTICATION_ID, UniqueID, UniqueID.Capacity);
             if (UniqueID.ToString() != "")
             {
                 request.distingId = UniqueID.ToString();
@@ -506,7 +506,7 @@ namespace pritaFen
 
             curAction_ = OnsiteKasukonAction.ConfirmUserStatus;
             StringBuilder UniqueID = new StringBuilder(16);
-            DataCommon.getInstance().ConfigGetValue(DataCommon.CommonConfig.AUTHENTICATION_ID, UniqueID, UniqueID.Capacity);
+            DataCommon.getInstance().ConfigGetValue(LogArchive.SettingKeys.AUTHENTICATION_ID, UniqueID, UniqueID.Capacity);
             if (UniqueID.ToString() != "")
             {
                 request.distingId = UniqueID.ToString();
@@ -1531,16 +1531,16 @@ namespace pritaFen
                 if (result.ToString().StartsWith("4"))
                 {
                     // 4xxエラーの場合
-                    strErrorMessage = string.Format(MessageResource.getString("E_4xx_IF_HTTP"), result.ToString());
+                    strErrorMessage = string.Format(LogArchive.Localizer.getString("E_4xx_IF_HTTP"), result.ToString());
                 }
                 else if (result.ToString().StartsWith("5"))
                 {
                     // 5xxエラーの場合
-                    strErrorMessage = string.Format(MessageResource.getString("E_5xx_IF_HTTP"), result.ToString());
+                    strErrorMessage = string.Format(LogArchive.Localizer.getString("E_5xx_IF_HTTP"), result.ToString());
                 }
                 else                // 4xx/5xx 以外　－ クラウドPBX仕様書「3.6.1 エラー通知」参照
                 {
-                    strErrorMessage = string.Format(MessageResource.getString("E_Not_2xx_4xx_5xx_IF_HTTP"), result.ToString());
+                    strErrorMessage = string.Format(LogArchive.Localizer.getString("E_Not_2xx_4xx_5xx_IF_HTTP"), result.ToString());
                 }
             }
 
@@ -1556,9 +1556,9 @@ namespace pritaFen
 
             // The timeout and the async callbacks run on pool threads, so the dialog is marshalled
             // onto the main form's UI thread.
-            if ((FormManager.GetMainForm().InvokeRequired) && (strErrorMessage != ""))
+            if ((fa.Program.GetMainForm().InvokeRequired) && (strErrorMessage != ""))
             {
-                MainForm mf = FormManager.GetMainForm();
+                MainForm mf = fa.Program.GetMainForm();
                 MethodInvoker userInfoProc = () => ShowErrDialog(strErrorMessage);
                 mf.Invoke(userInfoProc);
             }
@@ -1720,9 +1720,9 @@ namespace pritaFen
 
         private void ShowErrDialog(string message)
         {
-            new CommonDialog(MessageResource.getString("STR_C_ERR"), message, "")
+            new CommonDialog(LogArchive.Localizer.getString("STR_C_ERR"), message, "")
             {
-                Owner = FormManager.GetMainForm()
+                Owner = fa.Program.GetMainForm()
             }.ShowDialog();
 
         }

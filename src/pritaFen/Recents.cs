@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Text;
 using System.Windows.Forms;
-using fa;
+using LogArchive;
 
 namespace pritaFen
 {
@@ -77,7 +77,7 @@ namespace pritaFen
 			if (!this.recentsDetail.Visible)
 			{
 				this.isDeleteMode = false;
-				this.btnDelete.Text = A.getString("STR_S3_1_1");
+				this.btnDelete.Text = LogArchive.Localizer.getString("STR_S3_1_1");
 				this.btnDeleteAll.Show();
 			}
 		}
@@ -133,8 +133,8 @@ namespace pritaFen
 			}
 			this.btnDelete.Enabled = false;
 			this.btnDeleteAll.Enabled = false;
-			this.btnDelete.BackgroundImage = fc.AdjustBrightness(global::pritaFen.Properties.Resources.header_btn_common, 50);
-			this.btnDeleteAll.BackgroundImage = fc.AdjustBrightness(global::pritaFen.Properties.Resources.header_btn_common, 50);
+			this.btnDelete.BackgroundImage = pritaFen.ImageAdjuster.AdjustBrightness(global::pritaFen.Properties.Resources.header_btn_common, 50);
+			this.btnDeleteAll.BackgroundImage = pritaFen.ImageAdjuster.AdjustBrightness(global::pritaFen.Properties.Resources.header_btn_common, 50);
 			this.clearDeleteView();
 		}
 
@@ -152,11 +152,11 @@ namespace pritaFen
 			this.btnBack.Show();
 			if (this.isRecvView)
 			{
-				this.btnBack.Text = A.getString("STR_S3_1_3");
+				this.btnBack.Text = LogArchive.Localizer.getString("STR_S3_1_3");
 			}
 			else
 			{
-				this.btnBack.Text = A.getString("STR_S3_1_2");
+				this.btnBack.Text = LogArchive.Localizer.getString("STR_S3_1_2");
 			}
 			this.recentsDetail.setValue(recentsItem.getId(), recentsItem.getIndex(), recentsItem.getName(), recentsItem.getNumber(), recentsItem.getDate(), recentsItem.getTime(), recentsItem.getDuration(), recentsItem.getPicture(), recentsItem.getDir(), recentsItem.getRecentsType(), recentsItem.getCallback());
 		}
@@ -192,21 +192,21 @@ namespace pritaFen
 			IntPtr recentCall = IntPtr.Zero;
 			DataCommon dataCommon = DataCommon.getInstance();
 			DataCommon.DC_RESULT dcResult = dataCommon.RecentsSetup(DataCommon.DC_RECENTS_DIR.DC_RECENTS_DIR_RECV);
-			if (dcResult != DataCommon.DC_RESULT.RESULT_OK)
+			if (dcResult != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
 			{
 				Log.Error("RecentsSetup error value = " + DataCommon.DC_RECENTS_DIR.DC_RECENTS_DIR_RECV + " " + dcResult);
 			}
 			else
 			{
 				dcResult = dataCommon.RecentCallCreate(ref recentCall);
-				if (dcResult != DataCommon.DC_RESULT.RESULT_OK)
+				if (dcResult != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
 				{
 					Log.Error("RecentCallCreate error " + dcResult);
 				}
 				else
 				{
 					dcResult = dataCommon.RecentsGetCall(index, recentCall);
-					if (dcResult != DataCommon.DC_RESULT.RESULT_OK)
+					if (dcResult != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
 					{
 						Log.Error("RecentsGetCall error " + dcResult);
 					}
@@ -218,12 +218,12 @@ namespace pritaFen
 				}
 			}
 			dcResult = dataCommon.RecentCallDelete(recentCall);
-			if (dcResult != DataCommon.DC_RESULT.RESULT_OK)
+			if (dcResult != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
 			{
 				Log.Error("RecentCallDelete error " + dcResult);
 			}
 			dcResult = dataCommon.RecentsClear();
-			if (dcResult != DataCommon.DC_RESULT.RESULT_OK)
+			if (dcResult != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
 			{
 				Log.Error("RecentsClear error " + dcResult);
 			}
@@ -244,13 +244,13 @@ namespace pritaFen
 			IntPtr recentCall = IntPtr.Zero;
 			DataCommon dataCommon = DataCommon.getInstance();
 			DataCommon.DC_RESULT dcResult = dataCommon.RecentsSetup(DataCommon.DC_RECENTS_DIR.DC_RECENTS_DIR_RECV);
-			if (dcResult != DataCommon.DC_RESULT.RESULT_OK)
+			if (dcResult != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
 			{
 				Log.Error("RecentsSetup error value = " + DataCommon.DC_RECENTS_DIR.DC_RECENTS_DIR_RECV + " " + dcResult);
 				return;
 			}
 			dcResult = dataCommon.RecentCallCreate(ref recentCall);
-			if (dcResult != DataCommon.DC_RESULT.RESULT_OK)
+			if (dcResult != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
 			{
 				Log.Error("RecentCallCreate error " + dcResult);
 			}
@@ -261,7 +261,7 @@ namespace pritaFen
 				for (int i = 0; i < callCount; i++)
 				{
 					dcResult = dataCommon.RecentsGetCall(i, recentCall);
-					if (dcResult != DataCommon.DC_RESULT.RESULT_OK)
+					if (dcResult != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
 					{
 						Log.Error("RecentsGetCall error " + dcResult);
 						break;
@@ -271,13 +271,13 @@ namespace pritaFen
 					if (this.callbackRecentId == recentId)
 					{
 						dcResult = dataCommon.RecentCallSetCallbackFlag(recentCall, 1);
-						if (dcResult != DataCommon.DC_RESULT.RESULT_OK)
+						if (dcResult != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
 						{
 							Log.Error("RecentCallSetCallbackFlag error " + dcResult);
 							break;
 						}
 						dcResult = dataCommon.RecentsUpdateCall(recentCall);
-						if (dcResult != DataCommon.DC_RESULT.RESULT_OK)
+						if (dcResult != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
 						{
 							Log.Error("RecentsUpdateCall error " + dcResult);
 							break;
@@ -287,12 +287,12 @@ namespace pritaFen
 				}
 			}
 			dcResult = dataCommon.RecentCallDelete(recentCall);
-			if (dcResult != DataCommon.DC_RESULT.RESULT_OK)
+			if (dcResult != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
 			{
 				Log.Error("RecentCallDelete error " + dcResult);
 			}
 			dcResult = dataCommon.RecentsClear();
-			if (dcResult != DataCommon.DC_RESULT.RESULT_OK)
+			if (dcResult != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
 			{
 				Log.Error("RecentsClear error " + dcResult);
 			}
@@ -305,7 +305,7 @@ namespace pritaFen
 			if (this.isDeleteMode)
 			{
 				this.isDeleteMode = false;
-				this.btnDelete.Text = A.getString("STR_S3_1_1");
+				this.btnDelete.Text = LogArchive.Localizer.getString("STR_S3_1_1");
 				this.btnDeleteAll.Show();
 				this.recentsRecv.setDeleteView(this.isDeleteMode);
 				this.recentsSend.setDeleteView(this.isDeleteMode);
@@ -398,11 +398,11 @@ namespace pritaFen
 				}
 				if (this.isDeleteMode)
 				{
-					this.btnDelete.Text = A.getString("STR_S3_3_1");
+					this.btnDelete.Text = LogArchive.Localizer.getString("STR_S3_3_1");
 					this.btnDeleteAll.Hide();
 					return;
 				}
-				this.btnDelete.Text = A.getString("STR_S3_1_1");
+				this.btnDelete.Text = LogArchive.Localizer.getString("STR_S3_1_1");
 				this.btnDeleteAll.Show();
 				return;
 			}
@@ -416,7 +416,7 @@ namespace pritaFen
 						{
 							return;
 						}
-						A.getString("STR_S3_1_3");
+						LogArchive.Localizer.getString("STR_S3_1_3");
 					}
 					else
 					{
@@ -424,9 +424,9 @@ namespace pritaFen
 						{
 							return;
 						}
-						A.getString("STR_S3_1_2");
+						LogArchive.Localizer.getString("STR_S3_1_2");
 					}
-					CommonDialog commonDialog = new CommonDialog(A.getString("STR_S3_5_4"), A.getString("STR_S3_11_5"), "", "");
+					CommonDialog commonDialog = new CommonDialog(LogArchive.Localizer.getString("STR_S3_5_4"), LogArchive.Localizer.getString("STR_S3_11_5"), "", "");
 					commonDialog.Owner = fa.Program.GetMainForm();
 					commonDialog.ShowDialog();
 					if (commonDialog.DialogResult == DialogResult.Yes)

@@ -86,13 +86,13 @@ namespace pritaFen
 			// Both native handles are created up front and released on every exit path below: the
 			// early return and the normal end.
 			result = Dc.ContactCreate(ref contact);
-			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS) Log.Error("ContactCreate error " + result);
+			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL) Log.Error("ContactCreate error " + result);
 			result = Dc.ContactPhoneCreate(ref phone);
-			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS) Log.Error("ContactPhoneCreate error " + result);
+			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL) Log.Error("ContactPhoneCreate error " + result);
 
 			// make contact object from the contact ID
 			result = Dc.ContactBookRetrieveContact(id, contact);
-			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS) Log.Error("ContactBookRetrieveContact error value = " + id + " " + result);
+			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL) Log.Error("ContactBookRetrieveContact error value = " + id + " " + result);
 
 			// Error if three or more telephone numbers are registered
 			int count = Dc.ContactGetPhoneCount(contact);		// Have a number of phone number
@@ -100,8 +100,8 @@ namespace pritaFen
 			// take another. The dialog explains this, and nothing is written.
 			if (count >= 3)
 			{
-				CommonDialog cd = new CommonDialog(AppCommon.Language.getString("STR_C_ERR"), AppCommon.Language.getString("STR_S3_6_8"), "");
-				cd.Owner = (Form)AppCommon.Main.GetMainForm();
+				CommonDialog cd = new CommonDialog(LogArchive.Localizer.getString("STR_C_ERR"), LogArchive.Localizer.getString("STR_S3_6_8"), "");
+				cd.Owner = (Form)fa.Program.GetMainForm();
 				cd.ShowDialog();
 
 				// The handles are released before the early return, because the cleanup at the end
@@ -115,17 +115,17 @@ namespace pritaFen
 			// Add the current phone number
 			result = Dc.ContactPhoneSetLabel(phone, "Mobile");		// set the label
 			// New numbers are always stored under the fixed "Mobile" label.
-			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS) Log.Error("ContactPhoneSetLabel error value = "+ "Mobile " + result);
+			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL) Log.Error("ContactPhoneSetLabel error value = "+ "Mobile " + result);
 			result = Dc.ContactPhoneSetNumber(phone, mNumber);
-			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS) Log.Error("ContactPhoneSetNumber error value = " + mNumber + " " + result);
+			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL) Log.Error("ContactPhoneSetNumber error value = " + mNumber + " " + result);
 			result = Dc.ContactAddPhone(contact, phone);
-			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS) Log.Error("ContactAddPhone error " + result);
+			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL) Log.Error("ContactAddPhone error " + result);
 
 			// To update the contact information registration in the PBX
 			result = Dc.ContactBookUpdateContact(contact);
 			// Name and image are filled only when the book update succeeds. On failure mName stays
 			// empty, which is how listeners see that nothing was registered.
-			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS) Log.Error("ContactBookUpdateContact error " + result);
+			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL) Log.Error("ContactBookUpdateContact error " + result);
 			else
 			{
 				// Family name, given name, the image file path to prepare for completion
@@ -143,9 +143,9 @@ namespace pritaFen
 			result = Dc.ContactPhoneDelete(phone);
 			// Handles are released after Changed fires, so listeners run while the contact object
 			// still exists.
-			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS) Log.Error("ContactPhoneDelete error " + result);
+			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL) Log.Error("ContactPhoneDelete error " + result);
 			result = Dc.ContactDelete(contact);
-			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS) Log.Error("ContactDelete error " + result);
+			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL) Log.Error("ContactDelete error " + result);
 
 			// The control hides itself once the pick is handled. The owner is told through
 			// Changed, not through visibility.

@@ -22,7 +22,7 @@ namespace pritaFen
         public event ChangeEventHandler ModifyClick;
 
         private int id;
-        private EachRecents eachRecents;
+        private RecentsItem eachRecents;
         private int index;
         private String number;
         private DataCommon.DC_RECENTS_DIR dir;
@@ -108,28 +108,28 @@ namespace pritaFen
             // deleted. The delete must come after the count is read. If creation fails, bookCount
             // stays 0.
             DataCommon.DC_RESULT myRet = myDataCommon.ContactGroupCreate(ref groupID);
-            if (myRet != DataCommon.DC_RESULT.SUCCESS)
+            if (myRet != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error("ContactGroupCreate error " + myRet);
             }
             else
             {
                 myRet = myDataCommon.ContactBookGetGroup((int)DataCommon.DC_CONTACT_SORT.DC_CONTACT_SORT_NAME_H2A, groupID);
-                if (myRet != DataCommon.DC_RESULT.SUCCESS)
+                if (myRet != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 {
                     Log.Error("ContactBookGetGroup error value = " + (int)DataCommon.DC_CONTACT_SORT.DC_CONTACT_SORT_NAME_H2A + " " + myRet);
                 }
                 // This runs even when ContactBookGetGroup failed. The error is only logged, so the
                 // count may come from an unloaded group.
                 myRet = myDataCommon.ContactBookSetupContact(groupID);
-                if (myRet != DataCommon.DC_RESULT.SUCCESS)
+                if (myRet != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 {
                     Log.Error("ContactBookSetupContact error " + myRet);
                 }
                 bookCount = myDataCommon.ContactBookGetContactCount();
                 Log.Debug("ContactBookGetContactCount = \"" + bookCount + "\"");
                 myRet = myDataCommon.ContactGroupDelete(groupID);
-                if (myRet != DataCommon.DC_RESULT.SUCCESS)
+                if (myRet != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 {
                     Log.Error("ContactGroupDelete error " + myRet);
                 }
@@ -166,7 +166,7 @@ namespace pritaFen
             //不在着信の情報かの判定
             if(recentsType == DataCommon.DC_RECENTS_TYPE.DC_RECENTS_TYPE_ABSENT && callback == 0)
             {
-                labelDuration.Text = LanguageResource.Instance.getString("STR_S3_6_6") + "(" + duration + ")";
+                labelDuration.Text = LogArchive.Localizer.getString("STR_S3_6_6") + "(" + duration + ")";
             }
             else
             {
@@ -176,11 +176,11 @@ namespace pritaFen
             // Every direction other than send gets the same incoming label.
             if ((dir == DataCommon.DC_RECENTS_DIR.DC_RECENTS_DIR_SEND))
             {
-                labelType.Text = LanguageResource.Instance.getString("STR_S3_12_7");
+                labelType.Text = LogArchive.Localizer.getString("STR_S3_12_7");
             }
             else
             {
-                labelType.Text = LanguageResource.Instance.getString("STR_S3_6_7");
+                labelType.Text = LogArchive.Localizer.getString("STR_S3_6_7");
             }
 
             pbPicture.BackgroundImage = picture;
@@ -189,25 +189,25 @@ namespace pritaFen
             // This check runs after the name checks, so a number equal to one of these four
             // localized strings hides all three buttons, whatever the name or book count. The
             // comparison is culture-sensitive and case-sensitive.
-            if (String.Compare(number, LanguageResource.Instance.getString("STR_S3_1_8")) == 0)
+            if (String.Compare(number, LogArchive.Localizer.getString("STR_S3_1_8")) == 0)
             {
                 btnConnect.Hide();
                 btnAdd.Hide();
                 btnModify.Hide();
             }
-            else if (String.Compare(number, LanguageResource.Instance.getString("STR_S3_1_9")) == 0)
+            else if (String.Compare(number, LogArchive.Localizer.getString("STR_S3_1_9")) == 0)
             {
                 btnConnect.Hide();
                 btnAdd.Hide();
                 btnModify.Hide();
             }
-            else if (String.Compare(number, LanguageResource.Instance.getString("STR_S3_1_10")) == 0)
+            else if (String.Compare(number, LogArchive.Localizer.getString("STR_S3_1_10")) == 0)
             {
                 btnConnect.Hide();
                 btnAdd.Hide();
                 btnModify.Hide();
             }
-            else if (String.Compare(number, LanguageResource.Instance.getString("STR_S3_1_11")) == 0)
+            else if (String.Compare(number, LogArchive.Localizer.getString("STR_S3_1_11")) == 0)
             {
                 btnConnect.Hide();
                 btnAdd.Hide();

@@ -1,6 +1,6 @@
 namespace pritaFen
 {
-    using DataCommon;
+    using static pritaFen.DataCommon;
     using System;
     using System.ComponentModel;
     using System.Drawing;

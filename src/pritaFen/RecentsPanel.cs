@@ -51,7 +51,7 @@ namespace pritaFen
 			// Withheld, payphone, other-service and unavailable callers carry a display string
 			// instead of a number, so tapping them opens no detail view. This compares against the
 			// same strings setResents substitutes.
-			if (Number == AppCommon.Language.getString("STR_S3_1_8") || Number ==  AppCommon.Language.getString("STR_S3_1_9") || Number == AppCommon.Language.getString("STR_S3_1_10") || Number == AppCommon.Language.getString("STR_S3_1_11"))
+			if (Number == LogArchive.Localizer.getString("STR_S3_1_8") || Number ==  LogArchive.Localizer.getString("STR_S3_1_9") || Number == LogArchive.Localizer.getString("STR_S3_1_10") || Number == LogArchive.Localizer.getString("STR_S3_1_11"))
 			{
 				// If Anonymous subscriber "call record is by storage period" was "tap" unable transition to the screen details
 				return;
@@ -93,15 +93,15 @@ namespace pritaFen
 
 			// Specify the directory from which to obtain a call history
 			result = Dc.RecentsSetup(dir);
-			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS) Log.Error("RecentsSetup error value = " + mDir + " " + result);
+			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL) Log.Error("RecentsSetup error value = " + mDir + " " + result);
 
 			// Create a recent call object
 			result = Dc.RecentCallCreate(ref recent_call);
-			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS) Log.Error("RecentCallCreate error " + result);
+			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL) Log.Error("RecentCallCreate error " + result);
 
 			// Create contact object
 			result = Dc.ContactCreate(ref contact);
-			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS) Log.Error("ContactCreate error " + result);
+			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL) Log.Error("ContactCreate error " + result);
 
 			// Get the number of history to obtain
 			int recentCount = Dc.RecentsGetCallCount();
@@ -123,14 +123,14 @@ namespace pritaFen
 			{
 				// Get the call history
 				result = Dc.RecentsGetCall(i, recent_call);
-				if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS) Log.Error("RecentsGetCall error " + result);
+				if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL) Log.Error("RecentsGetCall error " + result);
 
 				// Gets the partner's contact
 				int			id			= -1;
 				string		name		= null;
 				Bitmap		image		= null;
 				// Default label, used when no matching contact number is found.
-				string		label		= AppCommon.Language.getString("STR_S3_7_7");;
+				string		label		= LogArchive.Localizer.getString("STR_S3_7_7");;
 
 				// Get the phone number
 				string		number		= Dc.RecentCallGetPhoneNumber(recent_call);
@@ -140,20 +140,20 @@ namespace pritaFen
 				if (number == "Anonymous")
 				{
 					// Not notification subscriber (prefix: 184)
-					number = AppCommon.Language.getString("STR_S3_1_8");;
+					number = LogArchive.Localizer.getString("STR_S3_1_8");;
 				}
 				else if (number == "Coin line/payphone")
 				{
 					// Payment subscriber (prefix: 186)
-					number = AppCommon.Language.getString("STR_S3_1_9");;
+					number = LogArchive.Localizer.getString("STR_S3_1_9");;
 				}
 				else if (number == "Interaction with other service")
 				{
-					number = AppCommon.Language.getString("STR_S3_1_10");;
+					number = LogArchive.Localizer.getString("STR_S3_1_10");;
 				}
 				else if (number == "Unavailable")
 				{
-					number = AppCommon.Language.getString("STR_S3_1_11");;
+					number = LogArchive.Localizer.getString("STR_S3_1_11");;
 				}
 				else
 				{
@@ -166,7 +166,7 @@ namespace pritaFen
 				
 					// Contact search
 					result = Dc.RecentCallGetContact(recent_call, contact);
-					if (result == DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+					if (result == DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
 					{
 						id = Dc.ContactGetId(contact);
 
@@ -181,25 +181,25 @@ namespace pritaFen
 					// form. The same three are then tried with "184" prepended and with "186"
 					// prepended. The first success stops the chain, because each step runs only
 					// while result is not success.
-					if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+					if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
 					{
 						string				sereachNumber;
 
 						result = Dc.ContactBookFindContactByPhoneNumber(number, contact);
-						if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+						if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
 						{
 							// Retry with the number as rewritten by editCallNumber, for contacts
 							// stored in that form.
 							sereachNumber = MainForm.editCallNumber(number);
 							result = Dc.ContactBookFindContactByPhoneNumber(sereachNumber, contact);
 						}
-						if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+						if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
 						{
 							StringBuilder carrier = new StringBuilder(64);
 							// Third form is the number after PhoneTransformNumber, written into a
 							// 64-character buffer.
 							result = DataCommon.getInstance().PhoneTransformNumber(number, carrier, carrier.Capacity);
-							if (result == DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+							if (result == DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
 							{
 								sereachNumber = carrier.ToString();
 								result	= Dc.ContactBookFindContactByPhoneNumber(sereachNumber, contact);
@@ -209,20 +209,20 @@ namespace pritaFen
 						// The "184" forms are built unconditionally, but they are only searched if
 						// every earlier attempt failed.
 						number1183 = "184" + number;
-						if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+						if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
 						{
 							result = Dc.ContactBookFindContactByPhoneNumber(number1183, contact);
 						}
-						if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+						if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
 						{
 							sereachNumber = MainForm.editCallNumber(number1183);
 							result = Dc.ContactBookFindContactByPhoneNumber(sereachNumber, contact);
 						}
-						if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+						if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
 						{
 							StringBuilder carrier = new StringBuilder(64);
 							result = DataCommon.getInstance().PhoneTransformNumber(number1183, carrier, carrier.Capacity);
-							if (result == DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+							if (result == DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
 							{
 								sereachNumber = carrier.ToString();
 								result	= Dc.ContactBookFindContactByPhoneNumber(sereachNumber, contact);
@@ -231,20 +231,20 @@ namespace pritaFen
 
 						// Same three forms with "186" prepended.
 						number1183 = "186" + number;
-						if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+						if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
 						{
 							result = Dc.ContactBookFindContactByPhoneNumber(number1183, contact);
 						}
-						if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+						if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
 						{
 							sereachNumber = MainForm.editCallNumber(number1183);
 							result = Dc.ContactBookFindContactByPhoneNumber(sereachNumber, contact);
 						}
-						if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+						if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
 						{
 							StringBuilder carrier = new StringBuilder(64);
 							result = DataCommon.getInstance().PhoneTransformNumber(number1183, carrier, carrier.Capacity);
-							if (result == DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+							if (result == DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
 							{
 								sereachNumber = carrier.ToString();
 								result	= Dc.ContactBookFindContactByPhoneNumber(sereachNumber, contact);
@@ -252,7 +252,7 @@ namespace pritaFen
 						}
 					}
 					// DC_RESULT_SUCCESS : contact exists
-					if (result == DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+					if (result == DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
 					{
 						// contact ID
 						id = Dc.ContactGetId(contact);
@@ -283,7 +283,7 @@ namespace pritaFen
 						// Objects for finding the number
 						IntPtr phone = IntPtr.Zero;
 						result = Dc.ContactPhoneCreate(ref phone);
-						if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS) Log.Error("ContactPhoneCreate error " + result);
+						if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL) Log.Error("ContactPhoneCreate error " + result);
 
 						// Have a number of registration number
 						int count = Dc.ContactGetPhoneCount(contact);
@@ -292,7 +292,7 @@ namespace pritaFen
 						{
 							// It retrieves the phone number once
 							result = Dc.ContactGetPhone(contact, j, phone);
-							if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS) Log.Error("ContactGetPhone error " + result);
+							if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL) Log.Error("ContactGetPhone error " + result);
 
 							// Acquires the type call
 							string up = Dc.ContactPhoneGetNumber(phone, DataCommon.DC_CONTACT_PHONE_NUMBER_TYPE.DC_CONTACT_PHONE_NUMBER_TYPE_CALL);
@@ -320,7 +320,7 @@ namespace pritaFen
 						}
 						// delete objects
 						result = Dc.ContactPhoneDelete(phone);
-						if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS) Log.Error("ContactPhoneDelete error " + result);
+						if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL) Log.Error("ContactPhoneDelete error " + result);
 					}
 
 				}
@@ -385,10 +385,10 @@ namespace pritaFen
 				StringBuilder numberCarrier = new StringBuilder(64);
 				// Placeholder texts are shown as-is. Real numbers are shown in transformed form
 				// when the transform succeeds, otherwise raw.
-				if (number != AppCommon.Language.getString("STR_S3_1_8") && number != AppCommon.Language.getString("STR_S3_1_9") && number != AppCommon.Language.getString("STR_S3_1_10") && number != AppCommon.Language.getString("STR_S3_1_11"))
+				if (number != LogArchive.Localizer.getString("STR_S3_1_8") && number != LogArchive.Localizer.getString("STR_S3_1_9") && number != LogArchive.Localizer.getString("STR_S3_1_10") && number != LogArchive.Localizer.getString("STR_S3_1_11"))
 				{
 					result = Dc.PhoneTransformNumber(number, numberCarrier, numberCarrier.Capacity);
-					if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+					if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
 					{
 						Log.Error("PhoneTransformNumber error " + result);
 					}
@@ -416,13 +416,13 @@ namespace pritaFen
 
 			// delete objects
 			result = Dc.RecentCallDelete(recent_call);
-			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS) Log.Error("RecentCallDelete error " + result);
+			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL) Log.Error("RecentCallDelete error " + result);
 			result = Dc.ContactDelete(contact);
-			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS) Log.Error("ContactDelete error " + result);
+			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL) Log.Error("ContactDelete error " + result);
 
 			// Clear the obtained history
 			result = Dc.RecentsClear();
-			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS) Log.Error("RecentsClear error " + result);
+			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL) Log.Error("RecentsClear error " + result);
 
 		}
 
@@ -464,18 +464,18 @@ namespace pritaFen
 
 			// Specify the directory from which to obtain a call history
 			result = Dc.RecentsSetup(mDir);
-			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS) Log.Error("RecentsSetup error value = " + mDir + " " + result);
+			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL) Log.Error("RecentsSetup error value = " + mDir + " " + result);
 
 			// Create a recent call object
 			result = Dc.RecentCallCreate(ref recent_call);
-			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS) Log.Error("RecentCallCreate error " + result);
+			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL) Log.Error("RecentCallCreate error " + result);
 
 			// Index 0 is deleted once per item, because each deletion shifts the remaining entries
 			// down.
 			foreach (RecentsItem item in mItems)
 			{
 				result = Dc.RecentsDeleteCallByIndex(0);
-				if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS) Log.Error("RecentsDeleteCallByIndex error value = " + item.getIndex() + " " + result);
+				if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL) Log.Error("RecentsDeleteCallByIndex error value = " + item.getIndex() + " " + result);
 			}
 
 			// The array is emptied rather than nulled, so getItemCount reports 0 and setDeleteView
@@ -489,10 +489,10 @@ namespace pritaFen
 
 			// delete objects
 			result = Dc.RecentCallDelete(recent_call);
-			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS) Log.Error("RecentCallDelete error " + result);
+			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL) Log.Error("RecentCallDelete error " + result);
 
 			result = Dc.RecentsClear();
-			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS) Log.Error("RecentsClear error " + result);
+			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL) Log.Error("RecentsClear error " + result);
 		}
 
 		// Event
@@ -509,11 +509,11 @@ namespace pritaFen
 
 			// Specify the directory from which to obtain a call history
 			result = Dc.RecentsSetup(mDir);
-			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS) Log.Error("RecentsSetup error value = " + mDir + " " + result);
+			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL) Log.Error("RecentsSetup error value = " + mDir + " " + result);
 
 			// Create a recent call object
 			result = Dc.RecentCallCreate(ref recent_call);
-			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS) Log.Error("RecentCallCreate error " + result);
+			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL) Log.Error("RecentCallCreate error " + result);
 
 			// Get the selected item
 			RecentsItem selectItem = (RecentsItem)sender;
@@ -521,7 +521,7 @@ namespace pritaFen
 			// The stored entry is removed by the item's current index, which matches storage order
 			// only because indexes are renumbered after each delete.
 			result = Dc.RecentsDeleteCallByIndex(index);
-			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS) Log.Error("RecentsDeleteCallByIndex error value = " + index + " " + result);
+			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL) Log.Error("RecentsDeleteCallByIndex error value = " + index + " " + result);
 
 			// Remove selected items are also included in the day item
 			int deletePosition = panelList.Controls.GetChildIndex(mItems[index]);
@@ -563,10 +563,10 @@ namespace pritaFen
 
 			// delete objects
 			result = Dc.RecentCallDelete(recent_call);
-			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS) Log.Error("RecentCallDelete error " + result);
+			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL) Log.Error("RecentCallDelete error " + result);
 
 			result = Dc.RecentsClear();
-			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS) Log.Error("RecentsClear error " + result);
+			if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL) Log.Error("RecentsClear error " + result);
 
 			// The scroll offset is restored after the list shrinks. WinForms clamps it if the
 			// content is now shorter.

@@ -169,8 +169,8 @@ namespace pritaFen
 
         public void showsConstructionFailure()
         {
-            ConstractionDialog dialog = new ConstractionDialog("", fa.R.getString("STR_BIZ_SUPPORT_MESSAGE"), fa.R.getString("STR_BIZ_SUPPORT_MESSAGE_HERE"), fa.R.getString("STR_BIZ_SUPPORT_MESSAGE_URL"), "", "");
-            dialog.Owner = fa.MyLib.GetMainForm();
+            ConstractionDialog dialog = new ConstractionDialog("", LogArchive.Localizer.getString("STR_BIZ_SUPPORT_MESSAGE"), LogArchive.Localizer.getString("STR_BIZ_SUPPORT_MESSAGE_HERE"), LogArchive.Localizer.getString("STR_BIZ_SUPPORT_MESSAGE_URL"), "", "");
+            dialog.Owner = fa.Program.GetMainForm();
             dialog.ShowDialog();
 
         }
@@ -270,7 +270,7 @@ namespace pritaFen
                         uploadRecentState == WebPhonebookModule.WebPhonebookController.UploadRecentState.DELETING)
             {
                 this.settingsWebAddressBook.UpdateUploadState(false);
-                showDialog(MainForm.WPB_DIALOG.UPLOADING, fa.R.getString("STR_WPB_UPLOAD_HISTORY_TITLE"), fa.R.getString("STR_WPB_UPLOAD_HISTORY_MESSAGE"));
+                showDialog(MainForm.WPB_DIALOG.UPLOADING, LogArchive.Localizer.getString("STR_WPB_UPLOAD_HISTORY_TITLE"), LogArchive.Localizer.getString("STR_WPB_UPLOAD_HISTORY_MESSAGE"));
                 int progress = WebPhonebookModule.WebPhonebookController.GetInstance(WebPhonebookModule.WebPhonebookController.WebPhonebookAction.ACTION_UPLOAD_RECENT).GetProgress();
                 updateProgressDialog(progress);
             }
@@ -292,12 +292,12 @@ namespace pritaFen
 
         private void showDialog(MainForm.WPB_DIALOG type, string title, string msg)
         {
-            fa.MyLib.GetMainForm().showDialog(type, title, msg);
+            fa.Program.GetMainForm().showDialog(type, title, msg);
         }
 
         private void updateProgressDialog(int progress)
         {
-            fa.MyLib.GetMainForm().UpdateProgressDialog(progress);
+            fa.Program.GetMainForm().UpdateProgressDialog(progress);
         }
 
 		private void btn_Click(object sender, EventArgs e)
@@ -457,15 +457,15 @@ namespace pritaFen
             StringBuilder serverId = new StringBuilder(256);
 
             // get SipId
-            result = DataCommon.getInstance().ConfigGetValue(fa.IDC_CONFIG_ID.SIP_ID, sipid, sipid.Capacity);
+            result = DataCommon.getInstance().ConfigGetValue(LogArchive.SettingKeys.SIP_ID, sipid, sipid.Capacity);
             // A failed read and an empty value are treated the same way: no stored login.
-            if (DataCommon.DC_RESULT.SUCCESS != result || sipid.Length == 0)
+            if (DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL != result || sipid.Length == 0)
             {
                 return false;
             }
             // get SipPassword
-            result = DataCommon.getInstance().ConfigGetValue(fa.IDC_CONFIG_ID.SIP_PASSWORD, password, password.Capacity);
-            if (DataCommon.DC_RESULT.SUCCESS != result || password.Length == 0)
+            result = DataCommon.getInstance().ConfigGetValue(LogArchive.SettingKeys.SIP_PASSWORD, password, password.Capacity);
+            if (DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL != result || password.Length == 0)
             {
                 return false;
             }

@@ -45,8 +45,8 @@ namespace pritaFen
 			// 256-character one. Each capacity is passed as the read limit.
 			StringBuilder stringBuilder = new StringBuilder(32);
 			StringBuilder stringBuilder2 = new StringBuilder(32);
-			DataCommon.DC_RESULT dC_RESULT = DataCommon.getInstance().ConfigGetValue(Def.Config.SIP_ID, stringBuilder, stringBuilder.Capacity);
-			if (dC_RESULT == DataCommon.DC_RESULT.DC_SUCCESS)
+			DataCommon.DC_RESULT dC_RESULT = DataCommon.getInstance().ConfigGetValue(LogArchive.SettingKeys.SIP_ID, stringBuilder, stringBuilder.Capacity);
+			if (dC_RESULT == DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
 			{
 				textSipId.Text = stringBuilder.ToString();
 			}
@@ -54,8 +54,8 @@ namespace pritaFen
 			{
 				Log.Error("DC GET SIP_ID Fail:" + dC_RESULT);
 			}
-			dC_RESULT = DataCommon.getInstance().ConfigGetValue(Def.Config.SIP_PASSWORD, stringBuilder2, stringBuilder2.Capacity);
-			if (dC_RESULT == DataCommon.DC_RESULT.DC_SUCCESS)
+			dC_RESULT = DataCommon.getInstance().ConfigGetValue(LogArchive.SettingKeys.SIP_PASSWORD, stringBuilder2, stringBuilder2.Capacity);
+			if (dC_RESULT == DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
 			{
 				textPassword.Text = stringBuilder2.ToString();
 			}
@@ -64,8 +64,8 @@ namespace pritaFen
 				Log.Error("DC GET SIP_PASSWORD Fail:" + dC_RESULT);
 			}
 			StringBuilder stringBuilder3 = new StringBuilder(256);
-			dC_RESULT = DataCommon.getInstance().ConfigGetValue(Def.Config.PBX_SERVER_ADDRESS_DISPLAY, stringBuilder3, stringBuilder3.Capacity);
-			if (dC_RESULT == DataCommon.DC_RESULT.DC_SUCCESS)
+			dC_RESULT = DataCommon.getInstance().ConfigGetValue(LogArchive.SettingKeys.PBX_SERVER_ADDRESS_DISPLAY, stringBuilder3, stringBuilder3.Capacity);
+			if (dC_RESULT == DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
 			{
 				textSIPServerAddress.Text = stringBuilder3.ToString();
 			}
@@ -73,7 +73,7 @@ namespace pritaFen
 			{
 				Log.Error("DC GET SIP_SERVER_ADDRESS Fail:" + dC_RESULT);
 			}
-			labelNotice.Text = Util.getString("SMART_PBX_SERVER_NOTICE");
+			labelNotice.Text = LogArchive.Localizer.getString("SMART_PBX_SERVER_NOTICE");
 			// This runs after the stored values are loaded, so a fully configured account opens
 			// with Done enabled.
 			checkEnableButton();
@@ -89,15 +89,15 @@ namespace pritaFen
 			StringBuilder stringBuilder = new StringBuilder(256);
 			StringBuilder stringBuilder2 = new StringBuilder(32);
 			StringBuilder stringBuilder3 = new StringBuilder(32);
-			if (DataCommon.getInstance().ConfigGetValue(Def.Config.PBX_SERVER_ADDRESS_DISPLAY, stringBuilder, stringBuilder.Capacity) != 0)
+			if (DataCommon.getInstance().ConfigGetValue(LogArchive.SettingKeys.PBX_SERVER_ADDRESS_DISPLAY, stringBuilder, stringBuilder.Capacity) != 0)
 			{
 				return true;
 			}
-			if (DataCommon.getInstance().ConfigGetValue(Def.Config.SIP_ID, stringBuilder2, stringBuilder2.Capacity) != 0)
+			if (DataCommon.getInstance().ConfigGetValue(LogArchive.SettingKeys.SIP_ID, stringBuilder2, stringBuilder2.Capacity) != 0)
 			{
 				return true;
 			}
-			if (DataCommon.getInstance().ConfigGetValue(Def.Config.SIP_PASSWORD, stringBuilder3, stringBuilder3.Capacity) != 0)
+			if (DataCommon.getInstance().ConfigGetValue(LogArchive.SettingKeys.SIP_PASSWORD, stringBuilder3, stringBuilder3.Capacity) != 0)
 			{
 				return true;
 			}
@@ -126,27 +126,27 @@ namespace pritaFen
 			// with the values just stored and always report no change.
 			result = isSettingChange(text, text2, text3);
 			// The extension number and the network interface name both mirror the SIP ID field.
-			DataCommon.DC_RESULT dC_RESULT = DataCommon.getInstance().ConfigSetValue(Def.Config.PBX_EXTENSION_NUMBER, textSipId.Text);
+			DataCommon.DC_RESULT dC_RESULT = DataCommon.getInstance().ConfigSetValue(LogArchive.SettingKeys.PBX_EXTENSION_NUMBER, textSipId.Text);
 			if (dC_RESULT != 0)
 			{
 				Log.Error("ConfigSetValue(SIP_ID) was failed. return " + dC_RESULT);
 			}
-			dC_RESULT = DataCommon.getInstance().ConfigSetValue(Def.Config.NIC_NAME, textSipId.Text);
+			dC_RESULT = DataCommon.getInstance().ConfigSetValue(LogArchive.SettingKeys.NIC_NAME, textSipId.Text);
 			if (dC_RESULT != 0)
 			{
 				Log.Error("ConfigSetValue(NIC_NAME) was failed. return " + dC_RESULT);
 			}
-			dC_RESULT = DataCommon.getInstance().ConfigSetValue(Def.Config.SIP_ID, text);
+			dC_RESULT = DataCommon.getInstance().ConfigSetValue(LogArchive.SettingKeys.SIP_ID, text);
 			if (dC_RESULT != 0)
 			{
 				Log.Error("ConfigSetValue(SIP_ID) was failed. return " + dC_RESULT);
 			}
-			dC_RESULT = DataCommon.getInstance().ConfigSetValue(Def.Config.SIP_PASSWORD, text2);
+			dC_RESULT = DataCommon.getInstance().ConfigSetValue(LogArchive.SettingKeys.SIP_PASSWORD, text2);
 			if (dC_RESULT != 0)
 			{
 				Log.Error("ConfigSetValue(SIP_ID) was failed. return " + dC_RESULT);
 			}
-			dC_RESULT = DataCommon.getInstance().ConfigSetValue(Def.Config.PBX_SERVER_ADDRESS_DISPLAY, textSIPServerAddress.Text);
+			dC_RESULT = DataCommon.getInstance().ConfigSetValue(LogArchive.SettingKeys.PBX_SERVER_ADDRESS_DISPLAY, textSIPServerAddress.Text);
 			if (dC_RESULT != 0)
 			{
 				Log.Error("ConfigSetValue(PBX_SERVER_ADDRESS) was failed. return " + dC_RESULT);
@@ -159,7 +159,7 @@ namespace pritaFen
 				// empty address with no suffix.
 				value = textSIPServerAddress.Text + Properties.Settings.Default.SIP_SERVER_DOMAIN;
 			}
-			dC_RESULT = DataCommon.getInstance().ConfigSetValue(Def.Config.PBX_SERVER_ADDRESS, value);
+			dC_RESULT = DataCommon.getInstance().ConfigSetValue(LogArchive.SettingKeys.PBX_SERVER_ADDRESS, value);
 			if (dC_RESULT != 0)
 			{
 				Log.Error("ConfigSetValue(PBX_SERVER_ADDRESS) was failed. return " + dC_RESULT);
@@ -199,7 +199,7 @@ namespace pritaFen
 					WebPhonebookController.GetInstance(WebPhonebookController.WebPhonebookAction.ACTION_UPLOAD_RECENT).CancelRetryUpload();
 					CloseDialog(MainForm.WPB_DIALOG.UPLOADING, force: true);
 				}
-				Common.GetMainForm().ccVpnStart();
+				fa.Program.GetMainForm().ccVpnStart();
 				((Settings)Parent).allHide();
 			}
 		}
@@ -284,14 +284,14 @@ namespace pritaFen
 			}
 			else
 			{
-				btnDone.BackgroundImage = Util.AdjustBrightness(global::pritaFen.Properties.Resources.header_btn_common, 50);
+				btnDone.BackgroundImage = pritaFen.ImageAdjuster.AdjustBrightness(global::pritaFen.Properties.Resources.header_btn_common, 50);
 				btnDone.Enabled = false;
 			}
 		}
 
 		private void CloseDialog(MainForm.WPB_DIALOG wpbDialog, bool force)
 		{
-			Common.GetMainForm().CloseDialog(wpbDialog, force);
+			fa.Program.GetMainForm().CloseDialog(wpbDialog, force);
 		}
 
 		protected override void Dispose(bool disposing)

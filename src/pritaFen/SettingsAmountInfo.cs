@@ -53,64 +53,64 @@ namespace pritaFen
             {
                 // No default branch, because DateTime.Month is always 1 to 12.
                 case 1:
-                    rBtn1.Text = fa.A.getString("STR_S6_3_10");
-                    rBtn2.Text = fa.A.getString("STR_S6_3_21");
-                    rBtn3.Text = fa.A.getString("STR_S6_3_20");
+                    rBtn1.Text = LogArchive.Localizer.getString("STR_S6_3_10");
+                    rBtn2.Text = LogArchive.Localizer.getString("STR_S6_3_21");
+                    rBtn3.Text = LogArchive.Localizer.getString("STR_S6_3_20");
                     break;
                 case 2:
-                    rBtn1.Text = fa.A.getString("STR_S6_3_11");
-                    rBtn2.Text = fa.A.getString("STR_S6_3_10");
-                    rBtn3.Text = fa.A.getString("STR_S6_3_21");
+                    rBtn1.Text = LogArchive.Localizer.getString("STR_S6_3_11");
+                    rBtn2.Text = LogArchive.Localizer.getString("STR_S6_3_10");
+                    rBtn3.Text = LogArchive.Localizer.getString("STR_S6_3_21");
                     break;
                 case 3:
-                    rBtn1.Text = fa.A.getString("STR_S6_3_12");
-                    rBtn2.Text = fa.A.getString("STR_S6_3_11");
-                    rBtn3.Text = fa.A.getString("STR_S6_3_10");
+                    rBtn1.Text = LogArchive.Localizer.getString("STR_S6_3_12");
+                    rBtn2.Text = LogArchive.Localizer.getString("STR_S6_3_11");
+                    rBtn3.Text = LogArchive.Localizer.getString("STR_S6_3_10");
                     break;
                 case 4:
-                    rBtn1.Text = fa.A.getString("STR_S6_3_13");
-                    rBtn2.Text = fa.A.getString("STR_S6_3_12");
-                    rBtn3.Text = fa.A.getString("STR_S6_3_11");
+                    rBtn1.Text = LogArchive.Localizer.getString("STR_S6_3_13");
+                    rBtn2.Text = LogArchive.Localizer.getString("STR_S6_3_12");
+                    rBtn3.Text = LogArchive.Localizer.getString("STR_S6_3_11");
                     break;
                 case 5:
-                    rBtn1.Text = fa.A.getString("STR_S6_3_14");
-                    rBtn2.Text = fa.A.getString("STR_S6_3_13");
-                    rBtn3.Text = fa.A.getString("STR_S6_3_12");
+                    rBtn1.Text = LogArchive.Localizer.getString("STR_S6_3_14");
+                    rBtn2.Text = LogArchive.Localizer.getString("STR_S6_3_13");
+                    rBtn3.Text = LogArchive.Localizer.getString("STR_S6_3_12");
                     break;
                 case 6:
-                    rBtn1.Text = fa.A.getString("STR_S6_3_15");
-                    rBtn2.Text = fa.A.getString("STR_S6_3_14");
-                    rBtn3.Text = fa.A.getString("STR_S6_3_13");
+                    rBtn1.Text = LogArchive.Localizer.getString("STR_S6_3_15");
+                    rBtn2.Text = LogArchive.Localizer.getString("STR_S6_3_14");
+                    rBtn3.Text = LogArchive.Localizer.getString("STR_S6_3_13");
                     break;
                 case 7:
-                    rBtn1.Text = fa.A.getString("STR_S6_3_16");
-                    rBtn2.Text = fa.A.getString("STR_S6_3_15");
-                    rBtn3.Text = fa.A.getString("STR_S6_3_14");
+                    rBtn1.Text = LogArchive.Localizer.getString("STR_S6_3_16");
+                    rBtn2.Text = LogArchive.Localizer.getString("STR_S6_3_15");
+                    rBtn3.Text = LogArchive.Localizer.getString("STR_S6_3_14");
                     break;
                 case 8:
-                    rBtn1.Text = fa.A.getString("STR_S6_3_17");
-                    rBtn2.Text = fa.A.getString("STR_S6_3_16");
-                    rBtn3.Text = fa.A.getString("STR_S6_3_15");
+                    rBtn1.Text = LogArchive.Localizer.getString("STR_S6_3_17");
+                    rBtn2.Text = LogArchive.Localizer.getString("STR_S6_3_16");
+                    rBtn3.Text = LogArchive.Localizer.getString("STR_S6_3_15");
                     break;
                 case 9:
-                    rBtn1.Text = fa.A.getString("STR_S6_3_18");
-                    rBtn2.Text = fa.A.getString("STR_S6_3_17");
-                    rBtn3.Text = fa.A.getString("STR_S6_3_16");
+                    rBtn1.Text = LogArchive.Localizer.getString("STR_S6_3_18");
+                    rBtn2.Text = LogArchive.Localizer.getString("STR_S6_3_17");
+                    rBtn3.Text = LogArchive.Localizer.getString("STR_S6_3_16");
                     break;
                 case 10:
-                    rBtn1.Text = fa.A.getString("STR_S6_3_19");
-                    rBtn2.Text = fa.A.getString("STR_S6_3_18");
-                    rBtn3.Text = fa.A.getString("STR_S6_3_17");
+                    rBtn1.Text = LogArchive.Localizer.getString("STR_S6_3_19");
+                    rBtn2.Text = LogArchive.Localizer.getString("STR_S6_3_18");
+                    rBtn3.Text = LogArchive.Localizer.getString("STR_S6_3_17");
                     break;
                 case 11:
-                    rBtn1.Text = fa.A.getString("STR_S6_3_20");
-                    rBtn2.Text = fa.A.getString("STR_S6_3_19");
-                    rBtn3.Text = fa.A.getString("STR_S6_3_18");
+                    rBtn1.Text = LogArchive.Localizer.getString("STR_S6_3_20");
+                    rBtn2.Text = LogArchive.Localizer.getString("STR_S6_3_19");
+                    rBtn3.Text = LogArchive.Localizer.getString("STR_S6_3_18");
                     break;
                 case 12:
-                    rBtn1.Text = fa.A.getString("STR_S6_3_21");
-                    rBtn2.Text = fa.A.getString("STR_S6_3_20");
-                    rBtn3.Text = fa.A.getString("STR_S6_3_19");
+                    rBtn1.Text = LogArchive.Localizer.getString("STR_S6_3_21");
+                    rBtn2.Text = LogArchive.Localizer.getString("STR_S6_3_20");
+                    rBtn3.Text = LogArchive.Localizer.getString("STR_S6_3_19");
                     break;
             }
         }
@@ -140,7 +140,7 @@ namespace pritaFen
                 result = DataCommon.BillGetCumulativeChecks(t, ref count, ref time, ref charged, ref limit);
                 // On failure the error is only logged. The labels are still updated from whatever
                 // the call left in the ref variables, which start at 0.
-                if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+                if (result != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 {
                     Log.Error("BillGetCumulativeChecks(ini) ret = " + (int)result);
                 }
@@ -149,7 +149,7 @@ namespace pritaFen
             // 画面表示更新
             try
             {
-                lblCount.Text = String.Format(fa.A.getString("STR_S6_3_4"), count);
+                lblCount.Text = String.Format(LogArchive.Localizer.getString("STR_S6_3_4"), count);
                 // time is in seconds. Values above int.MaxValue turn negative in the cast.
                 TimeSpan ts = new TimeSpan(0, 0, (int)time);
                 // Under one day this gives "hh:mm:ss", so 3725 s becomes "01:02:05". From one day
@@ -157,13 +157,13 @@ namespace pritaFen
                 // "1.02".
                 String strT = ts.ToString();
                 String[] arrT = strT.Split(':');
-                lblCalls.Text = String.Format(fa.A.getString("STR_S6_3_6"), arrT[0], arrT[1], arrT[2]);
+                lblCalls.Text = String.Format(LogArchive.Localizer.getString("STR_S6_3_6"), arrT[0], arrT[1], arrT[2]);
                 // Amounts come in tenths and integer division drops the last digit, so 1234 shows
                 // as 123. This label shows limit, not charged.
-                lblCharged.Text = String.Format(fa.A.getString("STR_S6_3_8"), (limit / 10));
+                lblCharged.Text = String.Format(LogArchive.Localizer.getString("STR_S6_3_8"), (limit / 10));
                 // The cumulative amount is scaled the same way: 987 becomes 98, followed by the
                 // STR_S6_3_22 suffix.
-                lblRuikei.Text = (charged / 10) + fa.A.getString("STR_S6_3_22");
+                lblRuikei.Text = (charged / 10) + LogArchive.Localizer.getString("STR_S6_3_22");
             }
             catch (Exception ex)
             {

@@ -24,8 +24,8 @@ namespace pritaFen
             // Combo index 0 means false and index 1 means true. The items must be added in this
             // order to match cbCallerId_SelectedIndexChanged.
             MainForm.bCallId = SettingsRegistry.getCallerId();
-            cbCallerId.Items.Add(fa.A.getString("STR_S6_2_4"));
-            cbCallerId.Items.Add(fa.A.getString("STR_S6_2_8"));
+            cbCallerId.Items.Add(LogArchive.Localizer.getString("STR_S6_2_4"));
+            cbCallerId.Items.Add(LogArchive.Localizer.getString("STR_S6_2_8"));
             int tid = 0;
             if (MainForm.bCallId)
             {

@@ -1,4 +1,4 @@
-using fa;
+using LogArchive;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -59,64 +59,64 @@ namespace pritaFen
             switch (this.currentDate.Month)
             {
                 case 1:
-                    this.btnCurrentMonth.Text = A.getString("STR_S6_3_10");
-                    this.btnPreMonth.Text = A.getString("STR_S6_3_21");
-                    this.btnPrePreMonth.Text = A.getString("STR_S6_3_20");
+                    this.btnCurrentMonth.Text = LogArchive.Localizer.getString("STR_S6_3_10");
+                    this.btnPreMonth.Text = LogArchive.Localizer.getString("STR_S6_3_21");
+                    this.btnPrePreMonth.Text = LogArchive.Localizer.getString("STR_S6_3_20");
                     break;
                 case 2:
-                    this.btnCurrentMonth.Text = A.getString("STR_S6_3_11");
-                    this.btnPreMonth.Text = A.getString("STR_S6_3_10");
-                    this.btnPrePreMonth.Text = A.getString("STR_S6_3_21");
+                    this.btnCurrentMonth.Text = LogArchive.Localizer.getString("STR_S6_3_11");
+                    this.btnPreMonth.Text = LogArchive.Localizer.getString("STR_S6_3_10");
+                    this.btnPrePreMonth.Text = LogArchive.Localizer.getString("STR_S6_3_21");
                     break;
                 case 3:
-                    this.btnCurrentMonth.Text = A.getString("STR_S6_3_12");
-                    this.btnPreMonth.Text = A.getString("STR_S6_3_11");
-                    this.btnPrePreMonth.Text = A.getString("STR_S6_3_10");
+                    this.btnCurrentMonth.Text = LogArchive.Localizer.getString("STR_S6_3_12");
+                    this.btnPreMonth.Text = LogArchive.Localizer.getString("STR_S6_3_11");
+                    this.btnPrePreMonth.Text = LogArchive.Localizer.getString("STR_S6_3_10");
                     break;
                 case 4:
-                    this.btnCurrentMonth.Text = A.getString("STR_S6_3_13");
-                    this.btnPreMonth.Text = A.getString("STR_S6_3_12");
-                    this.btnPrePreMonth.Text = A.getString("STR_S6_3_11");
+                    this.btnCurrentMonth.Text = LogArchive.Localizer.getString("STR_S6_3_13");
+                    this.btnPreMonth.Text = LogArchive.Localizer.getString("STR_S6_3_12");
+                    this.btnPrePreMonth.Text = LogArchive.Localizer.getString("STR_S6_3_11");
                     break;
                 case 5:
-                    this.btnCurrentMonth.Text = A.getString("STR_S6_3_14");
-                    this.btnPreMonth.Text = A.getString("STR_S6_3_13");
-                    this.btnPrePreMonth.Text = A.getString("STR_S6_3_12");
+                    this.btnCurrentMonth.Text = LogArchive.Localizer.getString("STR_S6_3_14");
+                    this.btnPreMonth.Text = LogArchive.Localizer.getString("STR_S6_3_13");
+                    this.btnPrePreMonth.Text = LogArchive.Localizer.getString("STR_S6_3_12");
                     break;
                 case 6:
-                    this.btnCurrentMonth.Text = A.getString("STR_S6_3_15");
-                    this.btnPreMonth.Text = A.getString("STR_S6_3_14");
-                    this.btnPrePreMonth.Text = A.getString("STR_S6_3_13");
+                    this.btnCurrentMonth.Text = LogArchive.Localizer.getString("STR_S6_3_15");
+                    this.btnPreMonth.Text = LogArchive.Localizer.getString("STR_S6_3_14");
+                    this.btnPrePreMonth.Text = LogArchive.Localizer.getString("STR_S6_3_13");
                     break;
                 case 7:
-                    this.btnCurrentMonth.Text = A.getString("STR_S6_3_16");
-                    this.btnPreMonth.Text = A.getString("STR_S6_3_15");
-                    this.btnPrePreMonth.Text = A.getString("STR_S6_3_14");
+                    this.btnCurrentMonth.Text = LogArchive.Localizer.getString("STR_S6_3_16");
+                    this.btnPreMonth.Text = LogArchive.Localizer.getString("STR_S6_3_15");
+                    this.btnPrePreMonth.Text = LogArchive.Localizer.getString("STR_S6_3_14");
                     break;
                 case 8:
-                    this.btnCurrentMonth.Text = A.getString("STR_S6_3_17");
-                    this.btnPreMonth.Text = A.getString("STR_S6_3_16");
-                    this.btnPrePreMonth.Text = A.getString("STR_S6_3_15");
+                    this.btnCurrentMonth.Text = LogArchive.Localizer.getString("STR_S6_3_17");
+                    this.btnPreMonth.Text = LogArchive.Localizer.getString("STR_S6_3_16");
+                    this.btnPrePreMonth.Text = LogArchive.Localizer.getString("STR_S6_3_15");
                     break;
                 case 9:
-                    this.btnCurrentMonth.Text = A.getString("STR_S6_3_18");
-                    this.btnPreMonth.Text = A.getString("STR_S6_3_17");
-                    this.btnPrePreMonth.Text = A.getString("STR_S6_3_16");
+                    this.btnCurrentMonth.Text = LogArchive.Localizer.getString("STR_S6_3_18");
+                    this.btnPreMonth.Text = LogArchive.Localizer.getString("STR_S6_3_17");
+                    this.btnPrePreMonth.Text = LogArchive.Localizer.getString("STR_S6_3_16");
                     break;
                 case 10:
-                    this.btnCurrentMonth.Text = A.getString("STR_S6_3_19");
-                    this.btnPreMonth.Text = A.getString("STR_S6_3_18");
-                    this.btnPrePreMonth.Text = A.getString("STR_S6_3_17");
+                    this.btnCurrentMonth.Text = LogArchive.Localizer.getString("STR_S6_3_19");
+                    this.btnPreMonth.Text = LogArchive.Localizer.getString("STR_S6_3_18");
+                    this.btnPrePreMonth.Text = LogArchive.Localizer.getString("STR_S6_3_17");
                     break;
                 case 11:
-                    this.btnCurrentMonth.Text = A.getString("STR_S6_3_20");
-                    this.btnPreMonth.Text = A.getString("STR_S6_3_19");
-                    this.btnPrePreMonth.Text = A.getString("STR_S6_3_18");
+                    this.btnCurrentMonth.Text = LogArchive.Localizer.getString("STR_S6_3_20");
+                    this.btnPreMonth.Text = LogArchive.Localizer.getString("STR_S6_3_19");
+                    this.btnPrePreMonth.Text = LogArchive.Localizer.getString("STR_S6_3_18");
                     break;
                 case 12:
-                    this.btnCurrentMonth.Text = A.getString("STR_S6_3_21");
-                    this.btnPreMonth.Text = A.getString("STR_S6_3_20");
-                    this.btnPrePreMonth.Text = A.getString("STR_S6_3_19");
+                    this.btnCurrentMonth.Text = LogArchive.Localizer.getString("STR_S6_3_21");
+                    this.btnPreMonth.Text = LogArchive.Localizer.getString("STR_S6_3_20");
+                    this.btnPrePreMonth.Text = LogArchive.Localizer.getString("STR_S6_3_19");
                     break;
             }
             // currentMonth holds the number of the month before the base month, and prevPrevMonth
@@ -133,7 +133,7 @@ namespace pritaFen
 
         private void ShowZeroAmountMessage()
         {
-            this.lbBillingStatus.Text = A.getString("STR_S7_10B_15");
+            this.lbBillingStatus.Text = LogArchive.Localizer.getString("STR_S7_10B_15");
             this.pnBillingSummary.Hide();
             this.lvBillingDetails.Hide();
         }
@@ -175,7 +175,7 @@ namespace pritaFen
             {
                 this.EnableButtonsAndCursor();
                 StringBuilder is_password_modefied = new StringBuilder(2);
-                DataCommon.getInstance().ConfigGetValue(ConfigKey.PASSWORD_CHANGED, is_password_modefied, is_password_modefied.Capacity);
+                DataCommon.getInstance().ConfigGetValue(LogArchive.SettingKeys.PASSWORD_CHANGED, is_password_modefied, is_password_modefied.Capacity);
                 // An empty or "0" flag value means the password was not changed.
                 bool password_modefied = !(string.IsNullOrEmpty(is_password_modefied.ToString()) || is_password_modefied.ToString() == "0");
                 if (result.resCd == "E4000")
@@ -184,8 +184,8 @@ namespace pritaFen
                     {
                         // On E4000 after a password change, both stored flags are reset to "0"
                         // before the user is sent to log in again.
-                        DataCommon.getInstance().ConfigSetValue(ConfigKey.PASSWORD_OMISSION, "0");
-                        DataCommon.getInstance().ConfigSetValue(ConfigKey.PASSWORD_CHANGED, "0");
+                        DataCommon.getInstance().ConfigSetValue(LogArchive.SettingKeys.PASSWORD_OMISSION, "0");
+                        DataCommon.getInstance().ConfigSetValue(LogArchive.SettingKeys.PASSWORD_CHANGED, "0");
                     }
                 }
                 // These codes send the user to log in again. The common codes checked below send
@@ -241,9 +241,9 @@ namespace pritaFen
                     DataCommon.DC_RESULT myNumberResult = DataCommon.getInstance().PhoneTransformNumber(MainForm.strMyNumber, strPhoneNumber, strPhoneNumber.Capacity);
                     // The status line is set only when the number transform succeeds. Otherwise it
                     // keeps the empty text set when the tab changed.
-                    if (myNumberResult == DataCommon.DC_RESULT.OK)
+                    if (myNumberResult == DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                     { 
-                        lbBillingStatus.Text = strPhoneNumber.ToString() + " " + A.getString("STR_S7_10A_15");
+                        lbBillingStatus.Text = strPhoneNumber.ToString() + " " + LogArchive.Localizer.getString("STR_S7_10A_15");
                     }
                     // BeginUpdate and EndUpdate wrap the clear and refill so the list repaints
                     // only once.
@@ -255,8 +255,8 @@ namespace pritaFen
                     DateTime d = DateTime.ParseExact(result.demdYM, "yyyyMM", CultureInfo.InvariantCulture, DateTimeStyles.None);
                     // The month is padded to two digits, so month 3 shows as "03" between the two
                     // labels.
-                    lbBillingDateValue.Text = d.Year + A.getString("STR_S7_10B_17") + d.Month.ToString("D2") + A.getString("STR_S7_10B_18");
-                    lbTotalAmountValue.Text = result.demdTotal + A.getString("STR_S7_10B_19") + A.getString("STR_S7_10B_20");
+                    lbBillingDateValue.Text = d.Year + LogArchive.Localizer.getString("STR_S7_10B_17") + d.Month.ToString("D2") + LogArchive.Localizer.getString("STR_S7_10B_18");
+                    lbTotalAmountValue.Text = result.demdTotal + LogArchive.Localizer.getString("STR_S7_10B_19") + LogArchive.Localizer.getString("STR_S7_10B_20");
                     lvBillingDetails.View = View.Details;
                     string[] arr;
                     ListViewItem itm = null;

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using pritaFen.Properties;
-using OnsiteKasukonMessageParser;
+using static pritaFen.OnsiteKasukonMessageParser;
 
 namespace pritaFen
 {
@@ -38,7 +38,7 @@ namespace pritaFen
             this.onMoveToReloginDelegate = onMoveToReloginDelegate;
             this.onMoveToSettingsDelegate = onMoveToSettingsDelegate;
             
-            tbAnswer6.initialize(StringResource.getString("STR_S7_3_6_Free_Answer_PlaceHolder"));
+            tbAnswer6.initialize(LogArchive.Localizer.getString("STR_S7_3_6_Free_Answer_PlaceHolder"));
         }
 
         /// <summary>
@@ -282,7 +282,7 @@ namespace pritaFen
                         {
                             Invoke(new MethodInvoker(() => {
                                 var value = "VALIDATION_ERROR_" + result.errCd + "_IF3_21";
-                                var message = StringResource.getString(value);
+                                var message = LogArchive.Localizer.getString(value);
                                 ShowValidationError(message, true);
                             }));
                         }
@@ -293,7 +293,7 @@ namespace pritaFen
                     // omitted.
                     var strText = new System.Text.StringBuilder(2);
                     DataCommon.getInstance().ConfigGetValue(
-                        DataConfigKey.PASSWORD_CHANGED, strText, strText.Capacity);
+                        LogArchive.SettingKeys.PASSWORD_CHANGED, strText, strText.Capacity);
                     bool passwordIsOmitted =
                         !(string.IsNullOrEmpty(strText.ToString()) ||
                         strText.ToString() == "0");
@@ -305,9 +305,9 @@ namespace pritaFen
                         if (passwordIsOmitted)
                         {
                             DataCommon.getInstance().ConfigSetValue(
-                                DataConfigKey.PASSWORD_OMISSION, "0");
+                                LogArchive.SettingKeys.PASSWORD_OMISSION, "0");
                             DataCommon.getInstance().ConfigSetValue(
-                                DataConfigKey.PASSWORD_CHANGED, "0");
+                                LogArchive.SettingKeys.PASSWORD_CHANGED, "0");
                         }
                     }
 
@@ -442,7 +442,7 @@ namespace pritaFen
 
             if (isAppendower)
             {
-                lbValidationError.Text = (StringResource.getString("VALIDATION_ERROR_PREFIX")
+                lbValidationError.Text = (LogArchive.Localizer.getString("VALIDATION_ERROR_PREFIX")
                     + Environment.NewLine + message);
             }
             else
@@ -515,11 +515,11 @@ namespace pritaFen
 
             if (false == ValidateInput.IsZenkakuString(FreeComment))
             {
-                errorAppender = StringResource.getString("VALIDATION_ERROR_CANCEL_CONTRACT_FREE_COMMENT_CHARACTER_CODE");
+                errorAppender = LogArchive.Localizer.getString("VALIDATION_ERROR_CANCEL_CONTRACT_FREE_COMMENT_CHARACTER_CODE");
             }
             else if (FreeComment.Length > ValidateInput.CANCEL_CONTRACT_FREE_COMMENT_MAX_LENGTH)
             {
-                errorAppender = StringResource.getString("VALIDATION_ERROR_CANCEL_CONTRACT_FREE_COMMENT_LENGTH");
+                errorAppender = LogArchive.Localizer.getString("VALIDATION_ERROR_CANCEL_CONTRACT_FREE_COMMENT_LENGTH");
             }
             else
             {
@@ -841,7 +841,7 @@ namespace pritaFen
             cbAnswer4Other = new CheckBox();
             pnQuestion6 = new Panel();
             lbQuestion6 = new Label();
-            tbAnswer6 = new PlaceHolderTextBox();
+            tbAnswer6 = new LogArchive.PlaceholderTextBox();
             pnHeader = new Panel();
             lbTitle = new Label();
             lbValidationError = new Label();
@@ -1440,7 +1440,7 @@ namespace pritaFen
         private Label lbQuestion5;
         private Label lbQuestion6;
         private Label lbTitle;
-        private PlaceHolderTextBox tbAnswer6;
+        private LogArchive.PlaceholderTextBox tbAnswer6;
         private CheckBox cbBasicFeeRequired;
         private CheckBox cbBasicFeeExpensive;
         private CheckBox cbCostExpensive;

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using fa;
+using LogArchive;
 
 namespace pritaFen
 {
@@ -33,10 +33,10 @@ namespace pritaFen
             InitializeComponent();
 
             this.cb_Carrier.BeginUpdate();
-            this.cb_Carrier.Items.Add(A.getString("STR_S6_9_8"));
-            this.cb_Carrier.Items.Add(A.getString("STR_S6_9_9"));
-            this.cb_Carrier.Items.Add(A.getString("STR_S6_9_10"));
-            this.cb_Carrier.Items.Add(A.getString("STR_S6_9_11"));
+            this.cb_Carrier.Items.Add(LogArchive.Localizer.getString("STR_S6_9_8"));
+            this.cb_Carrier.Items.Add(LogArchive.Localizer.getString("STR_S6_9_9"));
+            this.cb_Carrier.Items.Add(LogArchive.Localizer.getString("STR_S6_9_10"));
+            this.cb_Carrier.Items.Add(LogArchive.Localizer.getString("STR_S6_9_11"));
 
             int plan = SettingsRegistry.getMobilePlan();
 
@@ -57,35 +57,35 @@ namespace pritaFen
             if (plan < 3000)
             {
                 //docomo
-                this.cb_Plan.Items.Add(A.getString("STR_S6_9_17"));
-                this.cb_Plan.Items.Add(A.getString("STR_S6_9_12"));
-                this.cb_Plan.Items.Add(A.getString("STR_S6_9_13"));
-                this.cb_Plan.Items.Add(A.getString("STR_S6_9_14"));
-                this.cb_Plan.Items.Add(A.getString("STR_S6_9_15"));
-                this.cb_Plan.Items.Add(A.getString("STR_S6_9_16"));
+                this.cb_Plan.Items.Add(LogArchive.Localizer.getString("STR_S6_9_17"));
+                this.cb_Plan.Items.Add(LogArchive.Localizer.getString("STR_S6_9_12"));
+                this.cb_Plan.Items.Add(LogArchive.Localizer.getString("STR_S6_9_13"));
+                this.cb_Plan.Items.Add(LogArchive.Localizer.getString("STR_S6_9_14"));
+                this.cb_Plan.Items.Add(LogArchive.Localizer.getString("STR_S6_9_15"));
+                this.cb_Plan.Items.Add(LogArchive.Localizer.getString("STR_S6_9_16"));
                 this.cb_Plan.SelectedIndex = 0;
             }
             else if (plan < 4000)
             {
                 //au
-                this.cb_Plan.Items.Add(A.getString("STR_S6_9_20"));
-                this.cb_Plan.Items.Add(A.getString("STR_S6_9_18"));
-                this.cb_Plan.Items.Add(A.getString("STR_S6_9_19"));
-                this.cb_Plan.Items.Add(A.getString("STR_S6_9_21"));
-                this.cb_Plan.Items.Add(A.getString("STR_S6_9_22"));
-                this.cb_Plan.Items.Add(A.getString("STR_S6_9_23"));
+                this.cb_Plan.Items.Add(LogArchive.Localizer.getString("STR_S6_9_20"));
+                this.cb_Plan.Items.Add(LogArchive.Localizer.getString("STR_S6_9_18"));
+                this.cb_Plan.Items.Add(LogArchive.Localizer.getString("STR_S6_9_19"));
+                this.cb_Plan.Items.Add(LogArchive.Localizer.getString("STR_S6_9_21"));
+                this.cb_Plan.Items.Add(LogArchive.Localizer.getString("STR_S6_9_22"));
+                this.cb_Plan.Items.Add(LogArchive.Localizer.getString("STR_S6_9_23"));
                 this.cb_Plan.SelectedIndex = 0;
             }
             else if (plan < 5000)
             {
                 //softbank
-                this.cb_Plan.Items.Add(A.getString("STR_S6_9_25"));
-                this.cb_Plan.Items.Add(A.getString("STR_S6_9_26"));
+                this.cb_Plan.Items.Add(LogArchive.Localizer.getString("STR_S6_9_25"));
+                this.cb_Plan.Items.Add(LogArchive.Localizer.getString("STR_S6_9_26"));
                 this.cb_Plan.SelectedIndex = 0;
             }
             else
             {
-                this.cb_Plan.Items.Add(A.getString("STR_S6_9_11"));
+                this.cb_Plan.Items.Add(LogArchive.Localizer.getString("STR_S6_9_11"));
                 this.cb_Plan.SelectedIndex = 0;
             }
         }

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using fa;
+using LogArchive;
 
 namespace pritaFen
 {
@@ -26,7 +26,7 @@ namespace pritaFen
         private Label lbRepeatNewPasswordField;
         private TextBox tbOldPassword;
         private TextBox tbRepeatNewPassword;
-        private B tbNewPassword;
+        private LogArchive.PlaceholderTextBox tbNewPassword;
         private Label lbValidationError;
 
         public SettingsChangePassword(OnMoveToReloginDelegate onMoveToReloginDelegate,
@@ -35,7 +35,7 @@ namespace pritaFen
             InitializeComponent();
             this.showReloginDelegate = onMoveToReloginDelegate;
             this.moveToSettingsDelegate = onMoveToSettingsDelegate;
-            tbNewPassword.initialize(A.getString("STR_S7_3_8"));
+            tbNewPassword.initialize(LogArchive.Localizer.getString("STR_S7_3_8"));
         }
         
         private void Button_Click(object sender, EventArgs e)
@@ -98,7 +98,7 @@ namespace pritaFen
                 //error postprocess
                 StringBuilder value = new StringBuilder(2);
                 DataCommon.getInstance().ConfigGetValue(
-                    Settings.SETTING_CAT.PASSWORD_CHANGED,
+                    LogArchive.SettingKeys.PASSWORD_CHANGED,
                     value, value.Capacity);
 
                 int changeFlag = (!string.IsNullOrEmpty(value.ToString())
@@ -110,9 +110,9 @@ namespace pritaFen
                     {
                         //console service2.6.1 response err4000 should clear password
                         DataCommon.getInstance().ConfigSetValue(
-                            Settings.SETTING_CAT.PASSWORD_OMISSION, "0");
+                            LogArchive.SettingKeys.PASSWORD_OMISSION, "0");
                         DataCommon.getInstance().ConfigSetValue(
-                            Settings.SETTING_CAT.PASSWORD_CHANGED, "0");
+                            LogArchive.SettingKeys.PASSWORD_CHANGED, "0");
                     }
                 }
 
@@ -122,7 +122,7 @@ namespace pritaFen
                     this.Invoke((MethodInvoker)delegate
                     {
                         String cfnKey = "VALIDATION_ERROR_" + result.errCd + "_IF3_13";
-                        String validationError = A.getString(cfnKey);
+                        String validationError = LogArchive.Localizer.getString(cfnKey);
                         showValidationResultAppend(validationError);
                     });
                 }
@@ -154,17 +154,17 @@ namespace pritaFen
 
             //change password ok,updata password configuration
             DataCommon.getInstance().ConfigSetValue(
-                                Settings.SETTING_CAT.ONSITE_PASSWORD, tbNewPassword.Text);
+                                LogArchive.SettingKeys.ONSITE_PASSWORD, tbNewPassword.Text);
             DataCommon.getInstance().ConfigSetValue(
-                                Settings.SETTING_CAT.PASSWORD_CHANGED, "1");
+                                LogArchive.SettingKeys.PASSWORD_CHANGED, "1");
             //change password Complete, show complete message box.
             if (InvokeRequired)
             {
                 this.Invoke((MethodInvoker)delegate
                 {
-                    CommonDialog dialog = new CommonDialog(A.getString("STR_S7_3_2"),
-                                                           A.getString("STR_S7_3"), "");
-                    dialog.Owner = (Form)Main.GetMainForm();
+                    CommonDialog dialog = new CommonDialog(LogArchive.Localizer.getString("STR_S7_3_2"),
+                                                           LogArchive.Localizer.getString("STR_S7_3"), "");
+                    dialog.Owner = (Form)fa.Program.GetMainForm();
                     dialog.ShowDialog();
                     Hide();
                 });
@@ -241,7 +241,7 @@ namespace pritaFen
             }
             if (hasPrefix)
             {
-                lbValidationError.Text = A.getString("VALIDATION_ERROR_PREFIX")
+                lbValidationError.Text = LogArchive.Localizer.getString("VALIDATION_ERROR_PREFIX")
                                         + Environment.NewLine + errorMsg;
             }
             else
@@ -298,7 +298,7 @@ namespace pritaFen
                 lbRepeatNewPasswordField.ForeColor = Color.Red;
                 if (flagResult)
                 {
-                    showValidationResultAppend(A.getString("VALIDATION_ERROR_PASSWORD_INCONSITENCE_CHANGE_PASSWORD"));
+                    showValidationResultAppend(LogArchive.Localizer.getString("VALIDATION_ERROR_PASSWORD_INCONSITENCE_CHANGE_PASSWORD"));
                 }
                 flagResult = false;
             }
@@ -307,7 +307,7 @@ namespace pritaFen
                 lbNewPasswordField.ForeColor = Color.Red;
                 if (flagResult)
                 {
-                    showValidationResultAppend(A.getString("VALIDATION_ERROR_SAME_OLD_NEW_PASSWORD"));
+                    showValidationResultAppend(LogArchive.Localizer.getString("VALIDATION_ERROR_SAME_OLD_NEW_PASSWORD"));
                 }
                 flagResult = false;
             }
@@ -324,17 +324,17 @@ namespace pritaFen
             String errorInfo="";
             if (string.IsNullOrEmpty(input.Text))
             {
-                errorInfo = A.getString("VALIDATION_ERROR_PASSWORD_NONE");
+                errorInfo = LogArchive.Localizer.getString("VALIDATION_ERROR_PASSWORD_NONE");
             }
             else if (!ValidateInput.IsHalfWidthNumberLetterPassword(input.Text))
             {
                 if (old)
                 {
-                    errorInfo = A.getString("VALIDATION_ERROR_PASSWORD_CHARACTER_CODE_CHANGE_PASSWORD_OLD");
+                    errorInfo = LogArchive.Localizer.getString("VALIDATION_ERROR_PASSWORD_CHARACTER_CODE_CHANGE_PASSWORD_OLD");
                 }
                 else
                 {
-                    errorInfo = A.getString("VALIDATION_ERROR_PASSWORD_CHARACTER_CODE_CHANGE_PASSWORD_NEW");
+                    errorInfo = LogArchive.Localizer.getString("VALIDATION_ERROR_PASSWORD_CHARACTER_CODE_CHANGE_PASSWORD_NEW");
                 }
                 
             }
@@ -343,11 +343,11 @@ namespace pritaFen
             {
                 if (old)
                 {
-                    errorInfo = A.getString("VALIDATION_ERROR_PASSWORD_LENGTH_CHANGE_PASSWORD_OLD");
+                    errorInfo = LogArchive.Localizer.getString("VALIDATION_ERROR_PASSWORD_LENGTH_CHANGE_PASSWORD_OLD");
                 }
                 else
                 {
-                    errorInfo = A.getString("VALIDATION_ERROR_PASSWORD_LENGTH_CHANGE_PASSWORD_NEW");
+                    errorInfo = LogArchive.Localizer.getString("VALIDATION_ERROR_PASSWORD_LENGTH_CHANGE_PASSWORD_NEW");
                 }
             }
             else
@@ -425,7 +425,7 @@ namespace pritaFen
             this.btnSettings = new Button();
             this.btnChangePassword = new Button();
             this.pnContent = new Panel();
-            this.tbNewPassword = new B();
+            this.tbNewPassword = new LogArchive.PlaceholderTextBox();
             this.lbRepeatNewPasswordField = new Label();
             this.tbRepeatNewPassword = new TextBox();
             this.lbNewPasswordField = new Label();

@@ -20,7 +20,7 @@ namespace pritaFen
 		/// </summary>
 		private void ImportContacts()
 		{
-			OpenFileDialog ofd = FA.c.GetMainForm().openfileDialog("contacts.csv", @"C:\", @"(*.csv)|*.csv", FA.A.getString("STR_S6_11_4"));
+			OpenFileDialog ofd = fa.Program.GetMainForm().openfileDialog("contacts.csv", @"C:\", @"(*.csv)|*.csv", LogArchive.Localizer.getString("STR_S6_11_4"));
 			if (ofd.ShowDialog() == DialogResult.OK)
 			{
 				// The dialog filter alone does not force the extension, so any other name is
@@ -31,14 +31,14 @@ namespace pritaFen
 					int nRet = data.CsvImport(ofd.FileName);
 					if (nRet >= 0)
 					{
-						ShowDialog(FA.A.getString("STR_S6_11_16") + nRet + FA.A.getString("STR_S6_11_15"));
+						ShowDialog(LogArchive.Localizer.getString("STR_S6_11_16") + nRet + LogArchive.Localizer.getString("STR_S6_11_15"));
 						// The main form's contact list is refreshed only after a successful
 						// import; a failed import leaves it as it was.
 						mainForm.setContacts();
 					}
 					else
 					{
-						ShowDialog(FA.A.getString("STR_S6_11_18"));
+						ShowDialog(LogArchive.Localizer.getString("STR_S6_11_18"));
 						Log.Error("CsvImport error " + nRet);
 					}
 				}
@@ -51,7 +51,7 @@ namespace pritaFen
 		/// </summary>
 		private void ExportContacts()
 		{
-			SaveFileDialog sfd = FA.c.GetMainForm().savefileDialog("contacts.csv", @"C:\", @"(*.csv)|*.csv", FA.A.getString("STR_S6_11_5"));
+			SaveFileDialog sfd = fa.Program.GetMainForm().savefileDialog("contacts.csv", @"C:\", @"(*.csv)|*.csv", LogArchive.Localizer.getString("STR_S6_11_5"));
 			if (sfd.ShowDialog() == DialogResult.OK)
 			{
 				if (sfd.FileName.EndsWith(".csv"))
@@ -62,11 +62,11 @@ namespace pritaFen
 					// export.
 					if (0 <= nRet)
 					{
-						ShowDialog(FA.A.getString("STR_S6_11_17") + nRet + FA.A.getString("STR_S6_11_15"));
+						ShowDialog(LogArchive.Localizer.getString("STR_S6_11_17") + nRet + LogArchive.Localizer.getString("STR_S6_11_15"));
 					}
 					else
 					{
-						ShowDialog(FA.A.getString("STR_S6_11_19"));
+						ShowDialog(LogArchive.Localizer.getString("STR_S6_11_19"));
 						Log.Error("CsvExport error " + nRet);
 					}
 				}
@@ -84,14 +84,14 @@ namespace pritaFen
 				this.Invoke((MethodInvoker)delegate ()
 				{
 					CommonDialog cDialog = new CommonDialog("", message, "");
-					cDialog.Owner = FA.c.GetMainForm();
+					cDialog.Owner = fa.Program.GetMainForm();
 					cDialog.Show();
 				});
 			}
 			else
 			{
 				CommonDialog cDialog = new CommonDialog("", message, "");
-				cDialog.Owner = FA.c.GetMainForm();
+				cDialog.Owner = fa.Program.GetMainForm();
 				cDialog.Show();
 			}
 		}
@@ -165,8 +165,8 @@ namespace pritaFen
 			}
 			else
 			{
-				CommonDialog cDialog = new CommonDialog(FA.A.getString("STR_C_ERR"), strErrorMessage, "");
-				cDialog.Owner = FA.c.GetMainForm();
+				CommonDialog cDialog = new CommonDialog(LogArchive.Localizer.getString("STR_C_ERR"), strErrorMessage, "");
+				cDialog.Owner = fa.Program.GetMainForm();
 				cDialog.ShowDialog();
 			}
 		}

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Util;
 
 namespace pritaFen
 {
@@ -204,7 +203,7 @@ namespace pritaFen
 					methodInvoker = () =>
 					{
 						string key = "VALIDATION_ERROR_" + response.resCd + "_IF3_1";
-						string errorMessage = FA.A.getString(key);
+						string errorMessage = LogArchive.Localizer.getString(key);
 						ShowValidationError(errorMessage, true);
 					};
 					this.Invoke(methodInvoker);
@@ -353,7 +352,7 @@ namespace pritaFen
 			}
 			if (addPrefix)
 			{
-				lbValidationError.Text = FA.A.getString("VALIDATION_ERROR_PREFIX") + Environment.NewLine + message;
+				lbValidationError.Text = LogArchive.Localizer.getString("VALIDATION_ERROR_PREFIX") + Environment.NewLine + message;
 			}
 			else
 			{
@@ -408,15 +407,15 @@ namespace pritaFen
 			string message = "";
 			if (string.IsNullOrEmpty(tbTelNumber.Text))
 			{
-				message = FA.A.getString("VALIDATION_ERROR_TEL_NUMBER_NONE");
+				message = LogArchive.Localizer.getString("VALIDATION_ERROR_TEL_NUMBER_NONE");
 			}
 			else if (!ValidateInput.IsHalfWidthNumber(tbTelNumber.Text) || !tbTelNumber.Text.StartsWith(ValidateInput.TEL_NUMBER_PREFIX))
 			{
-				message = FA.A.getString("VALIDATION_ERROR_TEL_NUMBER_CHARACTER_CODE");
+				message = LogArchive.Localizer.getString("VALIDATION_ERROR_TEL_NUMBER_CHARACTER_CODE");
 			}
 			else if (tbTelNumber.Text.Length != ValidateInput.TEL_NUMBER_FIXED_LENGTH)
 			{
-				message = FA.A.getString("VALIDATION_ERROR_TEL_NUMBER_LENGTH");
+				message = LogArchive.Localizer.getString("VALIDATION_ERROR_TEL_NUMBER_LENGTH");
 			}
 
 			if (!string.IsNullOrEmpty(message))
@@ -442,16 +441,16 @@ namespace pritaFen
 			// 入力チェック
 			if (string.IsNullOrEmpty(textboxOfPasscode.Text))
 			{
-				message = FA.A.getString("VALIDATION_ERROR_PASSWORD_NONE");
+				message = LogArchive.Localizer.getString("VALIDATION_ERROR_PASSWORD_NONE");
 			}
 			else if (!ValidateInput.IsHalfWidthNumberLetterPassword(textboxOfPasscode.Text))
 			{
-				message = FA.A.getString("VALIDATION_ERROR_PASSWORD_CHARACTER_CODE");
+				message = LogArchive.Localizer.getString("VALIDATION_ERROR_PASSWORD_CHARACTER_CODE");
 			}
 			else if (textboxOfPasscode.Text.Length < ValidateInput.PASSWORD_MIN_LENGTH
 				|| textboxOfPasscode.Text.Length > ValidateInput.PASSWORD_MAX_LENGTH)
 			{
-				message = FA.A.getString("VALIDATION_ERROR_PASSWORD_LENGTH");
+				message = LogArchive.Localizer.getString("VALIDATION_ERROR_PASSWORD_LENGTH");
 			}
 
 			if (!string.IsNullOrEmpty(message))

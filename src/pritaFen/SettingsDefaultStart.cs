@@ -145,7 +145,7 @@ namespace pritaFen
                     CommonDialog dialog = new CommonDialog(Localizer.getString("APPLICATION_NAME"),
                         strErrorMessage,
                         Localizer.getString("STR_C_OK"));
-                    dialog.Owner = (Form)AppHost.GetMainForm();
+                    dialog.Owner = (Form)fa.Program.GetMainForm();
                     dialog.ShowDialog();
                     if (this.m_OnInitializeFinishedDelegate != null)
                     {
@@ -161,7 +161,7 @@ namespace pritaFen
             {
                 // Periodic status checks start here, outside the Invoke, before the end screen
                 // appears.
-                AppHost.GetMainForm().ConfirmUserStatePeriodicAfterInitialized();
+                fa.Program.GetMainForm().ConfirmUserStatePeriodicAfterInitialized();
                 MethodInvoker d = delegate {
                     // The end screen calls OnInitializeFinished, which hides this control and
                     // reports true.

@@ -149,11 +149,11 @@ namespace pritaFen
             // first called.
             if (true == bUsageStatus)
             {
-                this.lbUsageStatus.Text = Multilingual.Instance.getString("STR_S7_8_5");
+                this.lbUsageStatus.Text = LogArchive.Localizer.getString("STR_S7_8_5");
             }
             else
             {
-                this.lbUsageStatus.Text = Multilingual.Instance.getString("STR_S7_8_6");
+                this.lbUsageStatus.Text = LogArchive.Localizer.getString("STR_S7_8_6");
             }
         }
 

@@ -87,8 +87,8 @@ namespace pritaFen
                     // Both values are read again on every press, so a temporary password changed
                     // elsewhere since the screen was built is still caught by the "same as
                     // temporary" check. Each buffer's capacity of 32 is passed as the read limit.
-                    DataCommon.getInstance().ConfigGetValue(Config.ConfigId.ONSITE_MYNUMBER, number, number.Capacity);
-                    DataCommon.getInstance().ConfigGetValue(Config.ConfigId.ONSITE_PASSWORD, tempPassWord, tempPassWord.Capacity);
+                    DataCommon.getInstance().ConfigGetValue(LogArchive.SettingKeys.ONSITE_MYNUMBER, number, number.Capacity);
+                    DataCommon.getInstance().ConfigGetValue(LogArchive.SettingKeys.ONSITE_PASSWORD, tempPassWord, tempPassWord.Capacity);
 
                     // The message is hidden before validation so the content panel is back at its
                     // base position before validation may show a new message. The call after a
@@ -197,7 +197,7 @@ namespace pritaFen
                     this.Invoke(new MethodInvoker(delegate()
                     {
                         string key = "VALIDATION_ERROR_" + response.errCd + "_IF3_5";
-                        String errorMessage = StringResource.getString(key);
+                        String errorMessage = LogArchive.Localizer.getString(key);
                         VisibleValidationMessage(errorMessage);
                     }));
                 }
@@ -223,7 +223,7 @@ namespace pritaFen
             if (response.resCd == OnsiteKasukonMessageParser.RESPONSE_CODE_SUCCESS)
             {
                 // コンフィグを更新
-                DataCommon.getInstance().ConfigSetValue(Config.ConfigId.ONSITE_PASSWORD, tbRealPassword.Text);
+                DataCommon.getInstance().ConfigSetValue(LogArchive.SettingKeys.ONSITE_PASSWORD, tbRealPassword.Text);
 
                 // 設定の中から呼び出された場合はメニューログインする
                 if (this.Parent.Name == "SettingsManagementLogin")
@@ -314,7 +314,7 @@ namespace pritaFen
             this.Invoke(new MethodInvoker(delegate()
             {
                 // ユーザー区分をもとに設定するメニューを決定する
-                MainForm form = Program.GetMainForm();
+                MainForm form = fa.Program.GetMainForm();
 
                 // A successful menu login without a user type cannot pick a menu, so an error
                 // dialog is shown and the screen returns to settings instead of reporting success.
@@ -322,8 +322,8 @@ namespace pritaFen
                 {
                     form.Invoke(new MethodInvoker(delegate()
                     {
-                        CommonDialog dlg = new CommonDialog(StringResource.getString("STR_C_ERR"), StringResource.getString("N000_IF3_9_PW3"), "");
-                        dlg.Owner = Program.GetMainForm();
+                        CommonDialog dlg = new CommonDialog(LogArchive.Localizer.getString("STR_C_ERR"), LogArchive.Localizer.getString("N000_IF3_9_PW3"), "");
+                        dlg.Owner = fa.Program.GetMainForm();
                         dlg.ShowDialog();
                     }));
 
@@ -355,17 +355,17 @@ namespace pritaFen
             // shown. A parent with none of these names keeps the designer settings.
             if (this.Parent.Name == "SettingsManagementLogin")
             {
-                btnBack.Text = StringResource.getString("STR_SPW_1_2");
+                btnBack.Text = LogArchive.Localizer.getString("STR_SPW_1_2");
             }
             else if (this.Parent.Name == "SettingsDefaultCaution")
             {
                 btnBack.Visible = false;
-                btnBack.Text = StringResource.getString("STR_S11_4_1");
+                btnBack.Text = LogArchive.Localizer.getString("STR_S11_4_1");
             }
             else if (this.Parent.Name == "Settings")
             {
                 btnBack.Visible = false;
-                btnBack.Text = StringResource.getString("STR_S11_1_1");
+                btnBack.Text = LogArchive.Localizer.getString("STR_S11_1_1");
             }
         }
 
@@ -455,7 +455,7 @@ namespace pritaFen
             if (errPrefix)
             {
                 // エラーメッセージと入力エラーなのでプレフィックスを付与してメッセージ表示
-                lbValidationError.Text = StringResource.getString("VALIDATION_ERROR_PREFIX")
+                lbValidationError.Text = LogArchive.Localizer.getString("VALIDATION_ERROR_PREFIX")
                                         + Environment.NewLine + message;
             }
             else
@@ -532,7 +532,7 @@ namespace pritaFen
                 lbRepeatRealPasswordField.ForeColor = Color.Red;
                 if (nextFlag)
                 {
-                    VisibleValidationMessage(StringResource.getString("VALIDATION_ERROR_PASSWORD_INCONSITENCE"));
+                    VisibleValidationMessage(LogArchive.Localizer.getString("VALIDATION_ERROR_PASSWORD_INCONSITENCE"));
                 }
                 nextFlag = false;
             }
@@ -543,7 +543,7 @@ namespace pritaFen
                 lbRealPasswordField.ForeColor = Color.Red;
                 if (nextFlag)
                 {
-                    VisibleValidationMessage(StringResource.getString("VALIDATION_ERROR_SAME_TEMP_REAL_PASSWORD"));
+                    VisibleValidationMessage(LogArchive.Localizer.getString("VALIDATION_ERROR_SAME_TEMP_REAL_PASSWORD"));
                 }
                 nextFlag = false;
             }
@@ -575,18 +575,18 @@ namespace pritaFen
             if (String.IsNullOrEmpty(textBox.Text))
             {
                 // 値が入ってない
-                errorMessage = StringResource.getString("VALIDATION_ERROR_PASSWORD_NONE_PW3");
+                errorMessage = LogArchive.Localizer.getString("VALIDATION_ERROR_PASSWORD_NONE_PW3");
             }
             else if (!ValidateInput.IsHalfWidthNumberLetterPassword(textBox.Text))
             {
                 // 半角英数字以外の文字が存在
-                errorMessage = StringResource.getString("VALIDATION_ERROR_PASSWORD_CHARACTER_CODE_PW3");
+                errorMessage = LogArchive.Localizer.getString("VALIDATION_ERROR_PASSWORD_CHARACTER_CODE_PW3");
             }
             else if (textBox.Text.Length <ValidateInput.PASSWORD_MIN_LENGTH 
                 || ValidateInput.PASSWORD_MAX_LENGTH < textBox.Text.Length)
             {
                 // 値が入っているが桁数が範囲外
-                errorMessage = StringResource.getString("VALIDATION_ERROR_PASSWORD_LENGTH_PW3");
+                errorMessage = LogArchive.Localizer.getString("VALIDATION_ERROR_PASSWORD_LENGTH_PW3");
             }
             else
             {

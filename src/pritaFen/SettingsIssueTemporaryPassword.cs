@@ -174,7 +174,7 @@ namespace pritaFen
 				{
 					new CommonDialog(Localizer.getString("STR_SPW_2_7"), Localizer.getString("ISSUE_TEMP_PASSWORD_SUCCESSFULL"), "")
 					{
-						Owner = AppHost.GetMainForm()
+						Owner = fa.Program.GetMainForm()
 					}.ShowDialog();
 					this.Hide();
 					if (this.onIssueTemporaryPasswordSuccess != null)

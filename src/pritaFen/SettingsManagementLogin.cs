@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
-using pritaFen.Common;
 using System.Drawing;
 using System.Text;
-using pritaFen.Ctrl;
 using pritaFen.Properties;
 
 namespace pritaFen
@@ -38,7 +36,7 @@ namespace pritaFen
 
             //初期化
             StringBuilder stSkip = new StringBuilder(2);
-            DataCommon.getInstance().ConfigGetValue(AppDefine.ConfigKey.PASSWORD_OMISSION, stSkip, stSkip.Capacity);
+            DataCommon.getInstance().ConfigGetValue(LogArchive.SettingKeys.PASSWORD_OMISSION, stSkip, stSkip.Capacity);
             if ((stSkip.ToString() == "") || (stSkip.ToString() == "0"))
             {
                 cbRememberPassword.Checked = false;
@@ -47,7 +45,7 @@ namespace pritaFen
             {
                 cbRememberPassword.Checked = true;
                 StringBuilder stPassword = new StringBuilder(32);
-                DataCommon.getInstance().ConfigGetValue(AppDefine.ConfigKey.ONSITE_PASSWORD, stPassword, stPassword.Capacity);
+                DataCommon.getInstance().ConfigGetValue(LogArchive.SettingKeys.ONSITE_PASSWORD, stPassword, stPassword.Capacity);
                 tbPassword.Text = stPassword.ToString();
             }
 
@@ -155,7 +153,7 @@ namespace pritaFen
                     MethodInvoker dValidationError = delegate
                     {
                         string strKey = "VALIDATION_ERROR_" + result.resCd + "_IF3_9_PW1";
-                        string strValidationError = AppDefine.StringTable.getString(strKey);
+                        string strValidationError = LogArchive.Localizer.getString(strKey);
 
 
                         ShowError(strValidationError, true);
@@ -183,7 +181,7 @@ namespace pritaFen
                     // 初めからパスワードが登録されているか
                     if (result.userDv == null)
                     {
-                        DataCommon.getInstance().ConfigSetValue(AppDefine.ConfigKey.ONSITE_PASSWORD, tbPassword.Text);
+                        DataCommon.getInstance().ConfigSetValue(LogArchive.SettingKeys.ONSITE_PASSWORD, tbPassword.Text);
                         SettingsIssueRealPassword password = new SettingsIssueRealPassword(OnIssueRealPasswordSuccess, OnMoveToSettings);
                         this.Controls.Add(password);
                         password.Show();
@@ -192,13 +190,13 @@ namespace pritaFen
                     }
                     if (cbRememberPassword.Checked)
                     {
-                        DataCommon.getInstance().ConfigSetValue(AppDefine.ConfigKey.PASSWORD_OMISSION, "1");
+                        DataCommon.getInstance().ConfigSetValue(LogArchive.SettingKeys.PASSWORD_OMISSION, "1");
                     }
                     else
                     {
-                        DataCommon.getInstance().ConfigSetValue(AppDefine.ConfigKey.PASSWORD_OMISSION, "0");
+                        DataCommon.getInstance().ConfigSetValue(LogArchive.SettingKeys.PASSWORD_OMISSION, "0");
                     }
-                    DataCommon.getInstance().ConfigSetValue(AppDefine.ConfigKey.PASSWORD_CHANGED, "0");
+                    DataCommon.getInstance().ConfigSetValue(LogArchive.SettingKeys.PASSWORD_CHANGED, "0");
                     m_OnLoginSuccess(result);
                 }
             }));
@@ -218,11 +216,11 @@ namespace pritaFen
         {
             if (cbRememberPassword.Checked)
             {
-                DataCommon.getInstance().ConfigSetValue(AppDefine.ConfigKey.PASSWORD_OMISSION, "1");
+                DataCommon.getInstance().ConfigSetValue(LogArchive.SettingKeys.PASSWORD_OMISSION, "1");
             }
             else
             {
-                DataCommon.getInstance().ConfigSetValue(AppDefine.ConfigKey.PASSWORD_OMISSION, "0");
+                DataCommon.getInstance().ConfigSetValue(LogArchive.SettingKeys.PASSWORD_OMISSION, "0");
             }
 
             m_OnLoginSuccess(result);
@@ -296,7 +294,7 @@ namespace pritaFen
             // エラーメッセージを表示
             if (isCommonMessage)
             {
-                lbValidationError.Text = AppDefine.StringTable.getString("VALIDATION_ERROR_PREFIX") + Environment.NewLine + strError;
+                lbValidationError.Text = LogArchive.Localizer.getString("VALIDATION_ERROR_PREFIX") + Environment.NewLine + strError;
             }
             else
             {
@@ -348,15 +346,15 @@ namespace pritaFen
 
             if (string.IsNullOrEmpty(text.Text))
             {
-                strError = AppDefine.StringTable.getString("VALIDATION_ERROR_PASSWORD_NONE");
+                strError = LogArchive.Localizer.getString("VALIDATION_ERROR_PASSWORD_NONE");
             }
             else if (!ValidateInput.IsHalfWidthNumberLetterPassword(text.Text))
             {
-                strError = AppDefine.StringTable.getString("VALIDATION_ERROR_PASSWORD_CHARACTER_CODE");
+                strError = LogArchive.Localizer.getString("VALIDATION_ERROR_PASSWORD_CHARACTER_CODE");
             }
             else if (text.Text.Length < ValidateInput.PASSWORD_MIN_LENGTH || ValidateInput.PASSWORD_MAX_LENGTH < text.Text.Length)
             {
-                strError = AppDefine.StringTable.getString("VALIDATION_ERROR_PASSWORD_LENGTH");
+                strError = LogArchive.Localizer.getString("VALIDATION_ERROR_PASSWORD_LENGTH");
             }
             else
             {

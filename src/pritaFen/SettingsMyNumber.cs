@@ -67,7 +67,7 @@ namespace pritaFen
 			StringBuilder stringBuilder = new StringBuilder(64);
 			// The capacity is passed as the buffer limit.
 			DataCommon.DC_RESULT dc_RESULT = DataCommon.getInstance().PhoneTransformNumber(MainForm.strMyNumber, stringBuilder, stringBuilder.Capacity);
-			if (dc_RESULT != DataCommon.DC_RESULT.DC_R_OK)
+			if (dc_RESULT != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
 			{
 				return;
 			}
@@ -79,7 +79,7 @@ namespace pritaFen
 			string text = stringBuilder.ToString().Substring(this.prefixLength, stringBuilder.Length - this.prefixLength);
 			this.lblMyNumber.Text = text;
 			dc_RESULT = DataCommon.getInstance().ConfigSetValue(SettingKeys.TEL_NUMBER, text);
-			if (dc_RESULT != DataCommon.DC_RESULT.DC_R_OK)
+			if (dc_RESULT != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
 			{
 				// The label has already been updated even when storing fails.
 				Log.Error("Invalid Config Value for TEL_NUMVER");

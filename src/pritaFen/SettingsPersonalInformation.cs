@@ -206,7 +206,7 @@ namespace pritaFen
             }
             if (withPrefix)
             {
-                this.lbValidationError.Text = fa.A.getString("VALIDATION_ERROR_PREFIX") + Environment.NewLine + message;
+                this.lbValidationError.Text = LogArchive.Localizer.getString("VALIDATION_ERROR_PREFIX") + Environment.NewLine + message;
             }
             else
             {
@@ -288,11 +288,11 @@ namespace pritaFen
             string text = "";
             if (string.IsNullOrEmpty(this.tbPostalCode.Text))
             {
-                text = fa.A.getString("VALIDATION_ERROR_POSTAL_CODE_NONE");
+                text = LogArchive.Localizer.getString("VALIDATION_ERROR_POSTAL_CODE_NONE");
             }
             else if (this.tbPostalCode.Text.Length != ValidateInput.POSTAL_CODE_FIXED_LENGTH)
             {
-                text = fa.A.getString("VALIDATION_ERROR_POSTAL_CODE_LENGTH");
+                text = LogArchive.Localizer.getString("VALIDATION_ERROR_POSTAL_CODE_LENGTH");
             }
             else if (ValidateInput.IsHalfWidthNumber(this.tbPostalCode.Text))
             {
@@ -303,7 +303,7 @@ namespace pritaFen
             }
             else
             {
-                text = fa.A.getString("VALIDATION_ERROR_POSTAL_CODE_CHARACTER_CODE");
+                text = LogArchive.Localizer.getString("VALIDATION_ERROR_POSTAL_CODE_CHARACTER_CODE");
             }
             this.lbPostalCodeField.ForeColor = Color.Red;
             if (showError)
@@ -320,7 +320,7 @@ namespace pritaFen
             // empty label means no address has been chosen.
             if (string.IsNullOrEmpty(this.lbAddress.Text))
             {
-                text = fa.A.getString("VALIDATION_ERROR_ADDRESS_NONE");
+                text = LogArchive.Localizer.getString("VALIDATION_ERROR_ADDRESS_NONE");
                 this.lbAddressField.ForeColor = Color.Red;
                 if (showError)
                 {
@@ -341,7 +341,7 @@ namespace pritaFen
             this.lotNumber = ValidateInput.ToFullWidthString(this.tbBranch.Text);
             if (!ValidateInput.IsZenkakuString(this.lotNumber))
             {
-                text = fa.A.getString("VALIDATION_ERROR_LOT_NUMBER_CHARACTER_CODE");
+                text = LogArchive.Localizer.getString("VALIDATION_ERROR_LOT_NUMBER_CHARACTER_CODE");
             }
             else if (this.lotNumber.Length <= ValidateInput.LOT_NUMBER_MAX_LENGTH)
             {
@@ -350,7 +350,7 @@ namespace pritaFen
             }
             else
             {
-                text = fa.A.getString("VALIDATION_ERROR_LOT_NUMBER_LENGTH");
+                text = LogArchive.Localizer.getString("VALIDATION_ERROR_LOT_NUMBER_LENGTH");
             }
             this.lbLotNumberField.ForeColor = Color.Red;
             if (showError)
@@ -368,7 +368,7 @@ namespace pritaFen
             this.buildingName = ValidateInput.ToFullWidthString(this.tbHouse.Text);
             if (!ValidateInput.IsZenkakuString(this.buildingName))
             {
-                text = fa.A.getString("VALIDATION_ERROR_BUILDING_CHARACTER_CODE");
+                text = LogArchive.Localizer.getString("VALIDATION_ERROR_BUILDING_CHARACTER_CODE");
             }
             else if (this.buildingName.Length <= ValidateInput.BUILDING_MAX_LENGTH)
             {
@@ -377,7 +377,7 @@ namespace pritaFen
             }
             else
             {
-                text = fa.A.getString("VALIDATION_ERROR_BUILDING_LENGTH");
+                text = LogArchive.Localizer.getString("VALIDATION_ERROR_BUILDING_LENGTH");
             }
             this.lbBuildingField.ForeColor = Color.Red;
             if (showError)
@@ -392,11 +392,11 @@ namespace pritaFen
             string text = "";
             if (string.IsNullOrEmpty(this.tbTelNumber.Text))
             {
-                text = fa.A.getString("VALIDATION_ERROR_CONTACT_TEL_NUMBER_NONE");
+                text = LogArchive.Localizer.getString("VALIDATION_ERROR_CONTACT_TEL_NUMBER_NONE");
             }
             else if (!ValidateInput.IsHalfWidthNumber(this.tbTelNumber.Text) || (!this.tbTelNumber.Text.StartsWith(ValidateInput.CONTACT_TEL_NUMBER_PREFIX_1) && !this.tbTelNumber.Text.StartsWith(ValidateInput.CONTACT_TEL_NUMBER_PREFIX_2) && !this.tbTelNumber.Text.StartsWith(ValidateInput.CONTACT_TEL_NUMBER_PREFIX_3) && !this.tbTelNumber.Text.StartsWith(ValidateInput.CONTACT_TEL_NUMBER_PREFIX_4) && !this.tbTelNumber.Text.StartsWith(ValidateInput.CONTACT_TEL_NUMBER_PREFIX_5) && !this.tbTelNumber.Text.StartsWith(ValidateInput.CONTACT_TEL_NUMBER_PREFIX_6) && !this.tbTelNumber.Text.StartsWith(ValidateInput.CONTACT_TEL_NUMBER_PREFIX_7) && !this.tbTelNumber.Text.StartsWith(ValidateInput.CONTACT_TEL_NUMBER_PREFIX_8) && !this.tbTelNumber.Text.StartsWith(ValidateInput.CONTACT_TEL_NUMBER_PREFIX_9) && !this.tbTelNumber.Text.StartsWith(ValidateInput.CONTACT_TEL_NUMBER_PREFIX_10) && !this.tbTelNumber.Text.StartsWith(ValidateInput.CONTACT_TEL_NUMBER_PREFIX_11) && !this.tbTelNumber.Text.StartsWith(ValidateInput.CONTACT_TEL_NUMBER_PREFIX_12)))
             {
-                text = fa.A.getString("VALIDATION_ERROR_CONTACT_TEL_NUMBER_CHARACTER_CODE");
+                text = LogArchive.Localizer.getString("VALIDATION_ERROR_CONTACT_TEL_NUMBER_CHARACTER_CODE");
             }
             else
             {
@@ -415,7 +415,7 @@ namespace pritaFen
                         this.lbTelNumberField.ForeColor = SystemColors.HotTrack;
                         return 0;
                     }
-                    text = fa.A.getString("VALIDATION_ERROR_CONTACT_TEL_NUMBER_LENGTH_1");
+                    text = LogArchive.Localizer.getString("VALIDATION_ERROR_CONTACT_TEL_NUMBER_LENGTH_1");
                 }
                 else
                 {
@@ -424,7 +424,7 @@ namespace pritaFen
                         this.lbTelNumberField.ForeColor = SystemColors.HotTrack;
                         return 0;
                     }
-                    text = fa.A.getString("VALIDATION_ERROR_CONTACT_TEL_NUMBER_LENGTH_2");
+                    text = LogArchive.Localizer.getString("VALIDATION_ERROR_CONTACT_TEL_NUMBER_LENGTH_2");
                 }
             }
             this.lbTelNumberField.ForeColor = Color.Red;
@@ -440,11 +440,11 @@ namespace pritaFen
             string text = "";
             if (string.IsNullOrEmpty(this.tbMailAddress.Text))
             {
-                text = fa.A.getString("VALIDATION_ERROR_MAIL_ADDRESS_NONE");
+                text = LogArchive.Localizer.getString("VALIDATION_ERROR_MAIL_ADDRESS_NONE");
             }
             else if (this.tbMailAddress.Text.Length > ValidateInput.CONTACT_MAIL_ADDRESS_MAX_LENGTH)
             {
-                text = fa.A.getString("VALIDATION_ERROR_MAIL_ADDRESS_LENGTH");
+                text = LogArchive.Localizer.getString("VALIDATION_ERROR_MAIL_ADDRESS_LENGTH");
             }
             else if (ValidateInput.IsValidMailCharacter(this.tbMailAddress.Text))
             {
@@ -453,7 +453,7 @@ namespace pritaFen
             }
             else
             {
-                text = fa.A.getString("VALIDATION_ERROR_MAIL_ADDRESS_FORMAT");
+                text = LogArchive.Localizer.getString("VALIDATION_ERROR_MAIL_ADDRESS_FORMAT");
             }
             this.lbMailAddressField.ForeColor = Color.Red;
             if (showError)
@@ -604,7 +604,7 @@ namespace pritaFen
             if (result.resCd != OnsiteKasukonMessageParser.RESPONSE_CODE_SUCCESS)
             {
                 StringBuilder stringBuilder = new StringBuilder(2);
-                DataCommon.getInstance().ConfigGetValue(fa.a.PASSWORD_CHANGED, stringBuilder, stringBuilder.Capacity);
+                DataCommon.getInstance().ConfigGetValue(LogArchive.SettingKeys.PASSWORD_CHANGED, stringBuilder, stringBuilder.Capacity);
                 // The stored flag counts as set when it is neither empty nor "0". Two characters
                 // of capacity are enough to read a one-character flag.
                 bool flag = (!string.IsNullOrEmpty(stringBuilder.ToString()) && !(stringBuilder.ToString() == "0"));
@@ -612,8 +612,8 @@ namespace pritaFen
                 // the changed flag was set.
                 if (result.resCd == "E4000" && flag)
                 {
-                    DataCommon.getInstance().ConfigSetValue(fa.a.PASSWORD_OMISSION, "0");
-                    DataCommon.getInstance().ConfigSetValue(fa.a.PASSWORD_CHANGED, "0");
+                    DataCommon.getInstance().ConfigSetValue(LogArchive.SettingKeys.PASSWORD_OMISSION, "0");
+                    DataCommon.getInstance().ConfigSetValue(LogArchive.SettingKeys.PASSWORD_CHANGED, "0");
                 }
                 // Only "E3003" responses whose errCd maps to a field turn that field red, and only
                 // those show a message. The resource key is built from errCd with the "_IF1_5"
@@ -626,7 +626,7 @@ namespace pritaFen
                         // accepts, or the banner shows whatever getString returns for a missing
                         // key.
                         string stringName = "VALIDATION_ERROR_" + result.errCd + "_IF1_5";
-                        string str = fa.A.getString(stringName);
+                        string str = LogArchive.Localizer.getString(stringName);
                         this.ShowValidationError(str, true);
                     }));
                 }
@@ -695,12 +695,12 @@ namespace pritaFen
             if (result.resCd != OnsiteKasukonMessageParser.RESPONSE_CODE_SUCCESS)
             {
                 StringBuilder stringBuilder = new StringBuilder(2);
-                DataCommon.getInstance().ConfigGetValue(fa.a.PASSWORD_CHANGED, stringBuilder, stringBuilder.Capacity);
+                DataCommon.getInstance().ConfigGetValue(LogArchive.SettingKeys.PASSWORD_CHANGED, stringBuilder, stringBuilder.Capacity);
                 bool flag = (!string.IsNullOrEmpty(stringBuilder.ToString()) && !(stringBuilder.ToString() == "0"));
                 if (result.resCd == "E4000" && flag)
                 {
-                    DataCommon.getInstance().ConfigSetValue(fa.a.PASSWORD_OMISSION, "0");
-                    DataCommon.getInstance().ConfigSetValue(fa.a.PASSWORD_CHANGED, "0");
+                    DataCommon.getInstance().ConfigSetValue(LogArchive.SettingKeys.PASSWORD_OMISSION, "0");
+                    DataCommon.getInstance().ConfigSetValue(LogArchive.SettingKeys.PASSWORD_CHANGED, "0");
                 }
                 // The field-mapped message uses the "_IF3_11" suffix. The same errCd can still
                 // send the user back to settings below if IsSettingsReturnErrorCode lists it.
@@ -709,7 +709,7 @@ namespace pritaFen
                     base.Invoke(new MethodInvoker(() =>
                     {
                         string stringName = "VALIDATION_ERROR_" + result.errCd + "_IF3_11";
-                        string str = fa.A.getString(stringName);
+                        string str = LogArchive.Localizer.getString(stringName);
                         this.ShowValidationError(str, true);
                     }));
                 }
@@ -751,9 +751,9 @@ namespace pritaFen
                 this.SaveUserInformation();
                 base.Invoke(new MethodInvoker(() =>
                 {
-                    new CommonDialog(fa.A.getString("STR_S7_2_2"), fa.A.getString("STR_S7_2"), "")
+                    new CommonDialog(LogArchive.Localizer.getString("STR_S7_2_2"), LogArchive.Localizer.getString("STR_S7_2"), "")
                     {
-                        Owner = fa.c.GetMainForm()
+                        Owner = fa.Program.GetMainForm()
                     }.ShowDialog();
                     // The screen hides only after the user closes the modal confirmation.
                     base.Hide();

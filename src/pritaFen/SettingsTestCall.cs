@@ -139,7 +139,7 @@ namespace pritaFen
             if(frmCall != null)
             {
                 CallControl.GetInstance().SetBusy(0);
-                AppHost.GetMainForm().SetCallControlDelegate();
+                fa.Program.GetMainForm().SetCallControlDelegate();
                 Form parentForm = this.FindForm();
                 parentForm.TopLevel = true;
                 parentForm.Show();

@@ -29,7 +29,7 @@ namespace pritaFen
         /// Dimmed copy of the button image, used by release() when the check button has no address
         /// to work with.
         /// </summary>
-        private Image BTN_COMMON_IMAGE_DIS = DesignFactory.ImageUtil.AdjustBrightness(Resources.header_btn_common, 50);
+        private Image BTN_COMMON_IMAGE_DIS = pritaFen.ImageAdjuster.AdjustBrightness(Resources.header_btn_common, 50);
 
         #region Designer
 
@@ -241,21 +241,21 @@ namespace pritaFen
             StringBuilder weblink = new StringBuilder(1024);
             DataCommon.DC_RESULT result;
 
-            result = DataCommon.getInstance().ConfigGetValue(DesignFactory.ConfigKeys.APP_WEBPB_ID, username, username.Capacity);
-            if (result == DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+            result = DataCommon.getInstance().ConfigGetValue(LogArchive.SettingKeys.APP_WEBPB_ID, username, username.Capacity);
+            if (result == DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 // ID and password are stored percent-escaped (see SavePhonebookInfo), so they are
                 // unescaped before being shown. With a 255-character buffer, a stored value longer
                 // than that cannot be read back in full.
                 tbWebID.Text = Uri.UnescapeDataString(username.ToString());
             }
-            result = DataCommon.getInstance().ConfigGetValue(DesignFactory.ConfigKeys.APP_WEBPB_PASS, password, password.Capacity);
-            if (result == DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+            result = DataCommon.getInstance().ConfigGetValue(LogArchive.SettingKeys.APP_WEBPB_PASS, password, password.Capacity);
+            if (result == DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 tbWebPassword.Text = Uri.UnescapeDataString(password.ToString());
             }
-            result = DataCommon.getInstance().ConfigGetValue(DesignFactory.ConfigKeys.APP_WEBPB_WEBLINK, weblink, weblink.Capacity);
-            if (result == DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+            result = DataCommon.getInstance().ConfigGetValue(LogArchive.SettingKeys.APP_WEBPB_WEBLINK, weblink, weblink.Capacity);
+            if (result == DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 // The stored address carries its scheme; the box shows it without one, and
                 // AddPrefixUrl puts the scheme back on save.
@@ -297,12 +297,12 @@ namespace pritaFen
                 else
                 {
                     btnCheck.Enabled = false;
-                    btnCheck.BackgroundImage = DesignFactory.ImageUtil.AdjustBrightness(Resources.header_btn_common, 50);
+                    btnCheck.BackgroundImage = pritaFen.ImageAdjuster.AdjustBrightness(Resources.header_btn_common, 50);
                 }
             }
             else
             {
-                btnCheck.BackgroundImage = DesignFactory.ImageUtil.AdjustBrightness(Resources.header_btn_common, 50);
+                btnCheck.BackgroundImage = pritaFen.ImageAdjuster.AdjustBrightness(Resources.header_btn_common, 50);
             }
         }
 
@@ -339,23 +339,23 @@ namespace pritaFen
             }
             if (WebPhonebookController.GetInstance(WebPhonebookController.WebPhonebookAction.ACTION_GETNAME).isUseAddressBook())
             {
-                DesignFactory.FormManager.GetMainForm().RemoveRecentTab();
+                fa.Program.GetMainForm().RemoveRecentTab();
             }
             else
             {
-                DesignFactory.FormManager.GetMainForm().AddRecentTab();
+                fa.Program.GetMainForm().AddRecentTab();
                 DesignFactory.WebPhonebookBrowser.GetInstance().CloseAllWpbTab();
             }
             if (useWebPhonebook)
             {
-                DesignFactory.FormManager.GetMainForm().RemoveRecentTab();
+                fa.Program.GetMainForm().RemoveRecentTab();
                 ((Settings)this.Parent).HideButtonContact();
             }
                               
             else
             {
                 WebPhonebookController.GetInstance(WebPhonebookController.WebPhonebookAction.ACTION_UPLOAD_RECENT).UploadRecentsRequest(OnUploadProgress, OnUploadError, false);
-                DesignFactory.FormManager.GetMainForm().AddRecentTab();
+                fa.Program.GetMainForm().AddRecentTab();
                 DesignFactory.WebPhonebookBrowser.GetInstance().CloseAllWpbTab();
             }
                 
@@ -373,7 +373,7 @@ namespace pritaFen
                 MainForm.bShowingWebAddressBook = false;
                 // The upload dialog is only closed when no phonebook browser window is open.
                 if (!DesignFactory.WebPhonebookBrowser.GetInstance().IsWebBrowserOpened())
-                    DesignFactory.FormManager.GetMainForm().CloseDialog(MainForm.WPB_DIALOG.UPLOADING, true);
+                    fa.Program.GetMainForm().CloseDialog(MainForm.WPB_DIALOG.UPLOADING, true);
                 UpdateBntCheckStatus();
                 ((Settings)this.Parent).showSettings();
             }
@@ -445,13 +445,13 @@ namespace pritaFen
                 // passed as the last argument.
                 if (result == 0)
                 {
-                     showDialog(MainForm.WPB_DIALOG.LOGIN, DesignFactory.LocalizedStrings.getString("STR_WEBPB_LOGIN_TITLE"), DesignFactory.LocalizedStrings.getString("STR_WEBPB_LOGIN_SUCCESS"));
+                     showDialog(MainForm.WPB_DIALOG.LOGIN, LogArchive.Localizer.getString("STR_WEBPB_LOGIN_TITLE"), LogArchive.Localizer.getString("STR_WEBPB_LOGIN_SUCCESS"));
                      WebPhonebookController.GetInstance(WebPhonebookController.WebPhonebookAction.ACTION_UPLOAD_RECENT).UploadRecentsRequest(OnUploadProgress, OnUploadError, true);
                      UpdateBntCheck(true);
                 }
                 else
                 {
-                     showDialog(MainForm.WPB_DIALOG.LOGIN, DesignFactory.LocalizedStrings.getString("STR_WEBPB_LOGIN_TITLE"), DesignFactory.LocalizedStrings.getString(WebPhonebookController.GetInstance(WebPhonebookController.WebPhonebookAction.ACTION_LOGIN).getWPBErrorCode(result)));
+                     showDialog(MainForm.WPB_DIALOG.LOGIN, LogArchive.Localizer.getString("STR_WEBPB_LOGIN_TITLE"), LogArchive.Localizer.getString(WebPhonebookController.GetInstance(WebPhonebookController.WebPhonebookAction.ACTION_LOGIN).getWPBErrorCode(result)));
                      // A failed login also clears the current incoming-call name.
                      MainForm.strCurrentIncomingName = "";
                      UpdateBntCheck(true);
@@ -468,12 +468,12 @@ namespace pritaFen
         {
             if (uploadState == WebPhonebookController.UploadRecentState.READY)
             {
-                DesignFactory.FormManager.GetMainForm().BeginInvoke((MethodInvoker)delegate
+                fa.Program.GetMainForm().BeginInvoke((MethodInvoker)delegate
                 {
                     // The value returned here is not used.
                     WebPhonebookController.GetInstance(WebPhonebookController.WebPhonebookAction.ACTION_UPLOAD_RECENT).GetProgress();
-                    string message = DesignFactory.LocalizedStrings.getString("STR_WPB_UPLOAD_HISTORY_MESSAGE");
-                    showDialog(MainForm.WPB_DIALOG.UPLOADING,DesignFactory.LocalizedStrings.getString("STR_WPB_UPLOAD_HISTORY_TITLE"), message);
+                    string message = LogArchive.Localizer.getString("STR_WPB_UPLOAD_HISTORY_MESSAGE");
+                    showDialog(MainForm.WPB_DIALOG.UPLOADING,LogArchive.Localizer.getString("STR_WPB_UPLOAD_HISTORY_TITLE"), message);
                     
                     UpdateUploadState(false);
                 });
@@ -481,7 +481,7 @@ namespace pritaFen
 
             else if (uploadState == WebPhonebookController.UploadRecentState.DELETING)
             {
-                DesignFactory.FormManager.GetMainForm().BeginInvoke((MethodInvoker)delegate
+                fa.Program.GetMainForm().BeginInvoke((MethodInvoker)delegate
                 {
                     int progres = (int)WebPhonebookController.GetInstance(WebPhonebookController.WebPhonebookAction.ACTION_UPLOAD_RECENT).GetProgress();
                     UpdateUploadProgressDialog(progres);
@@ -490,9 +490,9 @@ namespace pritaFen
             }
             else
             {
-                DesignFactory.FormManager.GetMainForm().BeginInvoke((MethodInvoker)delegate
+                fa.Program.GetMainForm().BeginInvoke((MethodInvoker)delegate
                 {
-                    DesignFactory.FormManager.GetMainForm().setRecents();
+                    fa.Program.GetMainForm().setRecents();
                     int progres = (int)WebPhonebookController.GetInstance(WebPhonebookController.WebPhonebookAction.ACTION_UPLOAD_RECENT).GetProgress();
                     UpdateUploadProgressDialog(progres);
                     showDialog(MainForm.WPB_DIALOG.UPLOADING);
@@ -507,13 +507,13 @@ namespace pritaFen
         /// </summary>
         void OnUploadError(int errorCode, bool isRetring)
         {
-            DesignFactory.FormManager.GetMainForm().BeginInvoke((MethodInvoker)delegate
+            fa.Program.GetMainForm().BeginInvoke((MethodInvoker)delegate
             {
                 showDialog(MainForm.WPB_DIALOG.UPLOADING);
                 UpdateUploadState(true);
                 if (!isRetring)
                 {
-                    showDialog(MainForm.WPB_DIALOG.UPLOAD_ERROR, DesignFactory.LocalizedStrings.getString("STR_WPB_UPLOAD_HISTORY_TITLE"), DesignFactory.LocalizedStrings.getString(WebPhonebookController.GetInstance(WebPhonebookController.WebPhonebookAction.ACTION_UPLOAD_RECENT).getWPBErrorCode(errorCode)));
+                    showDialog(MainForm.WPB_DIALOG.UPLOAD_ERROR, LogArchive.Localizer.getString("STR_WPB_UPLOAD_HISTORY_TITLE"), LogArchive.Localizer.getString(WebPhonebookController.GetInstance(WebPhonebookController.WebPhonebookAction.ACTION_UPLOAD_RECENT).getWPBErrorCode(errorCode)));
                 }
             });
         }
@@ -528,8 +528,8 @@ namespace pritaFen
             DataCommon.DC_RESULT resq;
             if (useWebPhonebook)
             {
-                resq = DataCommon.getInstance().ConfigSetValue(DesignFactory.ConfigKeys.APP_WEBPB_USE, "1");
-                if (resq != DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+                resq = DataCommon.getInstance().ConfigSetValue(LogArchive.SettingKeys.APP_WEBPB_USE, "1");
+                if (resq != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 {
                     Log.Error(@"ConfigSetValue(APP_WEBPB_USE) was failed. return " + (int)resq);
                     return -1;
@@ -537,8 +537,8 @@ namespace pritaFen
             }
             else
             {
-                resq = DataCommon.getInstance().ConfigSetValue(DesignFactory.ConfigKeys.APP_WEBPB_USE, "0");
-                if (resq != DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+                resq = DataCommon.getInstance().ConfigSetValue(LogArchive.SettingKeys.APP_WEBPB_USE, "0");
+                if (resq != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 {
                     Log.Error(@"ConfigSetValue(APP_WEBPB_USE) was failed. return " + (int)resq);
                     return -1;
@@ -562,8 +562,8 @@ namespace pritaFen
             bool uses = toggleSSL.getChecked();
             if (uses)
             {
-                resq = DataCommon.getInstance().ConfigSetValue(DesignFactory.ConfigKeys.APP_WEBPB_CHECK_SSL, "1");
-                if (resq != DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+                resq = DataCommon.getInstance().ConfigSetValue(LogArchive.SettingKeys.APP_WEBPB_CHECK_SSL, "1");
+                if (resq != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 {
                     Log.Error(@"ConfigSetValue(WebPB_ID) was failed. return " + (int)resq);
                     return -1;
@@ -571,8 +571,8 @@ namespace pritaFen
             }
             else
             {
-                resq = DataCommon.getInstance().ConfigSetValue(DesignFactory.ConfigKeys.APP_WEBPB_CHECK_SSL, "0");
-                if (resq != DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+                resq = DataCommon.getInstance().ConfigSetValue(LogArchive.SettingKeys.APP_WEBPB_CHECK_SSL, "0");
+                if (resq != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 {
                     Log.Error(@"ConfigSetValue(WebPB_ID) was failed. return " + (int)resq);
                     return -1;
@@ -581,15 +581,15 @@ namespace pritaFen
             
             // Stored percent-escaped; the constructor unescapes on read. Escaping can make the
             // value longer than the 255-character read buffer.
-            resq = DataCommon.getInstance().ConfigSetValue(DesignFactory.ConfigKeys.APP_WEBPB_ID, Uri.EscapeDataString(username));
-            if (resq != DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+            resq = DataCommon.getInstance().ConfigSetValue(LogArchive.SettingKeys.APP_WEBPB_ID, Uri.EscapeDataString(username));
+            if (resq != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error(@"ConfigSetValue(WebPB_ID) was failed. return " + (int)resq);
                 return -1;
             }
             
-            resq = DataCommon.getInstance().ConfigSetValue(DesignFactory.ConfigKeys.APP_WEBPB_PASS, Uri.EscapeDataString(password));
-            if (resq != DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+            resq = DataCommon.getInstance().ConfigSetValue(LogArchive.SettingKeys.APP_WEBPB_PASS, Uri.EscapeDataString(password));
+            if (resq != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Error(@"ConfigSetValue(WebPB_Pass) was failed. return " + (int)resq);
                 return -1;
@@ -601,16 +601,16 @@ namespace pritaFen
                 link = RemovePrefixUrl(link);
                 weblink = AddPrefixUrl(link);
 
-                resq = DataCommon.getInstance().ConfigSetValue(DesignFactory.ConfigKeys.APP_WEBPB_WEBLINK, weblink);
-                if (resq != DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+                resq = DataCommon.getInstance().ConfigSetValue(LogArchive.SettingKeys.APP_WEBPB_WEBLINK, weblink);
+                if (resq != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 {
                     Log.Error(@"ConfigSetValue(webPB_Weblink) was failed. return " + (int)resq);
                     return -1;
                 }
 
                 // The same address is also written to the VPN address key.
-                resq = DataCommon.getInstance().ConfigSetValue(DesignFactory.ConfigKeys.APP_WEBPB_VPN_WEBLINK, weblink);
-                if (resq != DataCommon.DC_RESULT.DC_RESULT_SUCCESS)
+                resq = DataCommon.getInstance().ConfigSetValue(LogArchive.SettingKeys.APP_WEBPB_VPN_WEBLINK, weblink);
+                if (resq != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
                 {
                     Log.Error(@"ConfigSetValue(webPB_VPN_Weblink) was failed. return " + (int)resq);
                     return -1;
@@ -633,7 +633,7 @@ namespace pritaFen
         {
             if (!ValidateInput.IsHalfWidthNumberLetterPassword(userID))
             {
-                showDialog(MainForm.WPB_DIALOG.LOGIN, DesignFactory.LocalizedStrings.getString("STR_WEBPB_LOGIN_TITLE"), DesignFactory.LocalizedStrings.getString("WPB_E9060"));
+                showDialog(MainForm.WPB_DIALOG.LOGIN, LogArchive.Localizer.getString("STR_WEBPB_LOGIN_TITLE"), LogArchive.Localizer.getString("WPB_E9060"));
                 return -1;  /* failure */
             }
 
@@ -645,7 +645,7 @@ namespace pritaFen
         {
             if (!ValidateInput.IsHalfWidthNumberLetterPassword(passWord))
             {
-                showDialog(MainForm.WPB_DIALOG.LOGIN, DesignFactory.LocalizedStrings.getString("STR_WEBPB_LOGIN_TITLE"), DesignFactory.LocalizedStrings.getString("WPB_E9060"));
+                showDialog(MainForm.WPB_DIALOG.LOGIN, LogArchive.Localizer.getString("STR_WEBPB_LOGIN_TITLE"), LogArchive.Localizer.getString("WPB_E9060"));
                  return -1;  /* failure */
             }
 
@@ -816,7 +816,7 @@ namespace pritaFen
 
         private void showDialog(MainForm.WPB_DIALOG dialogId, String text, String contents)
         {
-            DesignFactory.FormManager.GetMainForm().showDialog(dialogId, text, contents);
+            fa.Program.GetMainForm().showDialog(dialogId, text, contents);
         }
 
         /// <summary>
@@ -824,12 +824,12 @@ namespace pritaFen
         /// </summary>
         private void showDialog(MainForm.WPB_DIALOG dialogId)
         {
-            DesignFactory.FormManager.GetMainForm().CloseDialog(dialogId, false);
+            fa.Program.GetMainForm().CloseDialog(dialogId, false);
         }
 
         private void UpdateUploadProgressDialog(int progress)
         {
-            DesignFactory.FormManager.GetMainForm().UpdateProgressDialog(progress);
+            fa.Program.GetMainForm().UpdateProgressDialog(progress);
         }
         private string AddPrefixUrl(string url)
         {

@@ -121,13 +121,13 @@ namespace pritaFen
             // ringtone are built from it.
             this.holdFilePath = GetHoldFilePath(SettingsRegistry.getFileHold());
             this.toneFilePath = SettingsRegistry.getFileRinging();
-            string holdFile = SettingsRegistry.getFileHold();
+            int holdFile = SettingsRegistry.getFileHold();
             // An empty or missing ringtone falls back to the bundled default, and that default is
             // written back to the registry so the stored setting matches what is used.
             if (toneFilePath.Length <= 0 || !File.Exists(toneFilePath))
             {
                 // fallback
-                toneFilePath = installPath + Settings.Default.DEFAULT_RT;
+                toneFilePath = installPath + Properties.Settings.Default.DEFAULT_RT;
                 SettingsRegistry.setFileRinging(toneFilePath);
             
             }
@@ -201,7 +201,7 @@ namespace pritaFen
         {
             get
             {
-                return installPath + Settings.Default.TONE_BT;
+                return installPath + Properties.Settings.Default.TONE_BT;
             }
         }
         /// <summary>
@@ -211,7 +211,7 @@ namespace pritaFen
         {
             get
             {
-                return installPath + Settings.Default.TONE_SDT;
+                return installPath + Properties.Settings.Default.TONE_SDT;
             }
         }
         /// <summary>
@@ -221,7 +221,7 @@ namespace pritaFen
         {
             get
             {
-                return installPath + Settings.Default.TONE_RBT;
+                return installPath + Properties.Settings.Default.TONE_RBT;
             }
         }
         /// <summary>
@@ -231,7 +231,7 @@ namespace pritaFen
         {
             get
             {
-                return installPath + Settings.Default.TONE_CALLING;
+                return installPath + Properties.Settings.Default.TONE_CALLING;
             }
         }
         /// <summary>
@@ -784,17 +784,17 @@ namespace pritaFen
             {
                 case Hold.MENUETT:
                 {
-                    return this.installPath + Settings.Default.HOLD_FILE_MENUETT;
+                    return this.installPath + Properties.Settings.Default.HOLD_FILE_MENUETT;
                 }
                 case Hold.PRELUDE:
                 {
-                    return this.installPath + Settings.Default.HOLD_FILE_PRELUDE;
+                    return this.installPath + Properties.Settings.Default.HOLD_FILE_PRELUDE;
                 }
                 // Any index other than MENUETT or PRELUDE, including negative or out-of-range
                 // values, falls back to the MARY file.
                 default:
                 {
-                    return this.installPath + Settings.Default.HOLD_FILE_MARY;
+                    return this.installPath + Properties.Settings.Default.HOLD_FILE_MARY;
                 }
             }
         }

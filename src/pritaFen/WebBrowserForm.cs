@@ -1,4 +1,3 @@
-using AppCore;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -75,20 +74,20 @@ namespace pritaFen
         /// </summary>
         public void OpenOrUpdate(Boolean isRefresh)
         {
-            DataCommon.DC_RESULT rc = DataCommon.getInstance().ConfigGetValue(DataCommon.CONFIG_KEY.APP_WEBPB_ID, loginId, loginId.Capacity);
-            if (rc != DataCommon.DC_RESULT.OK)
+            DataCommon.DC_RESULT rc = DataCommon.getInstance().ConfigGetValue(LogArchive.SettingKeys.APP_WEBPB_ID, loginId, loginId.Capacity);
+            if (rc != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Debug("WebBrowserForm -- ConfigGetValue -- Get username error");
             }
 
-            rc = DataCommon.getInstance().ConfigGetValue(DataCommon.CONFIG_KEY.APP_WEBPB_PASS, password, password.Capacity);
-            if (rc != DataCommon.DC_RESULT.OK)
+            rc = DataCommon.getInstance().ConfigGetValue(LogArchive.SettingKeys.APP_WEBPB_PASS, password, password.Capacity);
+            if (rc != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Debug("WebBrowserForm -- ConfigGetValue -- Get password error");
             }
 
-            rc = DataCommon.getInstance().ConfigGetValue(DataCommon.CONFIG_KEY.APP_WEBPB_WEBLINK, webLink, webLink.Capacity);
-            if (rc != DataCommon.DC_RESULT.OK)
+            rc = DataCommon.getInstance().ConfigGetValue(LogArchive.SettingKeys.APP_WEBPB_WEBLINK, webLink, webLink.Capacity);
+            if (rc != DataCommon.DC_RESULT.DC_RESULT_SUCCESSFUL)
             {
                 Log.Debug("WebBrowserForm -- ConfigGetValue -- Get weblink error");
             }
@@ -118,12 +117,12 @@ namespace pritaFen
 
         private void showDialog(MainForm.WPB_DIALOG i, String v1, String v2)
         {
-            CTIApp.GetMainForm().showDialog(i, v1, v2);
+            fa.Program.GetMainForm().showDialog(i, v1, v2);
         }
 
         private void UpdateProgressDialog(int value)
         {
-            CTIApp.GetMainForm().UpdateProgressDialog(value);
+            fa.Program.GetMainForm().UpdateProgressDialog(value);
         }
         
         protected override void Dispose(bool disposing)

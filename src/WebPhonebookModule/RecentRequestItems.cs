@@ -1,0 +1,5 @@
+// SKELETON: to be replaced by the real class.
+namespace WebPhonebookModule
+{
+    public class RecentRequestItems { }
+}

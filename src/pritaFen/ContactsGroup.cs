@@ -1,0 +1,13 @@
+// SKELETON: generated from the callers' signatures; to be replaced by the real class.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace pritaFen
+{
+    public partial class ContactsGroup : UserControl
+    {
+        public void setGroup(){}
+        public void addGroupButton(){}
+    }
+}

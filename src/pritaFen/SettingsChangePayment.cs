@@ -1,0 +1,13 @@
+// SKELETON: generated from the callers' signatures; to be replaced by the real class.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace pritaFen
+{
+    public partial class SettingsChangePayment : UserControl
+    {
+        public SettingsChangePayment(pritaFen.OnMoveToReloginDelegate d){}
+        public void SetPaymentInfo(OnsiteKasukonMessageParser.LoginManagementMenuResponse r){}
+    }
+}

@@ -1,0 +1,13 @@
+// SKELETON: generated from the callers' signatures; to be replaced by the real class.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace pritaFen
+{
+    public partial class SettingsSearchAddressResult : UserControl
+    {
+        public delegate void OnAddressSelected(int index);
+        public SettingsSearchAddressResult(OnsiteKasukonMessageParser.SearchAddressResponse r, OnAddressSelected d){}
+    }
+}
