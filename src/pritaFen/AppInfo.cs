@@ -1,12 +1,18 @@
-// SKELETON: generated from the callers' signatures; to be replaced by the real class.
-using System;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace pritaFen
 {
+    /// <summary>
+    /// アプリケーション情報
+    /// </summary>
     public static class AppInfo
     {
-        public static string GetApplicationName(){ throw new NotImplementedException(); }
+        /// <summary>
+        /// アプリケーション名（データ・レジストリの格納先に使う）
+        /// </summary>
+        public static string GetApplicationName()
+        {
+            return Application.ProductName;
+        }
     }
 }
