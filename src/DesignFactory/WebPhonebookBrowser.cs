@@ -72,9 +72,47 @@ namespace DesignFactory
             }
         }
 
-        // SKELETON: to be written
+        /// <summary>
+        /// Web電話帳のログイン画面をInternet Explorerで開き、保存されたID・パスワードでログインする。
+        /// </summary>
         public void StartWPBBrowser()
         {
+            GetUrl();
+            GetUsernameId();
+            GetPassword();
+            is_login = false;
+            objIE = new SHDocVw.InternetExplorer();
+            objIE.DocumentComplete += jsLogin;
+            objIE.Visible = true;
+            objIE.Navigate(jsWeblinkValue.ToString() + RCV_PAGE);
+        }
+
+        /// <summary>
+        /// ログイン画面の読み込み完了時に一度だけID・パスワードを入力して送信する。
+        /// </summary>
+        private void jsLogin(object pDisp, ref object URL)
+        {
+            try
+            {
+                if (is_login || !URL.ToString().EndsWith(RCV_PAGE))
+                {
+                    return;
+                }
+                is_login = true;
+                HTMLDocument doc = (HTMLDocument)objIE.Document;
+                ((HTMLInputElement)doc.getElementById("loginId")).value = jsValue.ToString();
+                ((HTMLInputElement)doc.getElementById("password")).value = jsPasswordValue.ToString();
+                foreach (HTMLInputElement e in doc.getElementsByTagName("input"))
+                {
+                    if (e.type == "submit")
+                    {
+                        jsClick(e);
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
         }
 
         public void CloseAllWpbTab()

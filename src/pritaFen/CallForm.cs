@@ -242,7 +242,7 @@ namespace pritaFen
                 {
                     string trimmed = installPath.Remove(0, 1);
                     trimmed = trimmed.Remove(trimmed.Length - 1, 1);
-                    path = trimmed.Replace("\\050 plus for Biz.exe", "\\sounds\\");
+                    path = trimmed.Replace("\\" + Assembly.GetExecutingAssembly().GetName().Name + ".exe", "\\sounds\\");
                 }
                 else
                 {

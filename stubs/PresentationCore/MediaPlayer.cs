@@ -1,5 +1,4 @@
-// Stand-in for WPF's System.Windows.Media.MediaPlayer (PresentationCore), which Mono lacks.
-// Only the members CallForm uses; it plays .wav files through System.Media.SoundPlayer.
+// Stand-in for System.Windows.Media.MediaPlayer (absent in Mono): only the members CallForm uses; plays .wav files through System.Media.SoundPlayer.
 using System;
 using System.Media;
 using System.Threading;
@@ -12,6 +11,7 @@ namespace System.Windows.Media
         private SoundPlayer player;
         private int generation;
 
+        /// <summary>Raised on the thread that called Play (through its synchronization context), also when the file could not be played; never after Stop or Close.</summary>
         public event EventHandler MediaEnded;
 
         public void Open(Uri source)
@@ -25,6 +25,12 @@ namespace System.Windows.Media
                 return;
             int mine = Interlocked.Increment(ref generation);
             string path = source.IsFile ? source.LocalPath : source.OriginalString;
+            SynchronizationContext context = SynchronizationContext.Current;
+            SendOrPostCallback ended = s =>
+            {
+                if (mine == generation && MediaEnded != null)
+                    MediaEnded(this, EventArgs.Empty);
+            };
             Thread t = new Thread(() =>
             {
                 try
@@ -35,8 +41,10 @@ namespace System.Windows.Media
                 catch (Exception)
                 {
                 }
-                if (mine == generation && MediaEnded != null)
-                    MediaEnded(this, EventArgs.Empty);
+                if (context != null)
+                    context.Post(ended, null);
+                else
+                    ended(null);
             });
             t.IsBackground = true;
             t.Start();
@@ -45,8 +53,9 @@ namespace System.Windows.Media
         public void Stop()
         {
             Interlocked.Increment(ref generation);
-            if (player != null)
-                player.Stop();
+            SoundPlayer p = player;
+            if (p != null)
+                p.Stop();
         }
 
         public void Close()

@@ -1,9 +1,5 @@
-// Stand-in for the COM interop assembly of "Microsoft Internet Controls" (SHDocVw), which Mono
-// lacks. Internet Explorer is a host program, so nothing here opens a browser: ShellWindows
-// lists no open windows.
-using System;
+// Stand-in for the host web browser's COM interop (SHDocVw): the browser is a separate host program, so no page loads and ShellWindows lists no open windows.
 using System.Collections;
-using System.Collections.Generic;
 
 namespace SHDocVw
 {
@@ -11,34 +7,41 @@ namespace SHDocVw
 
     public interface IWebBrowserApp : IWebBrowser { }
 
+    public delegate void DWebBrowserEvents2_DocumentCompleteEventHandler(object pDisp, ref object URL);
+
     public class InternetExplorer : IWebBrowserApp
     {
-        public string Name { get; set; }
-        public string LocationName { get; set; }
-        public object Document { get; set; }
+        public string Name { get; }
+        public string LocationName { get; private set; }
+        public object Document { get; }
         public bool Visible { get; set; }
 
-        public void Navigate(string URL, object Flags = null, object TargetFrameName = null, object PostData = null, object Headers = null)
+        /// <summary>No page is ever loaded here, so it never completes.</summary>
+        public event DWebBrowserEvents2_DocumentCompleteEventHandler DocumentComplete { add { } remove { } }
+
+        /// <summary>Until a page gives its title, the location name is the address.</summary>
+        public void Navigate(string URL)
         {
             LocationName = URL;
         }
 
-        public void Refresh2(object Level = null) { }
+        public void Refresh2(object Level) { }
 
-        public void Quit() { }
+        public void Quit()
+        {
+            Visible = false;
+        }
     }
 
     public class WebBrowser : InternetExplorer { }
 
     public class ShellWindows : IEnumerable
     {
-        private readonly List<InternetExplorer> windows = new List<InternetExplorer>();
-
-        public int Count { get { return windows.Count; } }
+        public int Count { get { return 0; } }
 
         public IEnumerator GetEnumerator()
         {
-            return windows.GetEnumerator();
+            return new InternetExplorer[0].GetEnumerator();
         }
     }
 }
