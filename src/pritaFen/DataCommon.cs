@@ -61,7 +61,7 @@ namespace pritaFen
 
 			// The library is given the path as UTF-8 bytes, so a profile folder with non-ASCII
 			// characters reaches it unchanged.
-			result = DCDatabaseSetFilePath(Encoding.UTF8.GetBytes(datFile));
+			result = DCDatabaseSetFilePath(Z(datFile));
 			if(result != DC_RESULT.DC_RESULT_SUCCESSFUL)
 			{
 				Log.Error("DCDatabaseSetFilePath error " + result);
@@ -314,7 +314,7 @@ namespace pritaFen
 			// From here, a failing setter deletes the record and clears the list before returning.
 			// That keeps the native handle and the list setup from leaking out of a half-built
 			// call.
-			result = DCRecentCallSetDateTime(recentCall, Encoding.UTF8.GetBytes(dateTime));
+			result = DCRecentCallSetDateTime(recentCall, Z(dateTime));
 			if (result != DC_RESULT.DC_RESULT_SUCCESSFUL)
 			{
                 Log.Error("DCRecentCallSetDateTime error value = " + dateTime + " " + result);
@@ -376,7 +376,7 @@ namespace pritaFen
 					}
 				}
 			}
-			result = DCRecentCallSetPhoneNumber(recentCall, Encoding.UTF8.GetBytes(tempNumber));
+			result = DCRecentCallSetPhoneNumber(recentCall, Z(tempNumber));
 			if (result != DC_RESULT.DC_RESULT_SUCCESSFUL)
 			{
 				Log.Error("DCRecentCallSetPhoneNumber error = " + result);
@@ -643,6 +643,14 @@ namespace pritaFen
 					Log.Error("DCOneTouchClear error");
 				}
 			}
+		}
+
+		/// <summary>
+		/// ライブラリへ渡す文字列を UTF-8 にし、終端の 0 を付ける。
+		/// </summary>
+		private static byte[] Z(string s)
+		{
+			return Encoding.UTF8.GetBytes(s + "\0");
 		}
 
 		/// <summary>
@@ -1036,11 +1044,11 @@ namespace pritaFen
 		public DC_RESULT ContactBookGetContact(int index, IntPtr contact)
 											{return DCContactBookGetContact(index, contact);}
 		public DC_RESULT ContactBookFindContactByPhoneNumber(string phoneNumber, IntPtr contact)
-											{return DCContactBookFindContactByPhoneNumber(Encoding.UTF8.GetBytes(phoneNumber), contact);}
+											{return DCContactBookFindContactByPhoneNumber(Z(phoneNumber), contact);}
 		public DC_RESULT ContactBookFindContactByEmailAddress(string emailAddress, IntPtr contact)
-											{return DCContactBookFindContactByEmailAddress(Encoding.UTF8.GetBytes(emailAddress), contact);}
+											{return DCContactBookFindContactByEmailAddress(Z(emailAddress), contact);}
 		public DC_RESULT ContactBookFindContactByPhoneNumberAndName(string phoneNumber, string givenName, string familyName, IntPtr contact)
-											{return DCContactBookFindContactByPhoneNumberAndName(Encoding.UTF8.GetBytes(phoneNumber), Encoding.UTF8.GetBytes(givenName), Encoding.UTF8.GetBytes(familyName), contact);}
+											{return DCContactBookFindContactByPhoneNumberAndName(Z(phoneNumber), Z(givenName), Z(familyName), contact);}
 		public int ContactBookFindIndex(DC_CONTACT_RANGE range)
 											{return DCContactBookFindIndex(range);}
 		public int ContactBookGetIndexHead(DC_CONTACT_RANGE range)
@@ -1058,7 +1066,7 @@ namespace pritaFen
 		public DC_CONTACT_GROUP_TYPE ContactGroupGetType(IntPtr group)
 											{return DCContactGroupGetType(group);}
 		public DC_RESULT ContactGroupSetLabel(IntPtr group, string label)
-											{return DCContactGroupSetLabel(group, Encoding.UTF8.GetBytes(label));}
+											{return DCContactGroupSetLabel(group, Z(label));}
 		public string ContactGroupGetLabel(IntPtr group)
 		{
 			IntPtr head = DCContactGroupGetLabel(group);
@@ -1095,9 +1103,9 @@ namespace pritaFen
 			return getUnicode(head);
 		}
 		public DC_RESULT ContactSetGivenName(IntPtr contact, string name)
-											{return DCContactSetGivenName(contact, Encoding.UTF8.GetBytes(name));}
+											{return DCContactSetGivenName(contact, Z(name));}
 		public DC_RESULT ContactSetGivenNameKana(IntPtr contact, string kana)
-											{return DCContactSetGivenNameKana(contact, Encoding.UTF8.GetBytes(kana));}
+											{return DCContactSetGivenNameKana(contact, Z(kana));}
 		public string ContactGetFamilyName(IntPtr contact)
 		{
 			IntPtr head = DCContactGetFamilyName(contact);
@@ -1109,9 +1117,9 @@ namespace pritaFen
 			return getUnicode(head);
 		}
 		public DC_RESULT ContactSetFamilyName(IntPtr contact, string name)
-											{return DCContactSetFamilyName(contact, Encoding.UTF8.GetBytes(name));}
+											{return DCContactSetFamilyName(contact, Z(name));}
 		public DC_RESULT ContactSetFamilyNameKana(IntPtr contact, string kana)
-											{return DCContactSetFamilyNameKana(contact, Encoding.UTF8.GetBytes(kana));}
+											{return DCContactSetFamilyNameKana(contact, Z(kana));}
 		
 		public int ContactGetPhoneCount(IntPtr contact)
 											{return DCContactGetPhoneCount(contact);}
@@ -1156,14 +1164,14 @@ namespace pritaFen
 			return getUnicode(head);
 		}
 		public DC_RESULT ContactSetWebUrl(IntPtr contact, string webUrl)
-											{return DCContactSetWebUrl(contact, Encoding.UTF8.GetBytes(webUrl));}
+											{return DCContactSetWebUrl(contact, Z(webUrl));}
 		public string ContactGetOrganization(IntPtr contact)
 		{
 			IntPtr head = DCContactGetOrganization(contact);
 			return getUnicode(head);
 		}
 		public DC_RESULT ContactSetOrganization(IntPtr contact, string organization)
-											{return DCContactSetOrganization(contact, Encoding.UTF8.GetBytes(organization));}
+											{return DCContactSetOrganization(contact, Z(organization));}
 		public DC_RESULT ContactGetAddress(IntPtr contact, IntPtr address)
 											{return DCContactGetAddress(contact, address);}
 		public DC_RESULT ContactSetAddress(IntPtr contact, IntPtr address)
@@ -1174,14 +1182,14 @@ namespace pritaFen
 			return getUnicode(head);
 		}
 		public DC_RESULT ContactSetBirthDay(IntPtr contact, string birthDay)
-											{return DCContactSetBirthDay(contact, Encoding.UTF8.GetBytes(birthDay));}
+											{return DCContactSetBirthDay(contact, Z(birthDay));}
 		public string ContactGetMemo(IntPtr contact)
 		{
 			IntPtr head = DCContactGetMemo(contact);
 			return getUnicode(head);
 		}
 		public DC_RESULT ContactSetMemo(IntPtr contact, string memo)
-											{return DCContactSetMemo(contact, Encoding.UTF8.GetBytes(memo));}
+											{return DCContactSetMemo(contact, Z(memo));}
 		public DC_CONTACT_RANGE ContactGetIndexRange(IntPtr contact)
 											{return DCContactGetIndexRange(contact);}
 
@@ -1189,7 +1197,7 @@ namespace pritaFen
 		public int ContactBookGetContactCheck(int index)
 											{return DCContactBookGetContactCheck(index);}
 		public DC_RESULT ContactBookSetContactCheckByString(string filter)
-											{return DCContactBookSetContactCheckByString(Encoding.UTF8.GetBytes(filter));}
+											{return DCContactBookSetContactCheckByString(Z(filter));}
 		
 		/* ContactPhoto DataCommon implementation */
 		public Bitmap ContactGetPicture(IntPtr contact)
@@ -1239,14 +1247,14 @@ namespace pritaFen
 			return getUnicode(head);
 		}
 		public DC_RESULT ContactPhoneSetLabel(IntPtr contactPhone, string label)
-											{return DCContactPhoneSetLabel(contactPhone, Encoding.UTF8.GetBytes(label));}
+											{return DCContactPhoneSetLabel(contactPhone, Z(label));}
 		public string ContactPhoneGetNumber(IntPtr contactPhone, DC_CONTACT_PHONE_NUMBER_TYPE type)
 		{
 			IntPtr head = DCContactPhoneGetNumber(contactPhone, type);
 			return getUnicode(head);
 		}
 		public DC_RESULT ContactPhoneSetNumber(IntPtr contactPhone, string originalNumber)
-											{return DCContactPhoneSetNumber(contactPhone, Encoding.UTF8.GetBytes(originalNumber));}
+											{return DCContactPhoneSetNumber(contactPhone, Z(originalNumber));}
 		
 		/* ContactEmail DataCommon implementation */
 		public DC_RESULT ContactEmailCreate(ref IntPtr contactEmail)
@@ -1259,14 +1267,14 @@ namespace pritaFen
 			return getUnicode(head);
 		}
 		public DC_RESULT ContactEmailSetLabel(IntPtr contactEmail, string label)
-											{return DCContactEmailSetLabel(contactEmail, Encoding.UTF8.GetBytes(label));}
+											{return DCContactEmailSetLabel(contactEmail, Z(label));}
 		public string ContactEmailGetAddress(IntPtr contactEmail)
 		{
 			IntPtr head = DCContactEmailGetAddress(contactEmail);
 			return getUnicode(head);
 		}
 		public DC_RESULT ContactEmailSetAddress(IntPtr contactEmail, string address)
-											{return DCContactEmailSetAddress(contactEmail, Encoding.UTF8.GetBytes(address));}
+											{return DCContactEmailSetAddress(contactEmail, Z(address));}
 	
 		/* ContactAddress DataCommon implementation */
 		public DC_RESULT ContactAddressCreate(ref IntPtr contactAddress)
@@ -1279,42 +1287,42 @@ namespace pritaFen
 			return getUnicode(head);
 		}
 		public DC_RESULT ContactAddressSetLabel(IntPtr contactAddress, string label)
-											{return DCContactAddressSetLabel(contactAddress, Encoding.UTF8.GetBytes(label));}
+											{return DCContactAddressSetLabel(contactAddress, Z(label));}
 		public string ContactAddressGetStreet(IntPtr contactAddress)
 		{
 			IntPtr head = DCContactAddressGetStreet(contactAddress);
 			return getUnicode(head);
 		}
 		public DC_RESULT ContactAddressSetStreet(IntPtr contactAddress, string street)
-											{return DCContactAddressSetStreet(contactAddress, Encoding.UTF8.GetBytes(street));}
+											{return DCContactAddressSetStreet(contactAddress, Z(street));}
 		public string ContactAddressGetCity(IntPtr contactAddress)
 		{
 			IntPtr head = DCContactAddressGetCity(contactAddress);
 			return getUnicode(head);
 		}
 		public DC_RESULT ContactAddressSetCity(IntPtr contactAddress, string city)
-											{return DCContactAddressSetCity(contactAddress, Encoding.UTF8.GetBytes(city));}
+											{return DCContactAddressSetCity(contactAddress, Z(city));}
 		public string ContactAddressGetRegion(IntPtr contactAddress)
 		{
 			IntPtr head = DCContactAddressGetRegion(contactAddress);
 			return getUnicode(head);
 		}
 		public DC_RESULT ContactAddressSetRegion(IntPtr contactAddress, string region)
-											{return DCContactAddressSetRegion(contactAddress, Encoding.UTF8.GetBytes(region));}
+											{return DCContactAddressSetRegion(contactAddress, Z(region));}
 		public string ContactAddressGetPostalCode(IntPtr contactAddress)
 		{
 			IntPtr head = DCContactAddressGetPostalCode(contactAddress);
 			return getUnicode(head);
 		}
 		public DC_RESULT ContactAddressSetPostalCode(IntPtr contactAddress, string postalCode)
-											{return DCContactAddressSetPostalCode(contactAddress, Encoding.UTF8.GetBytes(postalCode));}
+											{return DCContactAddressSetPostalCode(contactAddress, Z(postalCode));}
 		public string ContactAddressGetCountry(IntPtr contactAddress)
 		{
 			IntPtr head = DCContactAddressGetCountry(contactAddress);
 			return getUnicode(head);
 		}
 		public DC_RESULT ContactAddressSetCountry(IntPtr contactAddress, string country)
-											{return DCContactAddressSetCountry(contactAddress, Encoding.UTF8.GetBytes(country));}
+											{return DCContactAddressSetCountry(contactAddress, Z(country));}
 
 		/* OneTouch DataCommon implementation */
 		public DC_RESULT OneTouchSetup()
@@ -1352,25 +1360,25 @@ namespace pritaFen
 		
 		/* Number Check DataCommon implementation */
 		public DC_RESULT PhoneMakeUserPart(string originalNumber, int beAnonymous, ref int isAnonymous, StringBuilder userPart, uint bufLen)
-											{return DCPhoneMakeUserPart(Encoding.UTF8.GetBytes(originalNumber), beAnonymous, ref isAnonymous, userPart, bufLen);}
+											{return DCPhoneMakeUserPart(Z(originalNumber), beAnonymous, ref isAnonymous, userPart, bufLen);}
 		/// <summary>
 		/// Any nonzero library result counts as true, unlike ContactHasFreePhone, which accepts
 		/// only 1.
 		/// </summary>
 		public bool PhoneIsApproved(string number)
 		{
-			int result = DCPhoneIsApproved(Encoding.UTF8.GetBytes(number));
+			int result = DCPhoneIsApproved(Z(number));
 			if (result == 0)	return (false);
 			else				return (true);
 		}
 		public bool PhoneIsFree(string number)
 		{
-			int result = DCPhoneIsFree(Encoding.UTF8.GetBytes(number));
+			int result = DCPhoneIsFree(Z(number));
 			if (result == 0)	return (false);
 			else				return (true);
 		}
 		public static DC_RESULT BillCheck(ref uint amount, string normalizedNumber, DC_CARRIER_PLAN carrierPlan, uint durationInSec)
-											{return DCBillCheck(ref amount, Encoding.UTF8.GetBytes(normalizedNumber), carrierPlan, durationInSec);}
+											{return DCBillCheck(ref amount, Z(normalizedNumber), carrierPlan, durationInSec);}
 		public static DC_RESULT BillAccumulateCheck(uint total, uint tenTimeYen, uint durationInSec)
 											{return DCBillAccumulateCheck(total, tenTimeYen, durationInSec);}
 		public DC_RESULT BillDeleteCumulativeCheck(uint monthAgo)
@@ -1392,11 +1400,11 @@ namespace pritaFen
 		
 		/* Contact PhoneTransformNumber DataCommon implementation */
 		public DC_RESULT PhoneTransformNumber(string originalNumber, StringBuilder transformedNumber, int bufLen)
-											{return DCPhoneTransformNumber(Encoding.UTF8.GetBytes(originalNumber), transformedNumber, bufLen);}
+											{return DCPhoneTransformNumber(Z(originalNumber), transformedNumber, bufLen);}
 	
 		/* Time Initialize DataCommon implementation */
 		public DC_RESULT TimeInitialize(string accessDTime)
-										{return DCTimeInitialize(Encoding.UTF8.GetBytes(accessDTime));}
+										{return DCTimeInitialize(Z(accessDTime));}
 		
 		/* Recents DataCommon implementation */
 		public DC_RESULT RecentsSetup(DC_RECENTS_DIR dir)
