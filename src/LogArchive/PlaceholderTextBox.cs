@@ -78,7 +78,7 @@ namespace LogArchive
             {
                 if (fFormat)
                 {
-                    return null;
+                    return "";
                 }
                 else
                 {
