@@ -71,7 +71,7 @@ namespace pritaFen
 			this.panel2.Controls.Add(this.btnDone);
 			this.panel2.Controls.Add(this.label1);
 			this.panel2.Location = new Point(0, 0);
-			this.panel2.Size = new Size(360, 50);
+			this.panel2.Size = new Size(320, 44);
 			this.panel2.Name = "panel2";
 			foreach (Button button in new Button[] { this.btnSettings, this.btnDone })
 			{
@@ -85,16 +85,16 @@ namespace pritaFen
 				button.TabStop = false;
 				button.Click += new EventHandler(this.ClickButton);
 			}
-			this.btnSettings.Location = new Point(8, 9);
+			this.btnSettings.Location = new Point(6, 6);
 			this.btnSettings.Name = "btnSettings";
 			this.btnSettings.Text = "Settings";
-			this.btnDone.Location = new Point(282, 9);
+			this.btnDone.Location = new Point(244, 6);
 			this.btnDone.Name = "btnDone";
 			this.btnDone.Text = "Done";
 			this.label1.BackColor = Color.Transparent;
 			this.label1.ForeColor = Color.White;
-			this.label1.Location = new Point(80, 9);
-			this.label1.Size = new Size(200, 32);
+			this.label1.Location = new Point(80, 6);
+			this.label1.Size = new Size(160, 32);
 			this.label1.TextAlign = ContentAlignment.MiddleCenter;
 			this.label1.Name = "label1";
 			this.label1.Text = "Connection mode";
@@ -103,31 +103,31 @@ namespace pritaFen
 			this.panel1.Controls.Add(this.rbVpn);
 			this.panel1.Controls.Add(this.label2);
 			this.panel1.Controls.Add(this.tbVpnServer);
-			this.panel1.Location = new Point(0, 50);
-			this.panel1.Size = new Size(360, 500);
+			this.panel1.Location = new Point(0, 44);
+			this.panel1.Size = new Size(320, 446);
 			this.panel1.Name = "panel1";
 			this.rbInternet.BackColor = SystemColors.HighlightText;
 			this.rbInternet.Location = new Point(10, 10);
-			this.rbInternet.Size = new Size(340, 30);
+			this.rbInternet.Size = new Size(300, 30);
 			this.rbInternet.Name = "rbInternet";
 			this.rbInternet.Text = "Internet";
 			this.rbVpn.BackColor = SystemColors.HighlightText;
 			this.rbVpn.Location = new Point(10, 45);
-			this.rbVpn.Size = new Size(340, 30);
+			this.rbVpn.Size = new Size(300, 30);
 			this.rbVpn.Name = "rbVpn";
 			this.rbVpn.Text = "VPN";
 			this.label2.BackColor = SystemColors.HighlightText;
 			this.label2.Location = new Point(10, 85);
-			this.label2.Size = new Size(340, 24);
+			this.label2.Size = new Size(300, 24);
 			this.label2.Name = "label2";
 			this.label2.Text = "VPN server address";
 			this.tbVpnServer.Location = new Point(10, 112);
-			this.tbVpnServer.Size = new Size(340, 24);
+			this.tbVpnServer.Size = new Size(300, 24);
 			this.tbVpnServer.Name = "tbVpnServer";
 			base.AutoScaleMode = AutoScaleMode.None;
 			base.Controls.Add(this.panel1);
 			base.Controls.Add(this.panel2);
-			base.Size = new Size(360, 550);
+			base.Size = new Size(320, 490);
 			base.Name = "SettingsConnectionMode";
 			base.VisibleChanged += new EventHandler(this.OnVisibleChangedEvent);
 			this.panel2.ResumeLayout(false);
