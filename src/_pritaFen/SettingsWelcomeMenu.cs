@@ -50,6 +50,7 @@ namespace pritaFen
             }
             else if (name == "btnInitialize")
             {
+                settings.showDefault();
             }
             else if (name == "btnTestCall")
             {

@@ -215,6 +215,16 @@ namespace pritaFen
 
         //onsite関連
         /// <summary>
+        /// 拠点内有無確認機能サーバアドレス（末尾の/なし）
+        /// </summary>
+        private static readonly string ONSITE_SERVER_ADDR = "onsite-server-addr";
+
+        /// <summary>
+        /// カスコムサーバアドレス（末尾の/なし）
+        /// </summary>
+        private static readonly string KASUKON_SERVER_ADDR = "kasukon-server-addr";
+
+        /// <summary>
         /// 初期設定を行う場合のカウント
         /// </summary>
         private static readonly string INITSET_TIME = "initset-time";
@@ -1634,6 +1644,14 @@ namespace pritaFen
                         {
                             nLogAvailablePeriod = -1;
                         }
+                    }
+                    else if (debug_str.StartsWith(ONSITE_SERVER_ADDR))
+                    {
+                        strOnsiteServerAddress = debug_str.Substring(ONSITE_SERVER_ADDR.Length + 1);
+                    }
+                    else if (debug_str.StartsWith(KASUKON_SERVER_ADDR))
+                    {
+                        strKasukonServerAddress = debug_str.Substring(KASUKON_SERVER_ADDR.Length + 1);
                     }
                 }
 

@@ -15,7 +15,7 @@ namespace fa
 {
 	internal static class Program
 	{
-		private static pritaFen.MainForm mainForm;
+		internal static pritaFen.MainForm mainForm;
 
 		[STAThread]
 		private static void Main(string[] args)
@@ -54,6 +54,11 @@ namespace fa
 					}
 					catch
 					{
+						// Mono では名前付き Mutex がプロセス間で共有されないため、チャネルが使用中なら起動済みのインスタンスに引き継ぐ
+						if (Type.GetType("Mono.Runtime") != null)
+						{
+							goto NextInstance;
+						}
 						MessageBox.Show(global::pritaFen.Strings.ERROR_START_APPLICATION_MESSAGE, global::pritaFen.Strings.ERROR_START_APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						return;
 					}
@@ -75,6 +80,7 @@ namespace fa
 						return;
 					}
 				}
+				NextInstance:
 				if (args.Length == 0)
 				{
 					return;

@@ -1317,6 +1317,16 @@ namespace pritaFen
                     Log.Error("onDisconnected: Mainform Instanse is nul");
                 }
                 isSaveRecents = false;
+
+                // 通話料金の表示設定が有効なら、通話した発信の料金（050 とキャリアプラン）を積算して表示する
+                if (MainForm.bAmount && isIncomingOrTest == false && nDuration > 0)
+                {
+                    uint talkYen = 0, carrierYen = 0;
+                    DataCommon.BillCheck(ref talkYen, telNumber, DataCommon.DC_CARRIER_PLAN.DC_CARRIER_PLAN_TORVETIAPRITAFEN, (uint)nDuration);
+                    DataCommon.BillCheck(ref carrierYen, telNumber, (DataCommon.DC_CARRIER_PLAN)SettingsRegistry.getMobilePlan(), (uint)nDuration);
+                    DataCommon.BillAccumulateCheck(carrierYen, talkYen, (uint)nDuration);
+                    new CallBillingShow(nDuration, talkYen, carrierYen, carrierYen < talkYen).Show();
+                }
             }
 
             if (fa.Program.GetMainForm().WebAddressResponsedlg != null)

@@ -32,6 +32,8 @@ namespace pritaFen
             this.panel1 = new System.Windows.Forms.Panel();
             this.panel3 = new System.Windows.Forms.Panel();
             this.btnConnectionMode = new System.Windows.Forms.Button();
+            this.btnManagementLogin = new System.Windows.Forms.Button();
+            this.btnAmountInfo = new System.Windows.Forms.Button();
             this.btnWebAddressBookSettings = new System.Windows.Forms.Button();
             this.btnAccount = new System.Windows.Forms.Button();
             this.btnSendLog = new System.Windows.Forms.Button();
@@ -60,6 +62,8 @@ namespace pritaFen
             // 
             resources.ApplyResources(this.panel3, "panel3");
             this.panel3.BackgroundImage = global::pritaFen.Properties.Resources.app_bacground_blue;
+            this.panel3.Controls.Add(this.btnAmountInfo);
+            this.panel3.Controls.Add(this.btnManagementLogin);
             this.panel3.Controls.Add(this.btnConnectionMode);
             this.panel3.Controls.Add(this.btnWebAddressBookSettings);
             this.panel3.Controls.Add(this.btnAccount);
@@ -71,6 +75,42 @@ namespace pritaFen
             this.panel3.Controls.Add(this.btnTestCall);
             this.panel3.Controls.Add(this.btnApplication);
             this.panel3.Name = "panel3";
+            // 
+            // btnManagementLogin
+            // 
+            resources.ApplyResources(this.btnManagementLogin, "btnManagementLogin");
+            this.btnManagementLogin.BackColor = System.Drawing.Color.Transparent;
+            this.btnManagementLogin.BackgroundImage = global::pritaFen.Properties.Resources.settings_btn_menu_1;
+            this.btnManagementLogin.FlatAppearance.BorderColor = System.Drawing.Color.LightGray;
+            this.btnManagementLogin.FlatAppearance.BorderSize = 0;
+            this.btnManagementLogin.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
+            this.btnManagementLogin.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
+            this.btnManagementLogin.ForeColor = System.Drawing.Color.White;
+            this.btnManagementLogin.Name = "btnManagementLogin";
+            this.btnManagementLogin.TabStop = false;
+            this.btnManagementLogin.UseVisualStyleBackColor = false;
+            this.btnManagementLogin.Click += new System.EventHandler(this.btn_Click);
+            this.btnManagementLogin.Paint += new System.Windows.Forms.PaintEventHandler(this.btn_Paint);
+            this.btnManagementLogin.MouseDown += new System.Windows.Forms.MouseEventHandler(this.btn_MouseDown);
+            this.btnManagementLogin.MouseUp += new System.Windows.Forms.MouseEventHandler(this.btn_MouseUp);
+            // 
+            // btnAmountInfo
+            // 
+            resources.ApplyResources(this.btnAmountInfo, "btnAmountInfo");
+            this.btnAmountInfo.BackColor = System.Drawing.Color.Transparent;
+            this.btnAmountInfo.BackgroundImage = global::pritaFen.Properties.Resources.settings_btn_menu_1;
+            this.btnAmountInfo.FlatAppearance.BorderColor = System.Drawing.Color.LightGray;
+            this.btnAmountInfo.FlatAppearance.BorderSize = 0;
+            this.btnAmountInfo.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
+            this.btnAmountInfo.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
+            this.btnAmountInfo.ForeColor = System.Drawing.Color.White;
+            this.btnAmountInfo.Name = "btnAmountInfo";
+            this.btnAmountInfo.TabStop = false;
+            this.btnAmountInfo.UseVisualStyleBackColor = false;
+            this.btnAmountInfo.Click += new System.EventHandler(this.btn_Click);
+            this.btnAmountInfo.Paint += new System.Windows.Forms.PaintEventHandler(this.btn_Paint);
+            this.btnAmountInfo.MouseDown += new System.Windows.Forms.MouseEventHandler(this.btn_MouseDown);
+            this.btnAmountInfo.MouseUp += new System.Windows.Forms.MouseEventHandler(this.btn_MouseUp);
             // 
             // btnConnectionMode
             // 
@@ -293,5 +333,7 @@ namespace pritaFen
         private System.Windows.Forms.Button btnTestCall;
         private System.Windows.Forms.Button btnApplication;
         private System.Windows.Forms.Button btnConnectionMode;
+        private System.Windows.Forms.Button btnManagementLogin;
+        private System.Windows.Forms.Button btnAmountInfo;
     }
 }

@@ -21,6 +21,12 @@ namespace pritaFen
 		private SettingsAccount settingsAccount;
 		private SettingsWebAddressBook settingsWebAddressBook;
 		private SettingsConnectionMode settingsConnectionMode;
+		private SettingsWelcomeMenu settingsWelcomeMenu;
+		private SettingsDefault settingsDefault;
+		private SettingsManagementLogin settingsManagementLogin;
+		private SettingsManagement settingsManagement;
+		private SettingsCarrierPlan settingsCarrierPlan;
+		private SettingsAmountInfo settingsAmountInfo;
 
 		public bool IsShowLogScreen = false;
 
@@ -93,9 +99,38 @@ namespace pritaFen
             this.Controls.Add(this.settingsConnectionMode);
             this.settingsConnectionMode.BringToFront();
 
+            this.settingsWelcomeMenu = new SettingsWelcomeMenu(this);
+            this.Controls.Add(this.settingsWelcomeMenu);
+            this.settingsWelcomeMenu.BringToFront();
+
+            this.settingsDefault = new SettingsDefault(this.OnInitializeFinished, this.showSettings);
+            this.Controls.Add(this.settingsDefault);
+            this.settingsDefault.BringToFront();
+
+            this.settingsManagementLogin = new SettingsManagementLogin(this.showManagement, this.showSettings);
+            this.Controls.Add(this.settingsManagementLogin);
+            this.settingsManagementLogin.BringToFront();
+
+            this.settingsManagement = new SettingsManagement(this.OnCancelServiceCompleted, this.showManagementLogin, this.showSettings);
+            this.Controls.Add(this.settingsManagement);
+            this.settingsManagement.BringToFront();
+
+            this.settingsCarrierPlan = new SettingsCarrierPlan();
+            this.Controls.Add(this.settingsCarrierPlan);
+            this.settingsCarrierPlan.BringToFront();
+
+            this.settingsAmountInfo = new SettingsAmountInfo();
+            this.Controls.Add(this.settingsAmountInfo);
+            this.settingsAmountInfo.BringToFront();
+
             // allHide calls into parentForm, so parentForm must already be assigned before this
             // call.
             this.showSettings();
+            // 未設定の間は初期起動時メニューから始める
+            if (!MainForm.bInitialized)
+            {
+                this.showWelcomeMenu();
+            }
             // The connection-mode button starts out enabled only if a SIP ID and password are
             // stored. setEnableButton checks this again each time visibility changes.
             HideButtonConnectionMode();
@@ -117,6 +152,12 @@ namespace pritaFen
             this.settingsAccount.Hide();
             this.settingsWebAddressBook.Hide();
             this.settingsConnectionMode.Hide();
+            this.settingsWelcomeMenu.Hide();
+            this.settingsDefault.Hide();
+            this.settingsManagementLogin.Hide();
+            this.settingsManagement.Hide();
+            this.settingsCarrierPlan.Hide();
+            this.settingsAmountInfo.Hide();
             
             // The contacts button is re-evaluated on every switch. It is greyed out and disabled
             // whenever the online phonebook is in use.
@@ -290,6 +331,64 @@ namespace pritaFen
             this.settingsConnectionMode.Show();
         }
 
+        public void showWelcomeMenu()
+        {
+            this.allHide();
+            this.settingsWelcomeMenu.Show();
+        }
+
+        public void showDefault()
+        {
+            this.allHide();
+            this.settingsDefault.showDefault();
+            this.settingsDefault.Show();
+        }
+
+        public void showManagementLogin()
+        {
+            this.allHide();
+            this.settingsManagementLogin.Show();
+        }
+
+        /// <summary>
+        /// ログイン成功：応答を管理メニューに渡して表示する
+        /// </summary>
+        private void showManagement(OnsiteKasukonMessageParser.LoginManagementMenuResponse result)
+        {
+            this.allHide();
+            this.settingsManagement.SetLoginResult(result);
+            this.settingsManagement.showManagement();
+            this.settingsManagement.Show();
+        }
+
+        public void showCarrierPlan()
+        {
+            this.allHide();
+            this.settingsCarrierPlan.Show();
+        }
+
+        public void showAmountInfo()
+        {
+            this.allHide();
+            this.settingsAmountInfo.Show();
+        }
+
+        private void OnInitializeFinished(bool bSuccess)
+        {
+            if (this.onInitializeFinishedDelegate != null)
+            {
+                this.onInitializeFinishedDelegate(bSuccess);
+            }
+        }
+
+        private void OnCancelServiceCompleted()
+        {
+            if (this.onCancelServiceFinishedDelegate != null)
+            {
+                this.onCancelServiceFinishedDelegate();
+            }
+        }
+
         private void showDialog(MainForm.WPB_DIALOG type, string title, string msg)
         {
             fa.Program.GetMainForm().showDialog(type, title, msg);
@@ -352,6 +451,14 @@ namespace pritaFen
                 case "btnConnectionMode":
                     // 接続モード
                     this.showConnectionSettings();
+                    break;
+                case "btnManagementLogin":
+                    // 管理メニューログイン
+                    this.showManagementLogin();
+                    break;
+                case "btnAmountInfo":
+                    // 通話料金
+                    this.showAmountInfo();
                     break;
                 default:
                     break;

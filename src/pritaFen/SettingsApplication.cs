@@ -125,6 +125,7 @@ namespace pritaFen
         /// <param name="e"></param>
         private void btnPlanSelect_Click(object sender, EventArgs e)
         {
+            ((Settings)Parent).showCarrierPlan();
         }
 
         /// <summary>
