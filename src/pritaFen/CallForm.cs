@@ -1586,9 +1586,8 @@ namespace pritaFen
         {
             try
             {
-                // Click arrives with MouseEventArgs only from the mouse. Any other source fails
-                // the cast and is ignored, so only left clicks act.
-                if (((MouseEventArgs)e).Button != MouseButtons.Left)
+                // Only mouse clicks are filtered by button (Mono raises Click with plain EventArgs).
+                if (e is MouseEventArgs && ((MouseEventArgs)e).Button != MouseButtons.Left)
                     return;
             }
             catch (Exception ex)

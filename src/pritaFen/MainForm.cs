@@ -160,6 +160,11 @@ namespace pritaFen
         }
 
         /// <summary>
+        /// 2 つ目の起動の呼び出し先を期限切れにしない（Mono はリース時間 0 を無期限として扱わない）
+        /// </summary>
+        public override object InitializeLifetimeService() { return null; }
+
+        /// <summary>
         /// 引数が今月のログ送信パスワードなら、設定画面にログ送信ボタンを出す
         /// </summary>
         private void checkLogSendPassword(string[] args)
@@ -640,7 +645,7 @@ namespace pritaFen
             }
             BeginInvoke((MethodInvoker)delegate
             {
-                CommonDialog dialog = new CommonDialog(LogArchive.Localizer.getString("APPLICATION_NAME"), LogArchive.Localizer.getString("STR_VERSION_UPDATE") + " " + response.strVersion, response.strDownloadURL, response.strDownloadURL, "", "");
+                CommonDialog dialog = new CommonDialog(LogArchive.Localizer.getString("APPLICATION_NAME"), string.Format(LogArchive.Localizer.getString("STR_VERSION_UPDATE"), response.strVersion), response.strDownloadURL, response.strDownloadURL, "", "");
                 dialog.Owner = this;
                 dialog.ShowDialog();
             });

@@ -626,8 +626,8 @@ namespace pritaFen
 		// Control has changed size of the contents layout
 		private void panelList_Layout(object sender, LayoutEventArgs e)
 		{
-			// Always hide vertical scrollbar
-			ShowScrollBar(((Control)sender).Handle, 0, 0);
+			// Always hide vertical scrollbar (only once created: a handle made before the parent's stays off screen on Mono)
+			if (((Control)sender).IsHandleCreated) ShowScrollBar(((Control)sender).Handle, 0, 0);
 		}
 	}
 }
