@@ -13,6 +13,13 @@ onsite-server-addr=http://127.0.0.1:18080
 kasukon-server-addr=http://127.0.0.1:18080
 app-ver-check-url=http://127.0.0.1:18080/pbx/download/upload.xml
 CFG
+# The screens are drawn for "MS UI Gothic"; map it to IPA P Gothic (Debian: fonts-ipafont-gothic).
+export FONTCONFIG_FILE="${TMPDIR:-/tmp}/pritaFen-fonts.conf"
+cat > "$FONTCONFIG_FILE" <<FC
+<?xml version="1.0"?><!DOCTYPE fontconfig SYSTEM "fonts.dtd">
+<fontconfig><include>/etc/fonts/fonts.conf</include>
+<alias binding="same"><family>MS UI Gothic</family><prefer><family>IPAPGothic</family></prefer></alias></fontconfig>
+FC
 export MONO_IOMAP=all CCSTUB_CTL="${CCSTUB_CTL:-${TMPDIR:-/tmp}/pritaFen-cc.ctl}"
 touch "$CCSTUB_CTL"
 mono stubs/OnsiteServer/bin/Debug/net48/OnsiteServer.exe & onsite=$!
