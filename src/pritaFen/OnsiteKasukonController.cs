@@ -798,9 +798,14 @@ namespace pritaFen
             // first so that only one can fire.
             requestTimer_ = new System.Threading.Timer(new TimerCallback(RequestTimeoutCallback), req, REQUEST_TIMEOUT, Timeout.Infinite);
 
+            // Started from the thread pool: a request sent from the UI thread while the previous
+            // response's callback waits in Invoke would otherwise block on Mono until the timeout.
+            HttpWebRequest request = req;
+            ThreadPool.QueueUserWorkItem(delegate
+            {
             try
             {
-                req.BeginGetRequestStream(new AsyncCallback(KasukonWebRequestCallback), bytes);
+                request.BeginGetRequestStream(new AsyncCallback(KasukonWebRequestCallback), bytes);
             }
             catch (Exception e)
             {
@@ -835,6 +840,7 @@ namespace pritaFen
 
                 EndRequestWithError(result, isHttpError);
             }
+            });
         }
 
         private void EndRequestWithError(int result, bool isHttpError)
