@@ -392,7 +392,7 @@ namespace pritaFen
             this.pbHeader.Controls.Add(this.btnIndex);
             this.pbHeader.Controls.Add(this.btnCancel);
             this.pbHeader.Controls.Add(this.btnGroup);
-            this.pbHeader.Image = Properties.Resources.header_background;
+            this.pbHeader.BackgroundImage = Properties.Resources.header_background;
             resources.ApplyResources(this.pbHeader, "pbHeader");
             this.pbHeader.Name = "pbHeader";
             this.pbHeader.TabStop = false;

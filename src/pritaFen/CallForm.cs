@@ -225,6 +225,13 @@ namespace pritaFen
 
         private void stopCallTimer()
         {
+            // WinForms timers are touched on the form's thread only; a far-end hang-up arrives on
+            // the call engine's thread.
+            if (this.InvokeRequired)
+            {
+                this.Invoke((MethodInvoker)stopCallTimer);
+                return;
+            }
             timer1.Stop();
         }
 
@@ -272,6 +279,7 @@ namespace pritaFen
             isConnectTesttelMobile = false;
             mContactId = id;
             isSaveRecents = false;
+            bChangeIncomingName = false;
 
             Log.Trace("CallForm >>");
             Log.Trace("CallForm: callAction = " + callAction);
@@ -1318,15 +1326,7 @@ namespace pritaFen
                 }
                 isSaveRecents = false;
 
-                // 通話料金の表示設定が有効なら、通話した発信の料金（050 とキャリアプラン）を積算して表示する
-                if (MainForm.bAmount && isIncomingOrTest == false && nDuration > 0)
-                {
-                    uint talkYen = 0, carrierYen = 0;
-                    DataCommon.BillCheck(ref talkYen, telNumber, DataCommon.DC_CARRIER_PLAN.DC_CARRIER_PLAN_TORVETIAPRITAFEN, (uint)nDuration);
-                    DataCommon.BillCheck(ref carrierYen, telNumber, (DataCommon.DC_CARRIER_PLAN)SettingsRegistry.getMobilePlan(), (uint)nDuration);
-                    DataCommon.BillAccumulateCheck(carrierYen, talkYen, (uint)nDuration);
-                    new CallBillingShow(nDuration, talkYen, carrierYen, carrierYen < talkYen).Show();
-                }
+                showCallAmount(nDuration);
             }
 
             if (fa.Program.GetMainForm().WebAddressResponsedlg != null)
@@ -1351,6 +1351,23 @@ namespace pritaFen
                     SoundElements.GetInstance().Play(SoundElements.Sound.BT, true);
                     phoneRingTimer.Start();
                     Log.Trace("[" + Thread.CurrentThread.ManagedThreadId + "] CallForm - SoundPlayer.SamplePlay(SoundPlayer.getBTFile(), true) <<< ");
+                });
+            }
+        }
+
+        // 通話料金の表示設定が有効なら、通話した発信の料金（050 とキャリアプラン）を積算して表示する
+        private void showCallAmount(int nDuration)
+        {
+            if (MainForm.bAmount && isIncomingOrTest == false && nDuration > 0)
+            {
+                uint talkYen = 0, carrierYen = 0;
+                DataCommon.BillCheck(ref talkYen, telNumber, DataCommon.DC_CARRIER_PLAN.DC_CARRIER_PLAN_TORVETIAPRITAFEN, (uint)nDuration);
+                DataCommon.BillCheck(ref carrierYen, telNumber, (DataCommon.DC_CARRIER_PLAN)SettingsRegistry.getMobilePlan(), (uint)nDuration);
+                DataCommon.BillAccumulateCheck(carrierYen, talkYen, (uint)nDuration);
+                // Shown on the UI thread: a far-end hang-up arrives on the call engine's thread.
+                fa.Program.GetMainForm().BeginInvoke((MethodInvoker)delegate ()
+                {
+                    new CallBillingShow(nDuration, talkYen, carrierYen, carrierYen < talkYen).Show();
                 });
             }
         }
@@ -1460,6 +1477,7 @@ namespace pritaFen
                     {
                         Log.Error("EndSequence: Mainform Instanse is null");
                     }
+                    showCallAmount(nDuration);
                 }
                 SoundElements.GetInstance().StopAllTone();
             }
@@ -2570,8 +2588,8 @@ namespace pritaFen
             lbTelNumber.Text = strTelNumber;
             lbTelNumber.Refresh();
 
-            // Once UpdateIncomingName has set a name, later number updates leave it alone. The
-            // flag is static, so it applies across forms.
+            // Once UpdateIncomingName has set a name, later number updates of this call leave it
+            // alone. A new call window clears the flag.
             if (!bChangeIncomingName)
             {
                 lbName.Text = Name;

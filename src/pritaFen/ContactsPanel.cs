@@ -440,6 +440,7 @@ namespace pritaFen
             this.Name = "ContactsPanel";
             this.Size = new System.Drawing.Size(320, 446);
             this.ResumeLayout(false);
+            this.PerformLayout();
         }
     }
 }

@@ -86,6 +86,12 @@ namespace pritaFen
             Log.setLogOutput(fileIO.getLogOutput());
             Log.LogOpen();
 
+            // ログ収集の状態と開始時刻（ログ送信画面で On にした時に保存される）
+            bSendLog = SettingsRegistry.getSendLog();
+            DateTime.TryParse(SettingsRegistry.getSendLogTime(), out dtSendLog);
+            Log.setSendLog(bSendLog);
+            if (bSendLog) startLogTimer();
+
             // デバッグ設定（未設定の値は既定値）
             nL1aTimer = Math.Max(fileIO.getL1aTimer(), 0);
             nL2aTimer = fileIO.getL2aTimer();
@@ -179,7 +185,7 @@ namespace pritaFen
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             stopLogTimer();
-            if (confirmUserStateTimer != null) confirmUserStateTimer.Dispose();
+            stopConfirmUserState();
             CallControl.GetInstance().Stop();
             CallControl.GetInstance().Terminate();
             DataCommon.getInstance().cleanup();
@@ -379,6 +385,49 @@ namespace pritaFen
                 DataCommon.getInstance().setRecents(time.ToString("yyyy-MM-dd HH:mm"), DataCommon.DC_RECENTS_DIR.DC_RECENTS_DIR_RECV, type, 0, number, 0, -1);
             }
             setRecents();
+            // 通話画面と同じく、保存した履歴を Web 電話帳へ送る
+            if (WebPhonebookController.GetInstance(WebPhonebookController.WebPhonebookAction.ACTION_GETNAME).isUseAddressBook())
+            {
+                WebPhonebookController.GetInstance(WebPhonebookController.WebPhonebookAction.ACTION_UPLOAD_RECENT).UploadRecentsRequest(onUploadRecent, onErrorUploadRecent, true);
+            }
+        }
+
+        private void onUploadRecent(WebPhonebookController.UploadRecentState state)
+        {
+            BeginInvoke((MethodInvoker)delegate
+            {
+                int progress = WebPhonebookController.GetInstance(WebPhonebookController.WebPhonebookAction.ACTION_UPLOAD_RECENT).GetProgress();
+                if (state == WebPhonebookController.UploadRecentState.UPLOADING)
+                {
+                    showDialog(WPB_DIALOG.UPLOADING, LogArchive.Localizer.getString("STR_WPB_UPLOAD_HISTORY_TITLE"), LogArchive.Localizer.getString("STR_WPB_UPLOAD_HISTORY_MESSAGE"));
+                    SettingWPBUpdateUploadState(false);
+                }
+                else if (state == WebPhonebookController.UploadRecentState.DELETING)
+                {
+                    UpdateProgressDialog(progress);
+                }
+                else
+                {
+                    setRecents();
+                    UpdateProgressDialog(progress);
+                    CloseDialog(WPB_DIALOG.UPLOADING, false);
+                    SettingWPBUpdateUploadState(true);
+                }
+            });
+        }
+
+        private void onErrorUploadRecent(int nErrorCode, bool isRetrying)
+        {
+            BeginInvoke((MethodInvoker)delegate
+            {
+                CloseDialog(WPB_DIALOG.UPLOADING, false);
+                SettingWPBUpdateUploadState(true);
+                if (!isRetrying)
+                {
+                    showDialog(WPB_DIALOG.UPLOAD_ERROR, LogArchive.Localizer.getString("STR_WPB_UPLOAD_HISTORY_TITLE"),
+                        LogArchive.Localizer.getString(WebPhonebookController.GetInstance(WebPhonebookController.WebPhonebookAction.ACTION_UPLOAD_RECENT).getWPBErrorCode(nErrorCode)));
+                }
+            });
         }
 
         /// <summary>
@@ -478,6 +527,7 @@ namespace pritaFen
             DataCommon.getInstance().ConfigSetValue(LogArchive.SettingKeys.SIP_ID, "");
             DataCommon.getInstance().ConfigSetValue(LogArchive.SettingKeys.SIP_PASSWORD, "");
             CallControl.GetInstance().Stop();
+            stopConfirmUserState();
             settings.showWelcomeMenu();
         }
 
@@ -524,6 +574,8 @@ namespace pritaFen
             if (index == 0) keypad.setFocus();
             else if (index == 2) contacts.UpdateWebPhonebookStatus();
             else if (index == 3) favorites.UpdateWebPhonebookStatus();
+            // 未設定の間は、設定タブを開くたびに初期起動時メニューから始める（Settings の生成時と同じ）
+            else if (index == 4 && !bInitialized) settings.showWelcomeMenu();
         }
 
         private void tabButton_Click(object sender, EventArgs e)
@@ -608,6 +660,7 @@ namespace pritaFen
         {
             int interval;
             if (!int.TryParse(fileIO.getConfirmUserStateInterval(), out interval) || interval <= 0) interval = OnsiteKasukonController.CONFIRM_USER_STATE_INTERVAL;
+            stopConfirmUserState();
             confirmUserStateTimer = new System.Threading.Timer(delegate
             {
                 OnsiteKasukonMessageParser.ConfirmUserStatusRequest request = new OnsiteKasukonMessageParser.ConfirmUserStatusRequest();
@@ -618,12 +671,30 @@ namespace pritaFen
             }, null, now ? 0 : interval * 1000L, interval * 1000L);
         }
 
+        private void stopConfirmUserState()
+        {
+            if (confirmUserStateTimer != null) confirmUserStateTimer.Dispose();
+            confirmUserStateTimer = null;
+        }
+
         private void onConfirmUserStatus(OnsiteKasukonMessageParser.ConfirmUserStatusResponse response)
         {
             // エラーはメッセージ解析側で表示済み
-            if (response.nHTTTErrorCode == 0 && response.resCd == OnsiteKasukonMessageParser.RESPONSE_CODE_SUCCESS && !string.IsNullOrEmpty(response.accessDTime))
+            if (response.nHTTTErrorCode != 0 || response.resCd != OnsiteKasukonMessageParser.RESPONSE_CODE_SUCCESS) return;
+            if (!string.IsNullOrEmpty(response.accessDTime))
             {
                 DataCommon.getInstance().TimeInitialize(response.accessDTime);
+            }
+            // 解約済みなら初期設定時と同じ案内を出し、確認を止めて未設定に戻す
+            if (response.cancelUm == "3")
+            {
+                BeginInvoke((MethodInvoker)delegate
+                {
+                    CommonDialog dialog = new CommonDialog(LogArchive.Localizer.getString("APPLICATION_NAME"), LogArchive.Localizer.getString("N0000_Contract_Canceled_IF3_25_Initialize_Finished"), LogArchive.Localizer.getString("STR_C_OK"));
+                    dialog.Owner = this;
+                    dialog.ShowDialog();
+                    onCancelServiceFinished();
+                });
             }
         }
 
@@ -647,7 +718,7 @@ namespace pritaFen
             {
                 CommonDialog dialog = new CommonDialog(LogArchive.Localizer.getString("APPLICATION_NAME"), string.Format(LogArchive.Localizer.getString("STR_VERSION_UPDATE"), response.strVersion), response.strDownloadURL, response.strDownloadURL, "", "");
                 dialog.Owner = this;
-                dialog.ShowDialog();
+                if (dialog.ShowDialog() == DialogResult.Yes) System.Diagnostics.Process.Start(response.strDownloadURL);
             });
         }
 

@@ -37,6 +37,7 @@ namespace pritaFen
             this.cb_Carrier.Items.Add(LogArchive.Localizer.getString("STR_S6_9_9"));
             this.cb_Carrier.Items.Add(LogArchive.Localizer.getString("STR_S6_9_10"));
             this.cb_Carrier.Items.Add(LogArchive.Localizer.getString("STR_S6_9_11"));
+            this.cb_Carrier.EndUpdate();
 
             int plan = SettingsRegistry.getMobilePlan();
 

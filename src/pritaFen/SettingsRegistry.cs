@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using Microsoft.Win32;
 
@@ -49,7 +50,9 @@ namespace pritaFen
             setValue(name, value ? 1 : 0);
         }
 
+        public static bool getSendLog() { return getBool("SendLog", false); }
         public static void setSendLog(bool b) { setBool("SendLog", b); }
+        public static string getSendLogTime() { return getString("SendLogTime", ""); }
         public static void setSendLogTime(string s) { setValue("SendLogTime", s); }
         public static void setSubIndex(int i) { setValue("SubIndex", i); }
         public static void setTabIndex(int i) { setValue("TabIndex", i); }
@@ -57,7 +60,11 @@ namespace pritaFen
         public static void setRingtone(bool b) { setBool("Ringtone", b); }
         public static string getFileRinging() { return getString("FileRinging", ""); }
         public static int getFileHold() { return getInt("FileHold", (int)Hold.MENUETT); }
-        public static void setFileHold(int i) { setValue("FileHold", i); }
+        public static void setFileHold(int i)
+        {
+            setValue("FileHold", i);
+            SoundElements.GetInstance().HoldFilePathIndex = i;
+        }
         public static string getOutDevice() { return getString("OutDevice", ""); }
         public static void setOutDevice(string s) { setValue("OutDevice", s); }
         public static string getInDevice() { return getString("InDevice", ""); }
@@ -82,12 +89,13 @@ namespace pritaFen
         public static void setDcId(string s) { setValue("DcId", s); }
 
         /// <summary>
-        /// 着信音ファイルの保存（0 = 成功）
+        /// 着信音ファイルの保存（0 = 成功）。ファイルが無ければ保存せず、着信音も変えない
         /// </summary>
         public static int setFileRinging(string s)
         {
             try
             {
+                SoundElements.GetInstance().RingToneFilePath = s;
                 setValue("FileRinging", s);
                 return 0;
             }
@@ -102,7 +110,7 @@ namespace pritaFen
         /// </summary>
         public static string getInstallPath()
         {
-            return getString("InstallPath", "\"" + Application.ExecutablePath.Replace('/', '\\') + "\"");
+            return getString("InstallPath", "\"" + Path.GetDirectoryName(Application.ExecutablePath) + "\\" + Path.GetFileName(Application.ExecutablePath) + "\"");
         }
 
         /// <summary>

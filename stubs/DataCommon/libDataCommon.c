@@ -29,7 +29,9 @@
  *   Email3Label,Email3. Import appends contacts; empty phone/e-mail slots are skipped. No pictures/groups.
  * - Billing: one counter set per calendar month (local clock). DCBillAccumulateCheck(total, tenTimeYen,
  *   sec) adds one call, sec seconds, tenTimeYen to the charged total and total - tenTimeYen (if positive)
- *   to the saving ("advantage"); amounts are tenths of a yen.
+ *   to the saving ("advantage"); amounts are tenths of a yen. DCBillCheck prices a call per started 30 s:
+ *   40 (4 yen) on the 050 plan (1001), 200 (20 yen) on every carrier plan (2000-5001), nothing to a
+ *   toll-free number; another plan is INVALID_PARAM.
  */
 #define _GNU_SOURCE
 #include <errno.h>
@@ -238,6 +240,7 @@ static int load(void)
     int r = OK;
     if (!(F = fopen(path, "rb"))) {
         if (errno != ENOENT) return DATABASE_ERROR;
+        bad = 0;
         for (int k = 0; k < 3; k++) vins(&grp, k, rnew((int[]){ ALL, FREE, STANDALONE }[k], 0, 0)), ((Rec *)grp.p[k])->v[ID] = k + 1;
         next[NC] = next[NP] = next[NE] = next[NR] = 1; next[NG] = 4;
         r = save();
@@ -883,6 +886,13 @@ static Rec *bill(unsigned ago, int make)
     b->v[0] = m;
     vins(&bil, bil.n, b);
     return b;
+}
+int DCBillCheck(uint32_t *amount, const char *number, int32_t plan, uint32_t sec)
+{
+    int rate = plan == 1001 ? 40 : plan >= 2000 && plan <= 5001 ? 200 : -1;
+    if (!amount || rate < 0) return INVALID_PARAM;
+    *amount = isfree(number) ? 0 : (sec + 29) / 30 * rate;
+    return OK;
 }
 int DCBillAccumulateCheck(uint32_t total, uint32_t tenTimeYen, uint32_t sec)
 {

@@ -134,6 +134,15 @@ namespace pritaFen.Tests
         }
 
         [Fact]
+        public void TheHistorysContactPickerListsEveryContactOnItsFirstOpening()
+        {
+            foreach (string n in new[] { "Abe", "Baba", "Chiba" }) AddContact(n);
+            RecentsContactAdd picker = Show(new RecentsContactAdd());
+            Control panel = All<ContactsPanel>(picker).Single();
+            Assert.Equal(panel.ClientSize, panel.Controls.Find("panelList", true)[0].Size);
+        }
+
+        [Fact]
         public void TypingInTheSearchBarKeepsOnlyTheMatchingContacts()
         {
             AddContact("Tanaka");

@@ -87,6 +87,14 @@ namespace pritaFen.Tests
             Assert.Equal(OK, dc.initialize());
             Assert.True(File.Exists(DatFile() + ".bak"));
             Assert.Equal(3, dc.ContactBookGetGroupCount());
+
+            // what is entered into the recovered store is there at the next start
+            Assert.Equal(OK, dc.ConfigSetValue(LogArchive.SettingKeys.SIP_ID, "200"));
+            dc.cleanup();
+            Assert.Equal(OK, dc.initialize());
+            StringBuilder sb = new StringBuilder(8);
+            Assert.Equal(OK, dc.ConfigGetValue(LogArchive.SettingKeys.SIP_ID, sb, sb.Capacity));
+            Assert.Equal("200", sb.ToString());
         }
 
         [Fact]
@@ -328,6 +336,19 @@ namespace pritaFen.Tests
             Assert.Equal(new uint[] { 1, 65, 77, 123 }, new[] { n, d, a, t });
             Assert.Equal(OK, DataCommon.BillGetCumulativeChecks(1, ref n, ref d, ref a, ref t));
             Assert.Equal(0u, n + d + a + t);
+        }
+
+        [Fact]
+        public void ACallIsPricedPerStartedHalfMinuteOnItsPlanAndTollFreeCallsCostNothing()
+        {
+            uint yen = 9;
+            Assert.Equal(OK, DataCommon.BillCheck(ref yen, "0312345678", DC_CARRIER_PLAN.DC_CARRIER_PLAN_TORVETIAPRITAFEN, 31));
+            Assert.Equal(80u, yen);
+            Assert.Equal(OK, DataCommon.BillCheck(ref yen, "0312345678", DC_CARRIER_PLAN.DC_CARRIER_PLAN_AU_S, 30));
+            Assert.Equal(200u, yen);
+            Assert.Equal(OK, DataCommon.BillCheck(ref yen, "0120123456", DC_CARRIER_PLAN.DC_CARRIER_OTHER, 300));
+            Assert.Equal(0u, yen);
+            Assert.Equal(DC_RESULT.DC_RESULT_INVALID_PARAM, DataCommon.BillCheck(ref yen, "0312345678", (DC_CARRIER_PLAN)7, 30));
         }
     }
 }

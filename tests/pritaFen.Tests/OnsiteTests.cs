@@ -316,6 +316,18 @@ namespace pritaFen.Tests
         }
 
         [Fact]
+        public void AContractCancelledSinceTheLastStartIsNoticedByTheStartUpCheck()
+        {
+            StartSetup(Number, Password);
+            FinishSetup();
+            account.Cancelled = true;
+            Ui(() => typeof(MainForm).GetMethod("startConfirmUserState", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(main, new object[] { true }));
+            Until(() => !MainForm.bInitialized);
+            Assert.Equal(LogArchive.Localizer.getString("N0000_Contract_Canceled_IF3_25_Initialize_Finished"), dialogs.Last());
+            Assert.Equal("0", Config(LogArchive.SettingKeys.INITIALIZED_STATUS));
+        }
+
+        [Fact]
         public void AnExpiredSessionLeadsBackToTheLogin()
         {
             server.SessionTimeout = TimeSpan.Zero;
