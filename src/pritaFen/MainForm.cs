@@ -100,7 +100,7 @@ namespace pritaFen
             usTestcallServerPort = fileIO.getTestServerPort();
             nTestRecordtimer = fileIO.getTestRecordtimer() > 0 ? fileIO.getTestRecordtimer() : 10;
             nTestPlaytimer = fileIO.getTestPlaytimer() > 0 ? fileIO.getTestPlaytimer() : 12;
-            strVersionNo = fileIO.getAppVersion() != "" ? fileIO.getAppVersion() : Assembly.GetExecutingAssembly().GetName().Version.ToString();
+            strVersionNo = fileIO.getAppVersion() != "" ? fileIO.getAppVersion() : Assembly.GetExecutingAssembly().GetName().Version.ToString(3);
             strVersionCheckUrl = fileIO.getAppVersionCheckUrl();
             strLogMailAddress = fileIO.getLogMail();
             OnsiteKasukonController.GetInstance().SetOnsiteKasukonParams(fileIO.getOnsiteServerAddress(), fileIO.getKasukonServerAddress());

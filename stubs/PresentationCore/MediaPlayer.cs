@@ -1,5 +1,6 @@
-// Stand-in for System.Windows.Media.MediaPlayer (absent in Mono): only the members CallForm uses; plays .wav files through System.Media.SoundPlayer.
+// Stand-in for System.Windows.Media.MediaPlayer (absent in Mono): only the members CallForm uses; plays .wav files through System.Media.SoundPlayer and ends after the file's length.
 using System;
+using System.IO;
 using System.Media;
 using System.Threading;
 
@@ -31,16 +32,24 @@ namespace System.Windows.Media
                 if (mine == generation && MediaEnded != null)
                     MediaEnded(this, EventArgs.Empty);
             };
+            // Played in the background and ended after the file's own length: Mono's PlaySync never
+            // returns where there is no sound device.
             Thread t = new Thread(() =>
             {
+                SoundPlayer p = null;
                 try
                 {
-                    player = new SoundPlayer(path);
-                    player.PlaySync();
+                    p = player = new SoundPlayer(path);
+                    p.Load();
+                    int ms = Length(path);
+                    p.Play();
+                    Thread.Sleep(ms);
                 }
                 catch (Exception)
                 {
                 }
+                if (p != null)
+                    p.Stop();
                 if (context != null)
                     context.Post(ended, null);
                 else
@@ -48,6 +57,20 @@ namespace System.Windows.Media
             });
             t.IsBackground = true;
             t.Start();
+        }
+
+        /// <summary>Milliseconds of sound in a PCM .wav file: the "data" chunk's size over the byte rate.</summary>
+        private static int Length(string path)
+        {
+            using (BinaryReader r = new BinaryReader(File.OpenRead(path)))
+            {
+                r.BaseStream.Position = 28;
+                int byteRate = r.ReadInt32();
+                r.BaseStream.Position = 12;
+                while (new string(r.ReadChars(4)) != "data")
+                    r.BaseStream.Position += r.ReadInt32();
+                return (int)(r.ReadUInt32() * 1000L / byteRate);
+            }
         }
 
         public void Stop()
