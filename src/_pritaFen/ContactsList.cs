@@ -287,7 +287,7 @@ namespace pritaFen
         // リンククリック
         private void onLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start("www.google.com");
+            CustomMethod.OpenUrl("www.google.com");
         }
 
         protected override void Dispose(bool disposing)

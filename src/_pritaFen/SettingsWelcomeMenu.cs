@@ -58,12 +58,12 @@ namespace pritaFen
             }
             else if (name == "btnAbout")
             {
-                // Process.Start with a URL opens it through the shell's default browser.
-                System.Diagnostics.Process.Start(HELP_URI);
+                // The URL opens in the default browser.
+                CustomMethod.OpenUrl(HELP_URI);
             }
             else if (name == "btnSubscribe")
             {
-                System.Diagnostics.Process.Start(SUBSCRIBE_URI);
+                CustomMethod.OpenUrl(SUBSCRIBE_URI);
             }
         }
 

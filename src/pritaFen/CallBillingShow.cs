@@ -176,7 +176,7 @@ namespace pritaFen
         /// </summary>
         private void linkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start("http://www.service.example/profit/");
+            CustomMethod.OpenUrl("http://www.service.example/profit/");
         }
 
     }

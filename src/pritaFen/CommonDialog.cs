@@ -124,7 +124,7 @@ namespace pritaFen
             // _linkUrl stays empty unless the link constructor got link text.
             if (_linkUrl != "")
             {
-                Process.Start(_linkUrl);
+                CustomMethod.OpenUrl(_linkUrl);
             }
         }
 

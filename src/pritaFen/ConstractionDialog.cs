@@ -145,7 +145,7 @@ namespace pritaFen
         {
             if (m_url != "")
             {
-                System.Diagnostics.Process.Start(m_url);
+                CustomMethod.OpenUrl(m_url);
             }
         }
     }

@@ -1,3 +1,5 @@
+using System;
+using System.Diagnostics;
 using System.Linq;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -10,6 +12,15 @@ namespace pritaFen
         {
             var children = control.Controls.OfType<T>();
             return children.SelectMany(c => c.GetChildControls<T>()).Concat(children);
+        }
+
+        /// <summary>
+        /// URL を既定のブラウザで開く。Mono の Process.Start(url) は xdg-open を見つけても起動しないため、xdg-open に直接渡す
+        /// </summary>
+        public static void OpenUrl(string url)
+        {
+            if (Type.GetType("Mono.Runtime") != null) Process.Start("xdg-open", "\"" + url + "\"");
+            else Process.Start(url);
         }
     }
 

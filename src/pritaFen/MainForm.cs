@@ -718,7 +718,7 @@ namespace pritaFen
             {
                 CommonDialog dialog = new CommonDialog(LogArchive.Localizer.getString("APPLICATION_NAME"), string.Format(LogArchive.Localizer.getString("STR_VERSION_UPDATE"), response.strVersion), response.strDownloadURL, response.strDownloadURL, "", "");
                 dialog.Owner = this;
-                if (dialog.ShowDialog() == DialogResult.Yes) System.Diagnostics.Process.Start(response.strDownloadURL);
+                if (dialog.ShowDialog() == DialogResult.Yes) CustomMethod.OpenUrl(response.strDownloadURL);
             });
         }
 

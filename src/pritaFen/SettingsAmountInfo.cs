@@ -196,7 +196,7 @@ namespace pritaFen
        /// <param name="e"></param>
         private void btnOtokuLink_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("http://www.offers.example/profit/index.html");
+            CustomMethod.OpenUrl("http://www.offers.example/profit/index.html");
         }
 
         /// <summary>

@@ -35,7 +35,7 @@ namespace pritaFen
         {
             if ((e.Link.LinkData != null) && !String.IsNullOrEmpty((string)e.Link.LinkData))
             {
-                Process.Start(e.Link.LinkData as string);
+                CustomMethod.OpenUrl(e.Link.LinkData as string);
             }
         }
     }
