@@ -333,6 +333,7 @@ namespace pritaFen
                 {
                     favoritesAddContact = new FavoritesAddContact(this);
                     this.Controls.Add(favoritesAddContact);
+                    favoritesAddContact.Hide();
                 }
                 favoritesAddContact.Show();
                 favoritesAddContact.BringToFront();

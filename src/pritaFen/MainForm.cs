@@ -574,8 +574,8 @@ namespace pritaFen
             if (index == 0) keypad.setFocus();
             else if (index == 2) contacts.UpdateWebPhonebookStatus();
             else if (index == 3) favorites.UpdateWebPhonebookStatus();
-            // 未設定の間は、設定タブを開くたびに初期起動時メニューから始める（Settings の生成時と同じ）
-            else if (index == 4 && !bInitialized) settings.showWelcomeMenu();
+            // 未設定の間は、設定タブを開くたびに初期起動時メニューから始める（Settings の生成時と同じ）。設定の途中（bControlLogin）はその画面のまま
+            else if (index == 4 && !bInitialized && !bControlLogin) settings.showWelcomeMenu();
         }
 
         private void tabButton_Click(object sender, EventArgs e)

@@ -344,6 +344,7 @@ namespace pritaFen
 				this.contactAdd = new RecentsContactAdd();
 				this.contactAdd.Changed += new RecentsContactAdd.ChangeEventHandler(this.contact_Changed);
 				base.Controls.Add(this.contactAdd);
+				this.contactAdd.Hide();
 			}
 			RecentsDetail recentsDetail = (RecentsDetail)sender;
 			string number = MainForm.editCallNumber(recentsDetail.getNumber());

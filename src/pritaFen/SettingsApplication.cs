@@ -44,8 +44,9 @@ namespace pritaFen
 
             // 呼出金額の初期値
             MainForm.bAmount = false;
-            // The field always starts false here. The handler flips the stored registry value, not
-            // this field, so after the first change the two follow the registry.
+            // The field always starts false here and is written back, so the handler's flip of the
+            // stored value follows the switch.
+            SettingsRegistry.setAmount(MainForm.bAmount);
             toggleAmount.initialize("", "", MainForm.bAmount);
             toggleAmount.Changed += toggleAmount_Changed;
 

@@ -16,6 +16,7 @@ namespace pritaFen
         private string m_tel;
         private string m_password;
         private bool m_second;
+        private bool m_closed;
         private SettingsSignup.SettingsSignup_OnConfirmAuthenticationStatusSuccess m_OnSuccess;
         private SettingsSignup.OnMoveToSettingsDelegate m_OnMoveToSettings;
 
@@ -69,8 +70,8 @@ namespace pritaFen
         {
             this.BeginInvoke(new MethodInvoker(() =>
             {
-                // 戻るで閉じた後の応答は捨てる
-                if (!this.Visible)
+                // 戻るで閉じた後の応答は捨てる（別のタブを開いている間の応答は捨てない）
+                if (this.m_closed)
                 {
                     return;
                 }
@@ -102,6 +103,7 @@ namespace pritaFen
 
         private void MoveToSettings()
         {
+            this.m_closed = true;
             this.Hide();
             if (this.m_OnMoveToSettings != null)
             {

@@ -68,7 +68,10 @@ namespace System.Windows.Media
                 int byteRate = r.ReadInt32();
                 r.BaseStream.Position = 12;
                 while (new string(r.ReadChars(4)) != "data")
-                    r.BaseStream.Position += r.ReadInt32();
+                {
+                    int size = r.ReadInt32();
+                    r.BaseStream.Seek(size + (size & 1), SeekOrigin.Current);   // RIFF pads odd chunks
+                }
                 return (int)(r.ReadUInt32() * 1000L / byteRate);
             }
         }

@@ -90,6 +90,18 @@ namespace pritaFen.Tests
         }
 
         [Fact]
+        public void TheAddScreensLongListScrollsToItsLastContactOnItsFirstOpening()
+        {
+            Favorites favorites = ShowFavorites();
+            for (int i = 1; i <= 15; i++) AddContact("N" + i.ToString("00"));
+            Click(favorites, "btnAdd");
+            Panel list = (Panel)All<FavoritesAddContact>(favorites).Single().Controls.Find("panelList", true)[0];
+            ContactsItem last = All<ContactsItem>(list).OrderBy(r => r.Top).Last();
+            list.AutoScrollPosition = new System.Drawing.Point(0, last.Top);
+            Assert.InRange(last.Bottom, 1, list.ClientSize.Height);
+        }
+
+        [Fact]
         public void AddingAFavoriteFromAGroupListsOnlyTheGroupsContacts()
         {
             Favorites favorites = ShowFavorites();

@@ -353,6 +353,14 @@ namespace pritaFen.Tests
         }
 
         [Fact]
+        public void AfterARestartOneClickOnTheChargeSwitchTurnsTheChargePopupOn()
+        {
+            SettingsRegistry.setAmount(true);
+            Ui(() => ContactsTests.Click(new SettingsApplication().Controls.Find("toggleAmount", true)[0]));
+            Assert.True(MainForm.bAmount);
+        }
+
+        [Fact]
         public void AmountInfoOpensFromTheSettingsMenu()
         {
             Click(settings, "btnAmountInfo");
