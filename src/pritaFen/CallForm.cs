@@ -2910,7 +2910,7 @@ namespace pritaFen
 
         #region UploadRecentMethods
 
-        private void WPBUploadRecents()
+        internal static void WPBUploadRecents()
         {
             if (WebPhonebookController.GetInstance(WebPhonebookController.WebPhonebookAction.ACTION_GETNAME).isUseAddressBook())
             {
@@ -2939,7 +2939,7 @@ namespace pritaFen
         /// updates the progress. Any other state refreshes history, closes the dialog and allows
         /// uploads again.
         /// </summary>
-        private void onUploadRecent(WebPhonebookController.UploadRecentState state)
+        private static void onUploadRecent(WebPhonebookController.UploadRecentState state)
         {
             if (state == WebPhonebookController.UploadRecentState.UPLOADING)
             {
@@ -2975,7 +2975,7 @@ namespace pritaFen
         /// <summary>
         /// A retry keeps quiet. Only the final failure shows the mapped error text.
         /// </summary>
-        private void onErrorUploadRecentMain(int nErrorCode, bool isRetring)
+        private static void onErrorUploadRecentMain(int nErrorCode, bool isRetring)
         {
             closeDialog(MainForm.WPB_DIALOG.UPLOADING);
             fa.Program.GetMainForm().SettingWPBUpdateUploadState(true);
@@ -2990,7 +2990,7 @@ namespace pritaFen
         /// Upload errors may arrive off the UI thread, so they are moved onto the main form's
         /// thread.
         /// </summary>
-        private void onErrorUploadRecent(int nErrorCode, bool isRetring)
+        private static void onErrorUploadRecent(int nErrorCode, bool isRetring)
         {
             if (fa.Program.GetMainForm().InvokeRequired)
             {
@@ -3003,17 +3003,17 @@ namespace pritaFen
             onErrorUploadRecentMain(nErrorCode, isRetring);
         }
 
-        private void showDialog(MainForm.WPB_DIALOG dialog, string title, string message)
+        private static void showDialog(MainForm.WPB_DIALOG dialog, string title, string message)
         {
             fa.Program.GetMainForm().showDialog(dialog, title, message);
         }
 
-        private void closeDialog(MainForm.WPB_DIALOG dialog)
+        private static void closeDialog(MainForm.WPB_DIALOG dialog)
         {
             fa.Program.GetMainForm().CloseDialog(dialog, false);
         }
 
-        private void updateProgressDialog(int progress)
+        private static void updateProgressDialog(int progress)
         {
             fa.Program.GetMainForm().UpdateProgressDialog(progress);
         }

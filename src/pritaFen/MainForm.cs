@@ -386,48 +386,7 @@ namespace pritaFen
             }
             setRecents();
             // 通話画面と同じく、保存した履歴を Web 電話帳へ送る
-            if (WebPhonebookController.GetInstance(WebPhonebookController.WebPhonebookAction.ACTION_GETNAME).isUseAddressBook())
-            {
-                WebPhonebookController.GetInstance(WebPhonebookController.WebPhonebookAction.ACTION_UPLOAD_RECENT).UploadRecentsRequest(onUploadRecent, onErrorUploadRecent, true);
-            }
-        }
-
-        private void onUploadRecent(WebPhonebookController.UploadRecentState state)
-        {
-            BeginInvoke((MethodInvoker)delegate
-            {
-                int progress = WebPhonebookController.GetInstance(WebPhonebookController.WebPhonebookAction.ACTION_UPLOAD_RECENT).GetProgress();
-                if (state == WebPhonebookController.UploadRecentState.UPLOADING)
-                {
-                    showDialog(WPB_DIALOG.UPLOADING, LogArchive.Localizer.getString("STR_WPB_UPLOAD_HISTORY_TITLE"), LogArchive.Localizer.getString("STR_WPB_UPLOAD_HISTORY_MESSAGE"));
-                    SettingWPBUpdateUploadState(false);
-                }
-                else if (state == WebPhonebookController.UploadRecentState.DELETING)
-                {
-                    UpdateProgressDialog(progress);
-                }
-                else
-                {
-                    setRecents();
-                    UpdateProgressDialog(progress);
-                    CloseDialog(WPB_DIALOG.UPLOADING, false);
-                    SettingWPBUpdateUploadState(true);
-                }
-            });
-        }
-
-        private void onErrorUploadRecent(int nErrorCode, bool isRetrying)
-        {
-            BeginInvoke((MethodInvoker)delegate
-            {
-                CloseDialog(WPB_DIALOG.UPLOADING, false);
-                SettingWPBUpdateUploadState(true);
-                if (!isRetrying)
-                {
-                    showDialog(WPB_DIALOG.UPLOAD_ERROR, LogArchive.Localizer.getString("STR_WPB_UPLOAD_HISTORY_TITLE"),
-                        LogArchive.Localizer.getString(WebPhonebookController.GetInstance(WebPhonebookController.WebPhonebookAction.ACTION_UPLOAD_RECENT).getWPBErrorCode(nErrorCode)));
-                }
-            });
+            CallForm.WPBUploadRecents();
         }
 
         /// <summary>
