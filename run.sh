@@ -12,6 +12,8 @@ app=src/bin/Debug/net48
 onsite-server-addr=http://127.0.0.1:18080
 kasukon-server-addr=http://127.0.0.1:18080
 app-ver-check-url=http://127.0.0.1:18080/pbx/download/upload.xml
+test-addr=127.0.0.1
+test-port=5060
 CFG
 # The screens are drawn for "MS UI Gothic"; map it to IPA P Gothic (Debian: fonts-ipafont-gothic).
 export FONTCONFIG_FILE="${TMPDIR:-/tmp}/pritaFen-fonts.conf"

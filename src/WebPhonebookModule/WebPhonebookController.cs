@@ -329,7 +329,7 @@ namespace WebPhonebookModule
                     default: return WPB_RESULT_CONNECTION_FAILED;
                 }
             }
-            catch (Exception e) when (e is UriFormatException || e is NotSupportedException)
+            catch (Exception e) when (e is UriFormatException || e is NotSupportedException || e is InvalidCastException)
             {
                 return WPB_RESULT_INVALID_URL;
             }

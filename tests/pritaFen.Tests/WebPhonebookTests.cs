@@ -71,6 +71,7 @@ namespace pritaFen.Tests
         [InlineData(null, "wrong", "WPB_E9001")]
         [InlineData(UNREACHABLE, "wpbpass01", "WPB_E9814")]
         [InlineData("http://", "wpbpass01", "WPB_E9810")]
+        [InlineData("", "wpbpass01", "WPB_E9810")]
         public void FailedLoginMapsToItsMessageKey(string url, string password, string key)
         {
             int result = Login(url ?? server.Url, password);
