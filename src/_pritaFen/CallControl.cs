@@ -794,23 +794,23 @@ namespace pritaFen
 			// delegate alive. Storing each wrapper in an instance field of the static singleton
 			// keeps it reachable for as long as the process runs. If these were locals, the
 			// garbage collector could free a delegate while native code still calls through its
-			// pointer. Calling Initialize again replaces the fields, so the previous wrappers
-			// become collectable.
-			this.nativeRegisterState = new CallControl.PFChangeRegisterStateDelegate(this.OnRegisterState);
+			// pointer. Calling Initialize again reuses the existing wrappers, so pointers the
+			// native module already holds stay valid.
+			this.nativeRegisterState = this.nativeRegisterState ?? new CallControl.PFChangeRegisterStateDelegate(this.OnRegisterState);
 			// This wraps OnCallState rather than the application's delegate, so the pointer handed
 			// to native code never changes when SetDelegate is called again. OnCallState reads the
 			// PFChangeCallState field each time it runs, so it always forwards to the most recent
 			// handler.
-			this.nativeCallState = new CallControl.PFChangeCallStateDelegate(this.OnCallState);
+			this.nativeCallState = this.nativeCallState ?? new CallControl.PFChangeCallStateDelegate(this.OnCallState);
 			// This wraps OnTestCallError. OnTestCallError forwards to PFTestCallError, which must
 			// be non-null before any test call starts.
-			this.nativeTestCallError = new CallControl.PFTestCallErrorDelegate(this.OnTestCallError);
+			this.nativeTestCallError = this.nativeTestCallError ?? new CallControl.PFTestCallErrorDelegate(this.OnTestCallError);
 			// This wraps OnRecordingError. OnRecordingError forwards to PFTestRecordingError,
 			// which must be non-null before any recording starts.
-			this.nativeTestRecordingError = new CallControl.PFTestRecordingErrorDelegate(this.OnRecordingError);
+			this.nativeTestRecordingError = this.nativeTestRecordingError ?? new CallControl.PFTestRecordingErrorDelegate(this.OnRecordingError);
 			// This wraps OnDebugLog. Log lines can arrive as soon as CCInitialize runs, so
 			// PFDebugLog must already be set when this method is called.
-			this.nativeDebugLog = new CallControl.PFDebugLogDelegate(this.OnDebugLog);
+			this.nativeDebugLog = this.nativeDebugLog ?? new CallControl.PFDebugLogDelegate(this.OnDebugLog);
 			Log.Trace("CCInitialize>>");
 			// All five pointers are passed in one call, and the return value is one of the CCERR_*
 			// codes. CCERR_INITIALIZED (11) means the module was already initialized. The caller
