@@ -12,6 +12,7 @@ namespace pritaFen
 
         private int _id;
         private int _index;
+        private bool _checked;
 
         private IContainer components = null;
 
@@ -40,9 +41,9 @@ namespace pritaFen
 
         private void check()
         {
-            // The checked state is the visibility of pictureBoxCheck, so toggling reads it back
-            // from there; there is no separate flag to keep in sync.
-            setCheck(!pictureBoxCheck.Visible);
+            // The checked state is held in _checked, so toggling reads it back from there;
+            // setCheck keeps pictureBoxCheck in step with it.
+            setCheck(!_checked);
         }
 
         /// <summary>
@@ -117,6 +118,7 @@ namespace pritaFen
         /// </summary>
         public void setCheck(bool check)
         {
+            _checked = check;
             if (check)
             {
                 pictureBoxCheck.Show();
@@ -133,7 +135,7 @@ namespace pritaFen
 
         public bool getChecked()
         {
-            return pictureBoxCheck.Visible;
+            return _checked;
         }
 
         public int getId()
