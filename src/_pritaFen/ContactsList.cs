@@ -194,6 +194,10 @@ namespace pritaFen
         {
             // Runs each time the list is moved to a new parent; the header layout is fixed here
             // for that screen.
+            if (this.Parent == null)
+            {
+                return;
+            }
             if (this.Parent.Name == "Contacts")
             {
                 btnCancel.Hide();
