@@ -746,7 +746,9 @@ namespace pritaFen
         {
             // Children are cleared and disposed depth-first, before the caller clears this
             // container.
-            foreach (Control childCtr in ctr.Controls)
+            Control[] children = new Control[ctr.Controls.Count];
+            ctr.Controls.CopyTo(children, 0);
+            foreach (Control childCtr in children)
             {
                 if (childCtr.Controls.Count > 0)
                 {
