@@ -111,13 +111,13 @@ namespace pritaFen
         private bool CheckValidationError(string ethCd)
         {
             // errCd values that mean a bad passcode. As a side effect the field label turns red,
-            // so the check must run on the UI thread.
+            // a change that is marshalled to the UI thread.
             switch (ethCd)
             {
                 case "E0271":
                 case "E0272":
                 case "E0273":
-                    this.lbPasscodeField.ForeColor = Color.Red;
+                    this.Invoke(new MethodInvoker(() => { this.lbPasscodeField.ForeColor = Color.Red; }));
                     return true;
             }
 
