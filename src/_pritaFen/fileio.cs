@@ -524,8 +524,8 @@ namespace pritaFen
         private static int nPrivateRtpTrans = -1;
 
         /// <summary>
-        /// The Global set also has getters below. Only nGlobalRtpTrans is written in this file,
-        /// from the options-timer line.
+        /// The Global set also has getters below, but nothing in this file assigns it, so these
+        /// keep their initial values.
         /// </summary>
         private static string strGlobalServerAddress = "";
         private static ushort usGlobalServerPort = 0;
@@ -1570,9 +1570,9 @@ namespace pritaFen
                     else if (debug_str.StartsWith(TIMER_OPTIONS))
                     {
                         string strWk = debug_str.Substring(TIMER_OPTIONS.Length + 1);
-                        // The options-timer value is stored in nGlobalRtpTrans. nOptionsTimer, the
-                        // field behind getOptionsTimer, is not assigned by this method.
-                        nGlobalRtpTrans = int.Parse(strWk);
+                        // The options-timer value is stored in nOptionsTimer, the field behind
+                        // getOptionsTimer. The check below only re-applies the rtp-transport rule.
+                        nOptionsTimer = int.Parse(strWk);
                         if (nRtpTrans > 1 || nRtpTrans < 0)
                         {
                             nRtpTrans = -1;
