@@ -351,6 +351,10 @@ namespace pritaFen
 
             // The action selects the start path: Finish hangs up, Outgoing places a call, Testcall
             // runs the test, Incoming answers. Any other value is an error.
+            if (mCallState == CallState.Error)
+            {
+                return;
+            }
             switch (callAction)
             {
                 case CallAction.Finish:
@@ -750,8 +754,8 @@ namespace pritaFen
             // A failure during playback stops the test call, not the recording. The final
             // enableClose argument is only logged.
             Log.Error("CallForm - onTestCallError = " + val);
-            setupmode(CallState.Idle);
             interruptTestCall(false);
+            setupmode(CallState.Idle);
             enableClose(false);
         }
 
@@ -760,8 +764,8 @@ namespace pritaFen
         {
             // A failure while recording stops the recording, then deletes the partial file.
             Log.Error("CallForm - onRecordingError = " + val);
-            setupmode(CallState.Idle);
             interruptTestCall(true);
+            setupmode(CallState.Idle);
             enableClose(true);
         }
 
