@@ -962,11 +962,12 @@ namespace pritaFen
 					{
 						int findNo1 = dataCommon.RecentsFindCall(ids[i]);
 						// An id that is not found sets the final result to NOT_FOUND. The loop
-						// still goes on to the deletion call with the negative index.
+						// skips it and goes on to the next id.
 						if(findNo1 < 0)
 						{
 							finalResult = DC_RESULT.DC_RESULT_NOT_FOUND;
 		                    Log.Error("RecentsFindCall not found value = " + findNo1 + " " + result);
+							continue;
 						}
 
 						result = dataCommon.RecentsDeleteCallByIndex(findNo1);
@@ -1444,7 +1445,7 @@ namespace pritaFen
 				{
 					DCContactBookDeleteGroup(group);
 
-					i = 0;
+					i = -1;
 				}
 			}
 			result = dataCommon.ContactGroupDelete(group);

@@ -187,10 +187,14 @@ namespace pritaFen.Tests
             dc.setRecents("2024-05-01 10:00", DC_RECENTS_DIR.DC_RECENTS_DIR_SEND, DC_RECENTS_TYPE.DC_RECENTS_TYPE_TOLD, 5, "0312345678", 0, -1);
             dc.setRecents("2024-05-01 11:00", DC_RECENTS_DIR.DC_RECENTS_DIR_RECV, DC_RECENTS_TYPE.DC_RECENTS_TYPE_TOLD, 5, "0312345678", 0, -1);
             Assert.Equal(OK, dc.deleteRecents(new List<int> { 1 }));
-            Assert.Equal(DC_RESULT.DC_RESULT_INVALID_PARAM, dc.deleteRecents(new List<int> { 1 }));
+            Assert.Equal(DC_RESULT.DC_RESULT_NOT_FOUND, dc.deleteRecents(new List<int> { 1 }));
             dc.RecentsSetup(DC_RECENTS_DIR.DC_RECENTS_DIR_SENDRECV);
             Assert.Equal(1, dc.RecentsGetCallCount());
             Assert.Equal(0, dc.RecentsFindCall(2));
+            // An id that is gone no longer stops the deletion of the others.
+            Assert.Equal(DC_RESULT.DC_RESULT_NOT_FOUND, dc.deleteRecents(new List<int> { 2, 1 }));
+            dc.RecentsSetup(DC_RECENTS_DIR.DC_RECENTS_DIR_SENDRECV);
+            Assert.Equal(0, dc.RecentsGetCallCount());
             dc.RecentsClear();
         }
 
