@@ -358,9 +358,9 @@ namespace pritaFen
         {
             Image img = null;
             // Image.FromStream needs its stream to stay open for the life of the image. Here the
-            // stream is disposed right after loading.
-            using (MemoryStream ms = new MemoryStream(b))
-                img = Image.FromStream(ms);
+            // stream is left open for as long as the image is in use.
+            MemoryStream ms = new MemoryStream(b);
+            img = Image.FromStream(ms);
             return img;
         }
         
