@@ -151,6 +151,7 @@ namespace pritaFen
         private bool isSynchronous_;
 
         private OnsiteKasukonAction curAction_;
+        private OnsiteKasukonAction requestAction_;
 
         private OnSearchAddress onSearchAddressResult_;
         private OnAuthenticateTelNumber onAuthenticateTelNumberResult_;
@@ -172,6 +173,7 @@ namespace pritaFen
         private OnsiteKasukonMessageParser.ConfirmUserStatusRequest confirmUserStatusRequest_;
         private bool isPausing_;
         private bool isRequesting_;
+        private bool isTimedOut_;
 
         private string onsiteURL_ = TWINKLE_HTTP_URL;
         private string kasukonURL_ = KASUKON_ACCESSING_URL;
@@ -633,8 +635,11 @@ namespace pritaFen
 
             if (request != null)
             {
+                lock (requestLock_)
+                {
+                    isTimedOut_ = true;
+                }
                 request.Abort();
-                onErrorResult_(ONSITE_KASUKON_RESULT_REQUEST_TIMEOUT, false);
             }
         }
 
@@ -649,8 +654,9 @@ namespace pritaFen
                 {
                     Log.Debug(System.Reflection.MethodBase.GetCurrentMethod().Name + " - Current request is in progress --> Skip request");
                     // A second call made while a request is in flight is dropped silently. Its
-                    // callback is never invoked, but the callback field and curAction_ have
-                    // already been overwritten by the caller.
+                    // callback is never invoked, and curAction_, already overwritten by the
+                    // caller, is set back to the action of the request in flight.
+                    curAction_ = requestAction_;
                     return;
                 }
 
@@ -660,6 +666,8 @@ namespace pritaFen
                 if (url != REFRESH_KASUKON_URL)
                 {
                     isRequesting_ = true;
+                    isTimedOut_ = false;
+                    requestAction_ = curAction_;
                 }
             }
 
@@ -854,6 +862,13 @@ namespace pritaFen
             lock (requestLock_)
             {
                 isRequesting_ = false;
+
+                if (isTimedOut_)
+                {
+                    isTimedOut_ = false;
+                    result = ONSITE_KASUKON_RESULT_REQUEST_TIMEOUT;
+                    isHttpError = false;
+                }
             }
 
             onErrorResult_(result, isHttpError);
@@ -997,10 +1012,11 @@ namespace pritaFen
                 return;
             }
 
-            // For a non-200 status that didn't throw, nothing is reported: isRequesting_ stays
-            // true and the timer is left to fire the timeout error later.
+            // For a non-200 status that didn't throw, the raw status code is reported as an HTTP
+            // error.
             if (res.StatusCode != HttpStatusCode.OK)
             {
+                AbortResponse(resStream, (int) res.StatusCode, true);
                 return;
             }
 

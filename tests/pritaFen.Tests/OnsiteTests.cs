@@ -231,6 +231,29 @@ namespace pritaFen.Tests
         }
 
         [Fact]
+        public void AnAnswerWithNoContentIsReportedAndTheNextLoginGoesThrough()
+        {
+            System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            string url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            System.Net.HttpListener empty = new System.Net.HttpListener();
+            empty.Prefixes.Add(url + "/");
+            empty.Start();
+            ThreadPool.QueueUserWorkItem(_ => { System.Net.HttpListenerContext c = empty.GetContext(); c.Response.StatusCode = 204; c.Response.Close(); });
+            OnsiteKasukonController.GetInstance().SetOnsiteKasukonParams(url, url);
+            Click(settings, "btnManagementLogin");
+            SettingsManagementLogin login = Shown<SettingsManagementLogin>();
+            Type(login, "tbPassword", Password);
+            Click(login, "btnLogin");
+            Until(() => dialogs.Count == 1);
+            empty.Close();
+            OnsiteKasukonController.GetInstance().SetOnsiteKasukonParams(server.BaseUrl, server.BaseUrl);
+            Click(login, "btnLogin");
+            Shown<SettingsManagement>();
+        }
+
+        [Fact]
         public void ChangePasswordUpdatesTheServerAndTheStoredPassword()
         {
             SettingsManagement menu = Login(Password);
