@@ -600,7 +600,9 @@ namespace pritaFen
 		{
 			// Recursive. RecentsItem handlers are removed before disposal, so the panel holds no
 			// references to disposed items.
-			foreach (Control c in item.Controls)
+			Control[] children = new Control[item.Controls.Count];
+			item.Controls.CopyTo(children, 0);
+			foreach (Control c in children)
 			{
 				if (c.Controls.Count > 0)
 				{
