@@ -222,7 +222,7 @@ namespace pritaFen
                 return;
             }
             
-            if (this.InvokeRequired)
+            if (this.InvokeRequired || this.IsHandleCreated)
             {
                 this.Invoke((MethodInvoker)delegate
                 {
