@@ -196,7 +196,7 @@ namespace pritaFen
 			{
 				// バリデーションエラー(伝文)の場合
 				// 対象項目に、赤文字を表示
-				if (IsValidationErrorResCode(response.resCd))
+				if ((bool)this.Invoke((Func<bool>)(() => IsValidationErrorResCode(response.resCd))))
 				{
 					// The message key is built from the response code, e.g. "E1021" gives
 					// "VALIDATION_ERROR_E1021_IF3_1", so each code needs its own resource string.
