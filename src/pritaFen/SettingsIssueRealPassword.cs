@@ -364,7 +364,7 @@ namespace pritaFen
             }
             else if (this.Parent.Name == "Settings")
             {
-                btnBack.Visible = false;
+                btnBack.Visible = true;
                 btnBack.Text = LogArchive.Localizer.getString("STR_S11_1_1");
             }
         }
