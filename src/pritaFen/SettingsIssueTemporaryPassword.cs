@@ -120,7 +120,7 @@ namespace pritaFen
 			{
 				// The parent check comes first, so HighlightCheck colours a field only on the
 				// initial-setting screen.
-				if (this.Parent.Name == "SettingsDefault" && this.HighlightCheck(resInfo.resCd))
+				if (this.Parent.Name == "SettingsDefault" && (bool)this.Invoke(new Func<string, bool>(this.HighlightCheck), resInfo.resCd))
 				{
 					this.Invoke(new MethodInvoker(delegate()
 					{
@@ -131,7 +131,7 @@ namespace pritaFen
 				}
 				// For E3019 the specific mail-address code is carried in errCd, and the message
 				// key suffix follows the parent screen.
-				if (resInfo.resCd == "E3019" && this.IsCommonError(resInfo.errCd))
+				if (resInfo.resCd == "E3019" && (bool)this.Invoke(new Func<string, bool>(this.IsCommonError), resInfo.errCd))
 				{
 					this.Invoke(new MethodInvoker(delegate()
 					{
