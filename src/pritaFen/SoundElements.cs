@@ -745,6 +745,9 @@ namespace pritaFen
                 // 3u equals (uint)Sound.RINGING, in the same uint form that GetSoundElement
                 // compares against.
                 obj.instance.Tag = 3u;
+                // 再生中の着信音を停止して差し替え
+                StopRingTone();
+                ringElement = obj;
             }
             // ファイルようがを間違える可能性
             catch (UriFormatException e)
