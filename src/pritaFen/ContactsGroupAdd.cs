@@ -666,7 +666,9 @@ namespace pritaFen
         /// </summary>
         void removeAll(Control ctrl)
         {
-            foreach (Control c in ctrl.Controls)
+            Control[] children = new Control[ctrl.Controls.Count];
+            ctrl.Controls.CopyTo(children, 0);
+            foreach (Control c in children)
             {
                 if (c.Controls.Count > 0)
                 {
