@@ -116,7 +116,7 @@ namespace pritaFen
                     }
                 }
 
-                if (result.resCd == "E3011" && setFormValidtionResult(result.errCd))
+                if (result.resCd == "E3011" && (bool)this.Invoke(new Func<string, bool>(setFormValidtionResult), result.errCd))
                 {
                     //on-site validation error
                     this.Invoke((MethodInvoker)delegate

@@ -189,7 +189,7 @@ namespace pritaFen
             {
                 // 本パスワードの発行エラー
                 if (response.resCd == "E3008" &&
-                    IsNgValidationError(response.errCd))
+                    (bool)this.Invoke(new Func<string, bool>(this.IsNgValidationError), response.errCd))
                 {
                     // Response callbacks may arrive off the UI thread, so every control change in
                     // them is marshalled through Invoke. The message is looked up by a key built

@@ -148,7 +148,7 @@ namespace pritaFen
             //OK以外の場合
             if (result.resCd != OnsiteKasukonMessageParser.RESPONSE_CODE_SUCCESS)
             {
-                if (checkValidateResponseCode(result.resCd))
+                if ((bool)Invoke(new Func<string, bool>(checkValidateResponseCode), result.resCd))
                 {
                     MethodInvoker dValidationError = delegate
                     {

@@ -618,7 +618,7 @@ namespace pritaFen
                 // Only "E3003" responses whose errCd maps to a field turn that field red, and only
                 // those show a message. The resource key is built from errCd with the "_IF1_5"
                 // suffix.
-                if (result.resCd == "E3003" && this.MarkSearchAddressErrorField(result.errCd))
+                if (result.resCd == "E3003" && (bool)base.Invoke(new Func<string, bool>(this.MarkSearchAddressErrorField), result.errCd))
                 {
                     base.Invoke(new MethodInvoker(() =>
                     {
@@ -704,7 +704,7 @@ namespace pritaFen
                 }
                 // The field-mapped message uses the "_IF3_11" suffix. The same errCd can still
                 // send the user back to settings below if IsSettingsReturnErrorCode lists it.
-                if (result.resCd == "E3010" && this.MarkUpdateErrorField(result.errCd))
+                if (result.resCd == "E3010" && (bool)base.Invoke(new Func<string, bool>(this.MarkUpdateErrorField), result.errCd))
                 {
                     base.Invoke(new MethodInvoker(() =>
                     {
