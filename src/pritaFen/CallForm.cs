@@ -828,9 +828,9 @@ namespace pritaFen
                 MainForm.setRegisterState(i_nState, i_nParam1, i_nParam2);
             }
 
-            // Registration state 6 during a test call on a set-up account is treated as failure:
+            // A dropped registration during a test call on a set-up account is treated as failure:
             // an error is shown and the call is ended.
-            if ((i_nState == 6) && (MainForm.bInitialized) && callAction == CallAction.Testcall)
+            if ((i_nState == CallControl.CCEV_REG_DISCONNECTED) && (MainForm.bInitialized) && callAction == CallAction.Testcall)
             {
                 ShowErrorDialog(LogArchive.Localizer.getString("E_SIP_1_11"), 0);
                 EndSequence();

@@ -522,9 +522,9 @@ namespace pritaFen
         public void setEnableButton(int registrationState)
         {
             
-            // Only registration state 1 enables test call. Every other value, including unknown
+            // Only the registered state enables test call. Every other value, including unknown
             // ones, greys it out.
-            if (registrationState == 1)
+            if (registrationState == CallControl.CC_RSTATE_REGISTERED)
             {
                 this.btnTestCall.Enabled = true;
                 this.btnTestCall.BackgroundImage = this.settingsApplicationButtonImage;

@@ -742,9 +742,8 @@ namespace pritaFen
             {
                 //　現在選択されている再生ファイルパスを設定                
                 obj.instance = new SoundPlayer(toneFilePath);
-                // 3u equals (uint)Sound.RINGING, in the same uint form that GetSoundElement
-                // compares against.
-                obj.instance.Tag = 3u;
+                // Stored as a uint, the form that GetSoundElement compares against.
+                obj.instance.Tag = (uint)Sound.RINGING;
                 // 再生中の着信音を停止して差し替え
                 StopRingTone();
                 ringElement = obj;
