@@ -786,9 +786,9 @@ namespace pritaFen
                 string content = sr.ReadToEnd();
                 resStream.Close();
 
-                Log.Debug((object) req.RequestUri);
-                Log.Debug((object) req.Headers);
-                Log.Debug((object) res.Headers);
+                Log.Debug(req.RequestUri);
+                Log.Debug(req.Headers);
+                Log.Debug(res.Headers);
                 Log.Debug(content);
 
                 res.Close();
@@ -1091,12 +1091,12 @@ namespace pritaFen
             resStream.Close();
 
             Log.Debug("\r\n|-------------------- REQUEST --------------------|\r\n");
-            Log.Debug((object) req.RequestUri);
-            Log.Debug((object) req.Headers);
+            Log.Debug(req.RequestUri);
+            Log.Debug(req.Headers);
             Log.Debug("\r\n|-------------------------------------------------|\r\n");
             Log.Debug("|-------------------- RESPONSE  --------------------|\r\n");
             Log.Debug("Status: " + (int) res.StatusCode + " " + res.StatusDescription);
-            Log.Debug((object) res.Headers);
+            Log.Debug(res.Headers);
             Log.Debug("\r\n|-------------------------------------------------|\r\n");
 
             res.Close();

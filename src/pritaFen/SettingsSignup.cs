@@ -124,11 +124,8 @@ namespace pritaFen
             return false;
         }
 
-        private void OnAPI(OnsiteKasukonMessageParser.AuthenticateTelNumberResponse responseObj)
+        private void OnAPI(OnsiteKasukonMessageParser.AuthenticateTelNumberResponse response)
         {
-            //ローカル変数に変換
-            OnsiteKasukonMessageParser.AuthenticateTelNumberResponse response = responseObj;
-
             //処理中表示を戻す
             this.RevertchangesToUIFromProcessing();
             // Any transport error other than -13 ends here silently after the button is
