@@ -956,26 +956,26 @@ namespace pritaFen
 				}
 				else
 				{
-					int countNo1 = dataCommon.RecentsGetCallCount();
-					Log.Debug("RecentsGetCallCount = \"" + countNo1 + "\"");
+					int count = dataCommon.RecentsGetCallCount();
+					Log.Debug("RecentsGetCallCount = \"" + count + "\"");
 					for(int i=ids.Count - 1; 0<=i; i--)
 					{
-						int findNo1 = dataCommon.RecentsFindCall(ids[i]);
+						int index = dataCommon.RecentsFindCall(ids[i]);
 						// An id that is not found sets the final result to NOT_FOUND. The loop
 						// skips it and goes on to the next id.
-						if(findNo1 < 0)
+						if(index < 0)
 						{
 							finalResult = DC_RESULT.DC_RESULT_NOT_FOUND;
-		                    Log.Error("RecentsFindCall not found value = " + findNo1 + " " + result);
+		                    Log.Error("RecentsFindCall not found value = " + index + " " + result);
 							continue;
 						}
 
-						result = dataCommon.RecentsDeleteCallByIndex(findNo1);
+						result = dataCommon.RecentsDeleteCallByIndex(index);
 						// The first deletion error stops the loop, and the remaining ids are left
 						// in place.
 						if(result != DC_RESULT.DC_RESULT_SUCCESSFUL)
 						{
-		                    Log.Error("RecentsDeleteCallByIndex error value = " + findNo1 + " " + result);
+		                    Log.Error("RecentsDeleteCallByIndex error value = " + index + " " + result);
 							break;
 						}
 					}
@@ -983,17 +983,17 @@ namespace pritaFen
 			}
             // Release errors override the loop's result. After a clean release, the last deletion
             // result is returned if it was an error, and otherwise NOT_FOUND or success.
-            DC_RESULT resultNo2 = dataCommon.RecentCallDelete(recentCall);
-			if (resultNo2 != DC_RESULT.DC_RESULT_SUCCESSFUL)
+            DC_RESULT releaseResult = dataCommon.RecentCallDelete(recentCall);
+			if (releaseResult != DC_RESULT.DC_RESULT_SUCCESSFUL)
 			{
-				result = resultNo2;
+				result = releaseResult;
 				Log.Error("RecentCallDelete error " + result);
 			}
 
-			resultNo2 = dataCommon.RecentsClear();
-			if (resultNo2 != DC_RESULT.DC_RESULT_SUCCESSFUL)
+			releaseResult = dataCommon.RecentsClear();
+			if (releaseResult != DC_RESULT.DC_RESULT_SUCCESSFUL)
 			{
-				result = resultNo2;
+				result = releaseResult;
 				Log.Error("RecentsClear error " + result);
 			}
 			if(result != DC_RESULT.DC_RESULT_SUCCESSFUL)
