@@ -111,13 +111,13 @@ namespace pritaFen
         private bool CheckValidationError(string ethCd)
         {
             // errCd values that mean a bad passcode. As a side effect the field label turns red,
-            // a change that is marshalled to the UI thread.
+            // so the check must run on the UI thread.
             switch (ethCd)
             {
                 case "E0271":
                 case "E0272":
                 case "E0273":
-                    this.Invoke(new MethodInvoker(() => { this.lbPasscodeField.ForeColor = Color.Red; }));
+                    this.lbPasscodeField.ForeColor = Color.Red;
                     return true;
             }
 
@@ -135,7 +135,7 @@ namespace pritaFen
                 return;
             }
             //パスコードのエラーを表示する
-            if (response.resCd == "E3005" && this.CheckValidationError(response.errCd))
+            if (response.resCd == "E3005" && (bool)this.Invoke(new Func<string, bool>(this.CheckValidationError), response.errCd))
             {
                 this.Invoke(new MethodInvoker(() =>
                 {
