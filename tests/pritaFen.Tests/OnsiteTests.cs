@@ -246,7 +246,7 @@ namespace pritaFen.Tests
             SettingsManagementLogin login = Shown<SettingsManagementLogin>();
             Type(login, "tbPassword", Password);
             Click(login, "btnLogin");
-            Until(() => dialogs.Count == 1);
+            Until(() => dialogs.Count == 1 && Find(login, "btnLogin").Enabled);
             empty.Close();
             OnsiteKasukonController.GetInstance().SetOnsiteKasukonParams(server.BaseUrl, server.BaseUrl);
             Click(login, "btnLogin");
