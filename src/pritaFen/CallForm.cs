@@ -349,12 +349,13 @@ namespace pritaFen
                 btnHold.BackgroundImage = pritaFen.Properties.Resources.call_btn_hold_on;
             }
 
-            // The action selects the start path: Finish hangs up, Outgoing places a call, Testcall
-            // runs the test, Incoming answers. Any other value is an error.
             if (mCallState == CallState.Error)
             {
                 return;
             }
+
+            // The action selects the start path: Finish hangs up, Outgoing places a call, Testcall
+            // runs the test, Incoming answers. Any other value is an error.
             switch (callAction)
             {
                 case CallAction.Finish:
