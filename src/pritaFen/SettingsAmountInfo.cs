@@ -153,11 +153,11 @@ namespace pritaFen
                 // time is in seconds. Values above int.MaxValue turn negative in the cast.
                 TimeSpan ts = new TimeSpan(0, 0, (int)time);
                 // Under one day this gives "hh:mm:ss", so 3725 s becomes "01:02:05". From one day
-                // up it gives "d.hh:mm:ss", and the first part then holds days and hours, as in
-                // "1.02".
+                // up it gives "d.hh:mm:ss", so the hours are taken from TotalHours: 26 h shows as
+                // "26".
                 String strT = ts.ToString();
                 String[] arrT = strT.Split(':');
-                lblCalls.Text = String.Format(LogArchive.Localizer.getString("STR_S6_3_6"), arrT[0], arrT[1], arrT[2]);
+                lblCalls.Text = String.Format(LogArchive.Localizer.getString("STR_S6_3_6"), ((int)ts.TotalHours).ToString("00"), arrT[1], arrT[2]);
                 // Amounts come in tenths and integer division drops the last digit, so 1234 shows
                 // as 123. This label shows limit, not charged.
                 lblCharged.Text = String.Format(LogArchive.Localizer.getString("STR_S6_3_8"), (limit / 10));

@@ -251,9 +251,9 @@ namespace pritaFen
 
             if (result.resCd == OnsiteKasukonMessageParser.RESPONSE_CODE_SUCCESS)
             {
-                // The completion control is created only inside the Invoke branch, so the success
-                // screen appears when this callback runs off the UI thread.
-                if (InvokeRequired)
+                // The completion control is created on the UI thread, through Invoke, whichever
+                // thread this callback runs on.
+                if (InvokeRequired || IsHandleCreated)
                 {
                     Invoke(new MethodInvoker(() => {
                         /* SettingsCancellationComplete　クラス */

@@ -151,8 +151,7 @@ namespace pritaFen
             this.tbHouse.Text = result.tatenm;
             // A stored contact number starting with "9" that has none of the first three prefixes
             // is shown without its first character. For example, "9" followed by ten digits shows
-            // only the ten digits. The prefix check reads the text box, which still holds its
-            // previous contents at this point, not the value passed in.
+            // only the ten digits.
             if (!this.IsPrefixedTelNumber(result.contactNm) && result.contactNm.StartsWith("9"))
             {
                 this.tbTelNumber.Text = result.contactNm.Remove(0, 1);
@@ -510,8 +509,8 @@ namespace pritaFen
             // adCd from the stored search result.
             if (this.selectedAddressIndex != -1)
             {
-                // searchAddressResult must still be the response the index was taken from. A new
-                // successful search replaces it, and that search's selection sets the index again.
+                // searchAddressResult is the response the index was taken from: a new search
+                // replaces it only when one of its addresses is picked.
                 updateUserInfoRequest.adCd = this.searchAddressResult.addressInfos[this.selectedAddressIndex].adCd;
             }
             else
@@ -531,7 +530,7 @@ namespace pritaFen
 
         private bool IsPrefixedTelNumber(string telNumber)
         {
-            return (this.tbTelNumber.Text.StartsWith(ValidateInput.CONTACT_TEL_NUMBER_PREFIX_1) || this.tbTelNumber.Text.StartsWith(ValidateInput.CONTACT_TEL_NUMBER_PREFIX_2) || this.tbTelNumber.Text.StartsWith(ValidateInput.CONTACT_TEL_NUMBER_PREFIX_3));
+            return (telNumber.StartsWith(ValidateInput.CONTACT_TEL_NUMBER_PREFIX_1) || telNumber.StartsWith(ValidateInput.CONTACT_TEL_NUMBER_PREFIX_2) || telNumber.StartsWith(ValidateInput.CONTACT_TEL_NUMBER_PREFIX_3));
         }
 
         private bool MarkSearchAddressErrorField(string errorCode)
@@ -643,18 +642,18 @@ namespace pritaFen
                 }
                 return;
             }
-            this.searchAddressResult = result;
-            // The result is stored, but the picker is only shown when the callback arrives off the
-            // UI thread. A call made on the UI thread returns without showing any choices.
-            if (!base.InvokeRequired)
+            // The picker is shown on the UI thread, through Invoke, whichever thread this
+            // callback runs on.
+            if (!base.InvokeRequired && !base.IsHandleCreated)
             {
                 return;
             }
             base.Invoke(new MethodInvoker(() =>
             {
-                // The picker is added as a child of this control and brought to the front.
-                // AddressSelected receives the index the user chose in this result's addressInfos.
-                SettingsSearchAddressResult settingsSearchAddressResult = new SettingsSearchAddressResult(result, new SettingsSearchAddressResult.OnAddressSelected(this.AddressSelected));
+                // The picker is added as a child of this control and brought to the front. A pick
+                // stores this result, and AddressSelected receives the index the user chose in its
+                // addressInfos. Back keeps the earlier result and pick.
+                SettingsSearchAddressResult settingsSearchAddressResult = new SettingsSearchAddressResult(result, new SettingsSearchAddressResult.OnAddressSelected(index => { this.searchAddressResult = result; this.AddressSelected(index); }));
                 base.Controls.Add(settingsSearchAddressResult);
                 settingsSearchAddressResult.Show();
                 settingsSearchAddressResult.BringToFront();
@@ -743,12 +742,12 @@ namespace pritaFen
                     return;
                 }
             }
-            else if (base.InvokeRequired)
+            else if (base.InvokeRequired || base.IsHandleCreated)
             {
                 // The local copy is updated only after a successful response, so a failed update
-                // keeps the values that were last loaded. As with the search result, this path
-                // runs only when the callback arrives off the UI thread.
-                this.SaveUserInformation();
+                // keeps the values that were last loaded. It reads the controls, so it runs on the
+                // UI thread.
+                base.Invoke(new MethodInvoker(this.SaveUserInformation));
                 base.Invoke(new MethodInvoker(() =>
                 {
                     new CommonDialog(LogArchive.Localizer.getString("STR_S7_2_2"), LogArchive.Localizer.getString("STR_S7_2"), "")

@@ -274,18 +274,37 @@ namespace pritaFen.Tests
             SettingsManagement menu = Login(Password);
             Click(menu, "btmPersonalInformation");
             SettingsPersonalInformation info = Shown<SettingsPersonalInformation>();
+            server.Addresses["1000001"].Add(new[] { "14", "東京都千代田区丸の内" });
+            server.Addresses["1500001"] = new List<string[]> { new[] { "21", "東京都渋谷区神宮前" }, new[] { "22", "東京都渋谷区渋谷" } };
             Type(info, "tbPostalCode", "1000001");
             Click(info, "btnSearchAddress");
             SettingsAddressItem item = Shown<SettingsAddressItem>();
             Ui(() => typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(item, new object[] { EventArgs.Empty }));
+            // a second search left with Back keeps the address picked from the first
+            Type(info, "tbPostalCode", "1500001");
+            Click(info, "btnSearchAddress");
+            Click(Shown<SettingsSearchAddressResult>(), "btnBack");
             Type(info, "tbBranch", "1-1");
             Type(info, "tbTelNumber", "09011112222");
             Type(info, "tbMailAddress", "new@example.org");
             Click(info, "btnUpdate");
             Until(() => dialogs.Count == 1);
-            Assert.Equal("東京都千代田区千代田", account.Address);
+            Assert.Equal("14", account.AdCd);
+            Assert.Equal("東京都千代田区丸の内", account.Address);
             Assert.Equal("１－１", account.Banchi);
             Assert.Equal("new@example.org", account.MailAd);
+        }
+
+        [Fact]
+        public void AContactNumberStoredWithALeadingNineIsShownWithoutIt()
+        {
+            account.ContactNm = "09011112222";
+            Click(Login(Password), "btmPersonalInformation");
+            Click(Shown<SettingsPersonalInformation>(), "btnSettings");
+            Click(Shown<SettingsManagement>(), "btnSettings");
+            account.ContactNm = "90311112222";
+            Click(Login(Password), "btmPersonalInformation");
+            Assert.Equal("0311112222", Ui(() => Find(Shown<SettingsPersonalInformation>(), "tbTelNumber").Text));
         }
 
         [Fact]
@@ -386,8 +405,9 @@ namespace pritaFen.Tests
         [Fact]
         public void AmountInfoOpensFromTheSettingsMenu()
         {
+            DataCommon.BillAccumulateCheck(0, 0, 26 * 3600 + 61);
             Click(settings, "btnAmountInfo");
-            Shown<SettingsAmountInfo>();
+            Assert.Equal("26:01:01", Ui(() => Find(Shown<SettingsAmountInfo>(), "lblCalls").Text));
         }
 
         [Fact]
