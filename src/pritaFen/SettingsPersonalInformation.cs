@@ -746,10 +746,10 @@ namespace pritaFen
             {
                 // The local copy is updated only after a successful response, so a failed update
                 // keeps the values that were last loaded. It reads the controls, so it runs on the
-                // UI thread.
-                base.Invoke(new MethodInvoker(this.SaveUserInformation));
+                // UI thread, before the confirmation.
                 base.Invoke(new MethodInvoker(() =>
                 {
+                    this.SaveUserInformation();
                     new CommonDialog(LogArchive.Localizer.getString("STR_S7_2_2"), LogArchive.Localizer.getString("STR_S7_2"), "")
                     {
                         Owner = fa.Program.GetMainForm()
